@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards the page-up button click to the mail grid.
+/// </summary>
+public class CheckMail_PageUp : MonoBehaviour
+{
+	public 	CreateMailBoxReceiverButton 	CreateMailBoxReceiverButton_MailBox_Grid;
+	
+	void Start ()
+	{		
+	
+	}
+	
+	void OnClick()
+	{
+		AudioController.AudioMgr.PlaySound("02_buttom");
+		
+		CreateMailBoxReceiverButton_MailBox_Grid.OnClickFrontPage();
+		
+	}
+}

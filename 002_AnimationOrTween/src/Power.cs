@@ -1,0 +1,178 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the stamina count and the countdown to the next point, including time passed while the app
+/// was in the background.
+/// </summary>
+public class Power : MonoBehaviour {
+
+    private GameObject PowerTimer;
+    private UILabel Label_PowerTimer;
+
+    private GameObject MyPower;
+    private UILabel Label_Power;
+
+    private int iamflag_BackFormHome;
+
+    // Use this for initialization
+    void Start()
+    {
+        MyPower = GameObject.Find("Label_Power");
+        Label_Power = MyPower.GetComponent<UILabel>();
+
+        PowerTimer = GameObject.Find("Label_Time");
+        Label_PowerTimer = PowerTimer.GetComponent<UILabel>();
+
+    }
+
+    void OnApplicationFocus(bool focus)
+    {
+
+        if (focus == true)
+        {
+
+            // RepairPowerOfHeartTime is when the next point is due; once it has passed, one point
+            // is owed plus one per full interval after it.
+            if (System.DateTime.Now >
+             System.Convert.ToDateTime(Singleton<Avatar>.instance().RepairPowerOfHeartTime))
+            {
+                System.TimeSpan time =
+                System.DateTime.Now.Subtract(System.Convert.ToDateTime(Singleton<Avatar>.instance().RepairPowerOfHeartTime));
+
+                double t1 = time.TotalMinutes;
+                // The interval in minutes is POWER_RECOVER_TIME_LIMIT / 60 using whole-number
+                // division, e.g. 300 gives 5; 22 minutes late at 5 gives 4 + 1 = 5 points.
+                int t2 = (int)(t1 / (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60));
+               
+                Singleton<Avatar>.instance().PowerOfHeart += t2 + 1;
+
+                // The remainder uses a fixed 5 minutes, not the configured interval.
+                double t3 = t1 % 5;
+                if (t3 > 0)
+                {
+                    // Sets the next due time t2 + 1 minutes from now.
+                    Singleton<Avatar>.instance().RepairPowerOfHeartTime =
+                    System.DateTime.Now.AddMinutes(t2 + 1).ToString();
+                }
+
+            }
+
+            if (Singleton<Avatar>.instance().PowerOfHeart >=
+                Singleton<Avatar>.instance().POWER_LIMIT)
+            {
+                Label_PowerTimer.text = "Full";
+                // Clamps stamina to the limit after any catch-up.
+                Singleton<Avatar>.instance().PowerOfHeart = Singleton<Avatar>.instance().POWER_LIMIT;
+            }
+
+             if (Label_Power.text !=
+               Singleton<Avatar>.instance().PowerOfHeart.ToString() + "/"
+               + Singleton<Avatar>.instance().POWER_LIMIT.ToString())
+             {
+                Label_Power.text = Singleton<Avatar>.instance().PowerOfHeart.ToString() + "/"
+                + Singleton<Avatar>.instance().POWER_LIMIT.ToString();
+             }
+
+        }
+
+    }
+
+    void OnApplicationPause(bool focus)
+    {
+        if (!focus)
+        {
+            if (System.DateTime.Now >
+             System.Convert.ToDateTime(Singleton<Avatar>.instance().RepairPowerOfHeartTime))
+            {
+                System.TimeSpan time =
+                    System.DateTime.Now.Subtract(System.Convert.ToDateTime(Singleton<Avatar>.instance().RepairPowerOfHeartTime));
+
+                double watchDiffTotalMinute = time.TotalMinutes;
+
+                // This path uses a fixed 5-minute interval, e.g. 12 minutes late gives 2 + 1 = 3
+                // points.
+                int getAddPower = (int)(watchDiffTotalMinute / 5);
+
+                Singleton<Avatar>.instance().PowerOfHeart += getAddPower + 1;
+
+                double t3 = watchDiffTotalMinute % 5;
+                if (t3 > 0)
+                {
+                    Singleton<Avatar>.instance().RepairPowerOfHeartTime =
+                        System.DateTime.Now.AddMinutes(getAddPower + 1).ToString();
+                }
+            }
+
+            if (Singleton<Avatar>.instance().PowerOfHeart >=
+                Singleton<Avatar>.instance().POWER_LIMIT)
+            {
+                Label_PowerTimer.text = "Full";
+                Singleton<Avatar>.instance().PowerOfHeart = Singleton<Avatar>.instance().POWER_LIMIT;
+            }
+
+            if (Label_Power.text !=
+              Singleton<Avatar>.instance().PowerOfHeart.ToString() + "/"
+              + Singleton<Avatar>.instance().POWER_LIMIT.ToString())
+            {
+                Label_Power.text = Singleton<Avatar>.instance().PowerOfHeart.ToString() + "/"
+                + Singleton<Avatar>.instance().POWER_LIMIT.ToString();
+            }
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Singleton<Avatar>.instance().PowerOfHeart < Singleton<Avatar>.instance().POWER_LIMIT)
+        {
+            Singleton<Avatar>.instance().LeftTime =
+            System.Convert.ToDateTime(Singleton<Avatar>.instance().RepairPowerOfHeartTime).
+            Subtract(System.DateTime.Now);
+            // Shows minutes and seconds taken from the "hh:mm:ss" text; a negative span adds a
+            // leading sign and moves the cut.
+            Label_PowerTimer.text = Singleton<Avatar>.instance().LeftTime.ToString().Substring(3, 5);
+
+            if (Singleton<Avatar>.instance().LeftTime <= System.TimeSpan.Zero)
+            {
+                // Adds one point when the countdown ends, and starts a new one only while below
+                // the limit.
+                Singleton<Avatar>.instance().PowerOfHeart += 1;
+
+                if (Singleton<Avatar>.instance().PowerOfHeart < Singleton<Avatar>.instance().POWER_LIMIT)
+                {
+                    int addTime = Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60;
+                    Singleton<Avatar>.instance().RepairPowerOfHeartTime =
+                        System.DateTime.Now.AddMinutes(addTime).ToString();
+                }
+            }
+
+
+        }
+
+        if (Singleton<Avatar>.instance().PowerOfHeart >=
+          Singleton<Avatar>.instance().POWER_LIMIT)
+        {
+            Label_PowerTimer.text = "Full";
+            Singleton<Avatar>.instance().PowerOfHeart = Singleton<Avatar>.instance().POWER_LIMIT;
+        }
+
+        // The label is written only when the text changes, to avoid touching it every frame.
+        if (Label_Power.text !=
+          Singleton<Avatar>.instance().PowerOfHeart.ToString() + "/"
+          + Singleton<Avatar>.instance().POWER_LIMIT.ToString())
+        {
+            Label_Power.text = Singleton<Avatar>.instance().PowerOfHeart.ToString() + "/"
+            + Singleton<Avatar>.instance().POWER_LIMIT.ToString();
+        }
+
+
+    }
+
+    void OnDestroy()
+    {
+        Label_Power = null;
+        Label_PowerTimer = null;
+        Resources.UnloadUnusedAssets();
+    }
+
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Select_Left : MonoBehaviour {
+	private Shop ShopObj;
+
+	// Use this for initialization
+	void Start () {
+		// Needs Panel_Shop with a Shop component present at start.
+		ShopObj = GameObject.Find("Panel_Shop").GetComponent<Shop>();
+	}
+	void OnClick()
+	{
+		ShopObj.OnPress_LeftButton();
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Select_To_Left : MonoBehaviour {
+
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnClick()
+	{
+		// Only plays the click sound.
+		AudioController.AudioMgr.PlaySound("02_buttom",false,0f,0);
+	}
+}

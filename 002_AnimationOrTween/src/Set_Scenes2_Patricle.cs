@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class Set_Scenes2_Patricle : MonoBehaviour {
+}
