@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataStructure;
 
 public class APLogin : MonoBehaviour
 {

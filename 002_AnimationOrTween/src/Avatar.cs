@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using UnityEngine;
-using P31RestKit;
 
 /// <summary>
 /// 紀錄角色的狀態

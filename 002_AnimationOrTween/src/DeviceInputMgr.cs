@@ -1,10 +1,5 @@
 using UnityEngine;
 
-public delegate void SwipeCompleteCallback(TouchDirection eDirection,Vector3 StartPosition,Vector3 EndPosition);
-public delegate void SwipeTrackCallback(Vector3 touchPosition);
-public delegate void SwipeTrackFinishCallback(Vector3 touchPosition);
-public delegate void TouchCallback(Vector3 touchPosition);
-public delegate void ShackCallback();
 
 public class TouchInfo
 {

@@ -10,12 +10,14 @@ public class InitiallDDO : MonoBehaviour {
         if (AvatarInfo_DDO == null)
         {
             GameObject AvatarInfo = (GameObject)Instantiate(Resources.Load("Init_Prefabs/AvatarInfo_DDO"));
+            AvatarInfo.name = "AvatarInfo_DDO";
         }
 
         GameObject StageInfo_DDO = GameObject.FindGameObjectWithTag("StageInfo_DDO");
 		if (StageInfo_DDO == null)
 		{
 			GameObject StageInfo = (GameObject)Instantiate(Resources.Load("Init_Prefabs/StageInfo_DDO"));
+			StageInfo.name = "StageInfo_DDO";
 		}
     }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Reloads scene 0. The handler is named Onclick, so a caller must use that exact name.
+/// Reloads scene 0 when clicked.
 /// </summary>
 public class OnClickRelogin : MonoBehaviour {
 
@@ -16,7 +16,7 @@ public class OnClickRelogin : MonoBehaviour {
 	
 	}
 	
-	void Onclick()
+	void OnClick()
 	{
 		Application.LoadLevel(0);
 	}

@@ -147,6 +147,7 @@ public class TorturialControl : MonoBehaviour
         }
         if (!Faild)
         {
+            AssetLoaded = true;
             Loading_Step_Label.text = (6).ToString() + "/6";
             Tortuiral.transform.FindChild("Texture_Toturial").gameObject.GetComponent<UITexture>().mainTexture = TorturialList[0];
             Loading.SetActive(false);

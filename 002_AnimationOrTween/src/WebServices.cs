@@ -2,6 +2,8 @@ using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Net;
 using System.Net.Security;
+using System.Web.Services.Protocols;
+using nsPlayerService;
 
 using UnityEngine;
 
@@ -24,13 +26,15 @@ public class WebServices
     bool mLoginEventAdd = false;
     bool mGetOTPEventAdd = false;
     string version;
+    // The development login host; the environment variable LOGIN_SERVER points it at another one.
+    static string devLoginHost = Environment.GetEnvironmentVariable("LOGIN_SERVER") ?? "http://10.51.1.3/";
     #region mobile version private funcs
     public WebServices()
 	{
 		mLoginService = new LoginService();
         mGameService = new PlayerService();
         Debug.Log("Mobile mode");
-        mLoginService.Url = "http://10.51.1.3/"+"WebService/LoginService.asmx";
+        mLoginService.Url = devLoginHost+"WebService/LoginService.asmx";
     }
 
     public string sessionKey 
@@ -74,7 +78,7 @@ public class WebServices
         Debug.Log("Domain:" + domain + ",version:" + version);
         if (domain == 0)
         {
-            mLoginService.Url = "http://10.51.1.3/" + "WebService/LoginService.asmx";
+            mLoginService.Url = devLoginHost + "WebService/LoginService.asmx";
         }
         else if (domain == 1)
         {

@@ -5,6 +5,7 @@ namespace nsPlayerService {
     using System;
     using System.Xml.Serialization;
     using UnityEngine;
+    using Object = System.Object;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.1")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -105,9 +105,9 @@ namespace System.Web.Services.Protocols {
                     
                     if(errorCode==0){
                         ret = e.Result;
-                        if(this.refreshAppGameServicesCompletedEX!=null){
-                            this.refreshAppGameServicesCompletedEX(errorCode, ret, thisUserStateObj.userState);
-                        }
+                    }
+                    if(this.refreshAppGameServicesCompletedEX!=null){
+                        this.refreshAppGameServicesCompletedEX(errorCode, ret, thisUserStateObj.userState);
                     }
                 });
             }
@@ -177,9 +177,9 @@ namespace System.Web.Services.Protocols {
                     
                     if(errorCode==0){
                         ret = e.Result;
-                        if(this.LoginCompletedEX!=null){
-                            this.LoginCompletedEX(errorCode, ret, thisUserStateObj.userState);
-                        }
+                    }
+                    if(this.LoginCompletedEX!=null){
+                        this.LoginCompletedEX(errorCode, ret, thisUserStateObj.userState);
                     }
                 });
             }

@@ -1,0 +1,5 @@
+public partial class HorizontalTextureScroller
+{
+	// Texture widths per second; set in the inspector.
+	public float scrollSpeed;
+}

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// One game process for all tests: the server stand-in runs in-process on a free port, the scenes
+// come from the player's table, and each test drives the real scripts with the player's commands.
+static class Game
+{
+	public static GameServer.Server Server;
+	static readonly object gate = new object();
+
+	public static void Init()
+	{
+		lock (gate) {
+			if (Server != null) return;
+			string root = AppDomain.CurrentDomain.BaseDirectory;
+			Server = new GameServer.Server(Path.Combine(root, "Download"));
+			Server.Start(0);
+			Environment.SetEnvironmentVariable("LOGIN_SERVER", Server.BaseUrl);
+			string prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", prefs);
+			Scenes.Register();
+		}
+	}
+
+	// Starts from scene 0 as the given platform account, as a relogin does.
+	public static void Boot(string account)
+	{
+		Init();
+		Environment.SetEnvironmentVariable("MUSE_ACCOUNT", account);
+		Run("load 0");
+		Until(() => Application.loadedLevelName == "sc002", 10);
+	}
+
+	public static void Run(params string[] commands)
+	{
+		foreach (string command in commands) Host.Command(command);
+	}
+
+	// Lets frames pass until the condition holds, at most the given seconds.
+	public static void Until(Func<bool> condition, float seconds)
+	{
+		DateTime end = DateTime.Now.AddSeconds(seconds);
+		while (!condition()) {
+			Assert.True(DateTime.Now < end, "timed out; last lines:\n" + string.Join("\n", Host.Log.Skip(Math.Max(0, Host.Log.Count - 30))));
+			Host.Wait(0.05f);
+		}
+	}
+
+	public static bool Logged(string text, int from)
+	{
+		for (int i = from; i < Host.Log.Count; i++) if (Host.Log[i].Contains(text)) return true;
+		return false;
+	}
+
+	public static string Label(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		return go == null ? null : go.GetComponent<UILabel>().text;
+	}
+}
