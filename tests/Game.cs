@@ -32,8 +32,21 @@ static class Game
 	{
 		Init();
 		Environment.SetEnvironmentVariable("MUSE_ACCOUNT", account);
+		// The boot scene's objects of an earlier start go, as when the app starts anew.
+		foreach (string name in new string[] { "MuseControler", "LoadMenuScenes" }) UnityEngine.Object.Destroy(GameObject.Find(name));
 		Run("load 0");
 		Until(() => Application.loadedLevelName == "sc002", 10);
+	}
+
+	// Waits until the title takes a tap: the sounds are in and the version reply has come.
+	public static void UntilTitleReady()
+	{
+		Until(() => LoadSoundAsset.LoadSoundFalg && LoadMenuFlag("iamflag_ClientGetAppleVersion") == 1, 10);
+	}
+
+	public static int LoadMenuFlag(string name)
+	{
+		return (int)typeof(LoadMenu).GetField(name, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
 	}
 
 	public static void Run(params string[] commands)
