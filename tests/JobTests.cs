@@ -16,6 +16,18 @@ public class JobTests
 	}
 
 	[Fact]
+	public void FailedSignInStaysOnBootUntilTheReloginButton()
+	{
+		Game.Init();
+		Environment.SetEnvironmentVariable("MUSE_ACCOUNT", " ");
+		Game.Run("load 0", "wait 0.5");
+		Assert.Equal("APLogin", Application.loadedLevelName);
+		Environment.SetEnvironmentVariable("MUSE_ACCOUNT", "player");
+		Game.Run("click Button_Relogin");
+		Game.Until(() => Application.loadedLevelName == "sc002", 10);
+	}
+
+	[Fact]
 	public void LogInDownloadTheSoundsAndEnterTheLobby()
 	{
 		Game.Boot("player");

@@ -34,9 +34,10 @@ public static class Scenes
 			":ErrorMgr.Checkbox_X=MessageBox/Checkbox_X",
 			"MessageBox/Button_OK:Button_ErrorMsgBox.messageBox=MessageBox");
 
-		// 0: boot, platform sign-in
+		// 0: boot, platform sign-in; its relogin button starts the sign-in again when it failed
 		Host.AddScene("APLogin",
 			"Login=APLogin",
+			"Button_Relogin=OnClickRelogin,BoxCollider",
 			"MuseControler=MuseControler",
 			"InstantiateMgr=InstantiateMgr",
 			"UI_Home=Show_9tap");
