@@ -18,7 +18,6 @@ namespace MusicController
 		static AudioSource music = null;
 		static Dictionary<string, AudioClip> cachedClips = new Dictionary<string, AudioClip>();
 		static float musicVolume = 1f;
-		static float pauseTime = 0f;
 		static bool paused = false;
 
 		/// <summary>
@@ -129,7 +128,6 @@ namespace MusicController
 		{
 			if (music != null && music.isPlaying)
 			{
-				pauseTime = music.time;
 				music.Pause();
 				paused = true;
 			}
@@ -140,7 +138,6 @@ namespace MusicController
 			if (music != null && paused)
 			{
 				music.Play();
-				music.time = pauseTime;
 				paused = false;
 			}
 		}
