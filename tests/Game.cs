@@ -44,6 +44,16 @@ static class Game
 		Until(() => LoadSoundAsset.LoadSoundFalg && LoadMenuFlag("iamflag_ClientGetAppleVersion") == 1, 10);
 	}
 
+	// Boots as the account, taps the title and waits for the lobby.
+	public static void EnterLobby(string account)
+	{
+		Boot(account);
+		UntilTitleReady();
+		Run("touch 320 480");
+		Until(() => Application.loadedLevelName == "sc003", 10);
+		Run("wait 0.5");
+	}
+
 	public static int LoadMenuFlag(string name)
 	{
 		return (int)typeof(LoadMenu).GetField(name, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);

@@ -53,9 +53,16 @@ public static class FBCallMe
 			return;
 		}
 
-		// The plugin gives no friend query, so a valid session brings no rows and the panel shows
-		// its no-friend tip.
-		SetFriends(new List<object>());
+		Facebook.instance.fql("SELECT uid, name FROM user WHERE uid IN (SELECT uid2 FROM friend WHERE uid1 = me())", delegate(string error, object result)
+		{
+			if (error != null)
+			{
+				Singleton<ErrorFlagSingleton>.instance().errorMessage = "無法取得Facebook好友名單\n請稍後再試";
+				Singleton<ErrorFlagSingleton>.instance().errorFlag = 9;
+				return;
+			}
+			SetFriends(result as List<object>);
+		});
 	}
 
 	public static void ReGetNewFriends()

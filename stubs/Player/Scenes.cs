@@ -2,7 +2,7 @@
 // (the scene and prefab files are not part of the scripts, so this stands in for them).
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	static bool registered;
 
@@ -60,9 +60,17 @@ public static class Scenes
 			"UI_GameLoading/FilledSprite_UI_Object_08Light02=UIFilledSprite",
 			"Label_Loading_Step=UILabel",
 			"Sprite_UI_Object_39");
-		// lobby, song play and results: their jobs come later
-		Host.AddScene("sc003");
-		Host.AddScene("sc004");
-		Host.AddScene("sc005");
+		// lobby with its friends pages, song play, results (Scenes.Lobby.cs, Scenes.Friends.cs, Scenes.Song.cs,
+		// Scenes.Results.cs); the older stage path adds its objects to the lobby and the song (Scenes.Stages.cs)
+		Host.AddScene("sc003", Join(Lobby(), FriendPages(), StageSelect()));
+		Host.AddScene("sc004", Join(Song(), StagePlay()));
+		Host.AddScene("sc005", Results());
+	}
+
+	static string[] Join(params string[][] parts)
+	{
+		System.Collections.Generic.List<string> all = new System.Collections.Generic.List<string>();
+		foreach (string[] part in parts) all.AddRange(part);
+		return all.ToArray();
 	}
 }

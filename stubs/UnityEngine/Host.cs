@@ -18,7 +18,7 @@ namespace UnityEngine
 		static string resourcesRoot;
 
 		const string Usage = "commands: click NAME | press NAME | release NAME | touch X Y | swipe X1 Y1 X2 Y2 | key KEYCODE | anykey"
-			+ " | type NAME TEXT | wait SECONDS | show | inspect NAME | add NAME TYPE | set NAME TYPE FIELD VALUE | load SCENE | quit";
+			+ " | type NAME TEXT | wait SECONDS | show | inspect NAME | add NAME TYPE | set NAME TYPE FIELD VALUE | send NAME METHOD [ARG] | load SCENE | quit";
 
 		public static string ResourcesRoot
 		{
@@ -156,6 +156,7 @@ namespace UnityEngine
 					case "inspect": Print(Inspect(rest)); break;
 					case "add": AddCommand(a[1], a[2]); break;
 					case "set": SetCommand(a[1], a[2], a[3], string.Join(" ", a.GetRange(4, a.Count - 4).ToArray())); break;
+					case "send": SendCommand(a[1], a[2], a.Count > 3 ? AfterFirst(AfterFirst(rest)) : null); break;
 					case "load": LoadCommand(rest); break;
 					default: Print(Usage); break;
 				}
@@ -392,6 +393,15 @@ namespace UnityEngine
 			if (t == typeof(GameObject)) return GameObject.Find(s);
 			if (typeof(Component).IsAssignableFrom(t)) { GameObject g = GameObject.Find(s); return g == null ? null : g.GetComponent(t); }
 			return Convert.ChangeType(s, t, ic);
+		}
+
+		// SendMessage by name, as a scene's button message or animation event does.
+		static void SendCommand(string name, string method, string arg)
+		{
+			GameObject go = GameObject.Find(name);
+			if (go == null) { Print("no active object " + name); return; }
+			if (arg == null) go.SendMessage(method, SendMessageOptions.RequireReceiver);
+			else go.SendMessage(method, Unquote(arg), SendMessageOptions.RequireReceiver);
 		}
 
 		static void LoadCommand(string scene)
