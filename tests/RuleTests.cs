@@ -71,12 +71,12 @@ public class RuleTests
 		Game.Run("wait 0.1");
 		Assert.Null(GameObject.Find("MessageBox"));
 
-		Flags.errorMessage = "no power";
-		Flags.errorFlag = 3;
+		Flags.errorMessage = "done";
+		Flags.errorFlag = 2;
 		Game.Run("wait 0.1");
-		Assert.Equal("購買體力", Game.Label("Label_OK"));
+		Assert.Equal("確定", Game.Label("Label_OK"));
 		Assert.NotNull(GameObject.Find("Checkbox_X"));
-		Assert.Equal(3, Flags.errorClickFlag);
+		Assert.Equal(2, Flags.errorClickFlag);
 		Assert.Equal(0, Flags.errorFlag);
 		Game.Run("click Button_OK");
 		Assert.Null(GameObject.Find("MessageBox"));
