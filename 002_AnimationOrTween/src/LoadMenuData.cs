@@ -28,11 +28,15 @@ public class LoadMenuData : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
 	{
-    // Only the section table is loaded. The other lists stay null, so the methods that use them
-    // throw until they are filled.
+    // The section and stage tables are loaded. The other lists stay null, so the methods that use
+    // them throw until they are filled.
     if (GetRow_SectionBtnPictureInfo != string.Empty)//讀取方式二：用getrow讀，需要讀幾行寫數字(從0開始，用;作區隔)
     {
       StringList_SectionBtnPictureInfo = getInfo(SectionBtnPictureJson, GetRow_SectionBtnPictureInfo);
+    }
+    if (GetRow_Stage != string.Empty)
+    {
+      StringList_Stage = getInfo(StageJson, GetRow_Stage);
     }
 	}
   void Start()

@@ -159,7 +159,7 @@ public class RandomButtonController : MonoBehaviour {
 		// The first try goes through the cache keyed by AlbumVersion, so raising that number
 		// forces a fresh download. The version is also put in the query so the URL changes with
 		// it.
-		WWW MenuPic = WWW.LoadFromCacheOrDownload( CDN_IPstring + Platform + "/MenuPic/cw" + ID + "_Ps.assetbundle+?" + Singleton<Avatar>.instance().PlayerStageInfo_New[change_text]["AlbumVersion"],Convert.ToInt32 (Singleton<Avatar>.instance().PlayerStageInfo_New[change_text]["AlbumVersion"]));
+		WWW MenuPic = WWW.LoadFromCacheOrDownload( CDN_IPstring + Platform + "/MenuPic/cw" + ID + "_Ps.assetbundle?" + Singleton<Avatar>.instance().PlayerStageInfo_New[change_text]["AlbumVersion"],Convert.ToInt32 (Singleton<Avatar>.instance().PlayerStageInfo_New[change_text]["AlbumVersion"]));
 		
 		yield return MenuPic;
 		

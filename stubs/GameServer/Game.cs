@@ -130,7 +130,10 @@ namespace GameServer
 				new Stage(2, 3, "Paper Sky", "Sample Trio", 100, 1, 2),
 				new Stage(3, 1, "Morning Walk", "Demo Band", 120, 1, 2),
 				new Stage(4, 2, "Night Train", "Demo Band", 140, 2, 3),
-				new Stage(5, 3, "Paper Sky", "Sample Trio", 100, 2, 3)
+				new Stage(5, 3, "Paper Sky", "Sample Trio", 100, 2, 3),
+				new Stage(6, 1, "Morning Walk", "Demo Band", 120, 2, 3),
+				new Stage(7, 2, "Night Train", "Demo Band", 140, 1, 2),
+				new Stage(8, 3, "Paper Sky", "Sample Trio", 100, 0, 1)
 			};
 			foreach (Stage s in all)
 			{

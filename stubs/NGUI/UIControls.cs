@@ -1,5 +1,5 @@
 // Part of the UI toolkit stand-in: scroll bar, slider, checkbox, sprite animation, draggable panel
-// and popup list. They keep their values; the popup list tells its receiver what was selected.
+// and popup list. They keep their values; the checkbox and the popup list tell their receiver what changed.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -45,9 +45,50 @@ public class UISlider : MonoBehaviour
 	}
 }
 
+/// <summary>
+/// A click flips it; once started, each change sends functionName, with the new state, to eventReceiver.
+/// </summary>
 public class UICheckbox : MonoBehaviour
 {
-	public bool isChecked = true;
+	public bool startsChecked = true;
+	public GameObject eventReceiver;
+	public string functionName = "OnActivate";
+
+	bool mChecked = true;
+	bool mStarted = false;
+
+	/// <summary>
+	/// Set before the checkbox starts, it only gives the starting state.
+	/// </summary>
+	public bool isChecked
+	{
+		get { return mStarted ? mChecked : startsChecked; }
+		set { Set(value); }
+	}
+
+	void Start ()
+	{
+		mChecked = startsChecked;
+		mStarted = true;
+	}
+
+	void OnClick ()
+	{
+		if (enabled) isChecked = !isChecked;
+	}
+
+	void Set (bool state)
+	{
+		if (!mStarted)
+		{
+			startsChecked = state;
+			return;
+		}
+		if (mChecked == state) return;
+		mChecked = state;
+		if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+			eventReceiver.SendMessage(functionName, mChecked, SendMessageOptions.DontRequireReceiver);
+	}
 }
 
 /// <summary>

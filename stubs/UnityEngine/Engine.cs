@@ -42,6 +42,8 @@ namespace UnityEngine
 			public Type wireType;		// "Path:Type.member=Target" sets a member to the object at Target
 			public MemberInfo member;
 			public string[] target;
+			public string literal;		// "Path:Type.member='text'" sets a member to that value
+			public string tag;			// "Path#Tag=..." tags the object
 		}
 
 		class Invocation
@@ -271,10 +273,11 @@ namespace UnityEngine
 			o.destroyed = true;
 		}
 
+		// A parent's scripts hear OnDestroy while its children are still there.
 		static void DestroyTree(GameObject go)
 		{
-			foreach (Transform t in go.transform.children.ToArray()) DestroyTree(t.go);
 			foreach (Component c in go.components.ToArray()) Gone(c);
+			foreach (Transform t in go.transform.children.ToArray()) DestroyTree(t.go);
 			go.destroyed = true;
 			all.Remove(go);
 		}
@@ -601,9 +604,12 @@ namespace UnityEngine
 			if (SynchronizationContext.Current != context) SynchronizationContext.SetSynchronizationContext(context);
 		}
 
+		internal static bool suspended;		// the app is in the background: no frames run
+
 		internal static void Frame()
 		{
 			Install();
+			if (suspended) { Thread.Sleep(16); lastFrame = Time.Real(); return; }
 			double now = Time.Real();
 			if (lastFrame < 0) lastFrame = now - 1.0 / 60.0;
 			double wait = lastFrame + 1.0 / 60.0 - now;
@@ -681,16 +687,18 @@ namespace UnityEngine
 				GameObject go = At(root, e.path, byPath, made);
 				if (go == null) continue;
 				if (e.inactive) go.selfActive = false;
+				if (e.tag != null) go.tag = e.tag;
 				foreach (Type t in e.scripts) Create(go, t);
 			}
 			foreach (Entry e in entries)
 			{
 				if (e.member == null) continue;
-				GameObject holder = At(root, e.path, byPath, made), target = At(root, e.target, byPath, made);
+				GameObject holder = At(root, e.path, byPath, made), target = e.literal != null ? holder : At(root, e.target, byPath, made);
 				Component c = holder == null ? null : GetOrMake(holder, e.wireType);
 				if (c == null || target == null) { Debug.LogError("Can't wire " + e.wireType.Name + "." + e.member.Name); continue; }
 				Type mt = e.member is FieldInfo ? ((FieldInfo)e.member).FieldType : ((PropertyInfo)e.member).PropertyType;
-				object v = mt == typeof(GameObject) ? (object)target : GetOrMake(target, mt);
+				object v = e.literal != null ? (mt.IsEnum ? Enum.Parse(mt, e.literal) : Convert.ChangeType(e.literal, mt, System.Globalization.CultureInfo.InvariantCulture))
+					: mt == typeof(GameObject) ? (object)target : GetOrMake(target, mt);
 				if (e.member is FieldInfo) ((FieldInfo)e.member).SetValue(c, v);
 				else ((PropertyInfo)e.member).SetValue(c, v, null);
 			}
@@ -751,11 +759,14 @@ namespace UnityEngine
 				e.member = e.wireType.GetField(tm[1].Trim(), bf);
 				if (e.member == null) e.member = e.wireType.GetProperty(tm[1].Trim(), bf);
 				if (e.member == null) throw new ArgumentException("Scene entry '" + spec + "': " + tm[0] + " has no member " + tm[1]);
-				e.target = SplitPath(right);
+				if (right.Trim().Length > 1 && right.Trim().StartsWith("'") && right.Trim().EndsWith("'")) e.literal = right.Trim().Trim('\'');
+				else e.target = SplitPath(right);
 			}
 			else
 				foreach (string n in right.Split(','))
 					if (n.Trim().Length > 0) types.Add(ScriptType(n, spec));
+			int hash = left.IndexOf('#');
+			if (hash >= 0) { e.tag = left.Substring(hash + 1).Trim(); left = left.Substring(0, hash); }
 			e.path = SplitPath(left);
 			e.scripts = types.ToArray();
 			return e;
@@ -774,6 +785,7 @@ namespace UnityEngine
 			doomed.Clear();
 			timedDoom.Clear();
 			pendingLevel = null;
+			suspended = false;
 			level = -1;
 			levelName = "";
 			absent = new HashSet<string>();

@@ -18,7 +18,8 @@ namespace UnityEngine
 		static string resourcesRoot;
 
 		const string Usage = "commands: click NAME | press NAME | release NAME | touch X Y | swipe X1 Y1 X2 Y2 | key KEYCODE | anykey"
-			+ " | type NAME TEXT | wait SECONDS | show | inspect NAME | add NAME TYPE | set NAME TYPE FIELD VALUE | send NAME METHOD [ARG] | load SCENE | quit";
+			+ " | type NAME TEXT | wait SECONDS | show | inspect NAME | add NAME TYPE | set NAME TYPE FIELD VALUE | send NAME METHOD [ARG] | load SCENE"
+			+ " | focus off|on | quit";
 
 		public static string ResourcesRoot
 		{
@@ -36,7 +37,8 @@ namespace UnityEngine
 		}
 
 		// Entries: "Path/To/Object=ScriptA,ScriptB", "Path/To/Object", "-Path/Obj=..." (inactive), "!Name" (absent),
-		// "Path/To/Object:Script.member=Other/Path" (sets a member to that object, or to its component of the member's type).
+		// "Path/To/Object:Script.member=Other/Path" (sets a member to that object, or to its component of the member's type),
+		// "Path/To/Object:Script.member='value'" (sets a member to that text, number or enum value), "Path/To/Object#Tag=..." (tags it).
 		public static void AddScene(string name, params string[] objects)
 		{
 			Engine.SceneDef def = new Engine.SceneDef();
@@ -158,6 +160,7 @@ namespace UnityEngine
 					case "set": SetCommand(a[1], a[2], a[3], string.Join(" ", a.GetRange(4, a.Count - 4).ToArray())); break;
 					case "send": SendCommand(a[1], a[2], a.Count > 3 ? AfterFirst(AfterFirst(rest)) : null); break;
 					case "load": LoadCommand(rest); break;
+					case "focus": Focus(a[1].ToLowerInvariant() == "on"); break;
 					default: Print(Usage); break;
 				}
 			}
@@ -402,6 +405,31 @@ namespace UnityEngine
 			if (go == null) { Print("no active object " + name); return; }
 			if (arg == null) go.SendMessage(method, SendMessageOptions.RequireReceiver);
 			else go.SendMessage(method, Unquote(arg), SendMessageOptions.RequireReceiver);
+		}
+
+		// The app goes to the background (no frames run until it returns) or comes back, as the phone does it.
+		static void Focus(bool on)
+		{
+			if (on == !Engine.suspended) return;
+			if (on)
+			{
+				Engine.suspended = false;
+				Tell("OnApplicationPause", false);
+				Tell("OnApplicationFocus", true);
+			}
+			else
+			{
+				Tell("OnApplicationFocus", false);
+				Tell("OnApplicationPause", true);
+				Engine.suspended = true;
+			}
+			Print(on ? "the app is back in front" : "the app is in the background");
+		}
+
+		static void Tell(string message, bool value)
+		{
+			foreach (GameObject go in Engine.all.ToArray())
+				if (Engine.InScene(go) && go.activeInHierarchy) go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
 		}
 
 		static void LoadCommand(string scene)

@@ -74,6 +74,17 @@ namespace UnityEngine
 					return t;
 				}
 			}
+			if (type == null || type.IsAssignableFrom(typeof(Texture2D)))
+			{
+				string png = FindFile(Host.ResourcesRoot, path, ".png");
+				if (png != null)
+				{
+					Texture2D tex = new Texture2D(8, 8);
+					tex.LoadImage(File.ReadAllBytes(png));
+					tex.name = last;
+					return tex;
+				}
+			}
 			if (type == null || type.IsAssignableFrom(typeof(GameObject))) return new GameObject(last, true);
 			if (typeof(Component).IsAssignableFrom(type))
 			{
@@ -93,8 +104,9 @@ namespace UnityEngine
 		}
 
 		// Matches each segment of the path case-insensitively; the last one against a text file's name.
-		internal static string FindFile(string root, string path)
+		internal static string FindFile(string root, string path, params string[] extensions)
 		{
+			if (extensions.Length == 0) extensions = textExtensions;
 			if (root == null || !Directory.Exists(root)) return null;
 			string dir = root;
 			string[] parts = path.Split('/');
@@ -107,7 +119,7 @@ namespace UnityEngine
 				dir = next;
 			}
 			string want = parts[parts.Length - 1];
-			foreach (string ext in textExtensions)
+			foreach (string ext in extensions)
 				foreach (string f in Directory.GetFiles(dir))
 					if (string.Equals(Path.GetFileName(f), want + ext, StringComparison.OrdinalIgnoreCase)) return f;
 			return null;
