@@ -579,6 +579,10 @@ namespace UnityEngine
 
 		// ---- the frame ----
 
+		// Scripts made or activated since the last frame start before input reaches them, as the UI camera
+		// sends its events from its Update.
+		internal static void StartPending() { Broadcast("Start", true); }
+
 		static void Broadcast(string name, bool starting)
 		{
 			foreach (GameObject go in all.ToArray())

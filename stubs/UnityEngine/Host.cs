@@ -211,6 +211,7 @@ namespace UnityEngine
 			if (go == null) { Print("no active object " + name); return; }
 			Collider col = (Collider)Engine.Existing(go, typeof(Collider));
 			if (col != null && !col.enabled) { Print("click on " + name + " ignored: its collider is disabled"); return; }
+			Engine.StartPending();
 			if (press) go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			if (release) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			if (press && release) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
