@@ -124,6 +124,9 @@ public class LobbyTests
 		Assert.Equal(3, songs.Count);
 		Assert.Equal(songs[0]["SongName"].ToString(), Shown("Label_SoungName_0"));
 		Assert.Equal(songs[0]["Power"].ToString(), Shown("Label_NeedPower_0"));
+		Assert.Equal(new string[] { "Normal", "Hard", "Expert" }[Convert.ToInt32(songs[0]["Diff"])], Shown("label_hard_0"));
+		// no stars yet on any song
+		Assert.False(Active("Sprite_ui03028_0_0"));
 		Assert.Equal("1", Shown("Label_Money_Button_item_002"));
 		Assert.Equal("5", Shown("Label_Money_Button_item_003"));
 		// the album picture comes from the download host
