@@ -117,6 +117,8 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 			for (int i = 0; i < Button_itemsList.Count; i ++) {
 				if (i >= Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE) {
 					Button_itemsList[i].SetActive(false);
+				} else {
+					Button_itemsList[i].SetActive(true);
 				}
 			}
 			
@@ -131,9 +133,9 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 			            Singleton<Avatar>.instance().SystemFriendsButtonPages * Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE;
 		
 		    int EndIndex = -1;
-		    // When more than a page of buttons remains from the index on, EndIndex becomes the
-		    // list count, so every button from the index to the end is shown.
-		    if (Button_itemsList.Count > Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE)
+		    // The page ends a page after the index, or at the list's end when less than a page
+		    // remains.
+		    if (Button_itemsList.Count <= Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE)
 		    	EndIndex = Button_itemsList.Count;
 		    else
 		    	EndIndex = Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE;
@@ -209,16 +211,16 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 			Singleton<Avatar>.instance().SystemFriendsButtonPages++;	
 		}
 		
-		// The wrap test uses the button count. With 20 buttons and 10 per page, page 2 gives 20,
-		// which is not more than 20, so page 2 stays and shows nothing.
-		if (Singleton<Avatar>.instance().SystemFriendsButtonPages * Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE > Button_itemsList.Count)
+		// The wrap test uses the button count. With 20 buttons and 10 per page, page 2 starts at
+		// 20, past the last button, so it wraps to page 0.
+		if (Singleton<Avatar>.instance().SystemFriendsButtonPages * Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE >= Button_itemsList.Count)
 			Singleton<Avatar>.instance().SystemFriendsButtonPages = 0;
 		
 	    Singleton<Avatar>.instance().SystemFriendsButtonIndex = 
 	            Singleton<Avatar>.instance().SystemFriendsButtonPages * Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE;
 		
 	    int EndIndex = -1;
-	    if (Button_itemsList.Count > Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE)
+	    if (Button_itemsList.Count <= Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE)
 	    	EndIndex = Button_itemsList.Count;
 	    else
 	    	EndIndex = Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE;
@@ -249,17 +251,17 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 			 Singleton<Avatar>.instance().SystemFriendsButtonPages--;
 		}
 		
-		// Going back before page 0 wraps to Count / page size. With 25 buttons and 10 per page
-		// that is page 2. With 20 buttons it is page 2, which shows nothing.
+		// Going back before page 0 wraps to the last page, (Count - 1) / page size. With 25
+		// buttons and 10 per page that is page 2; with 20 buttons it is page 1.
 		if (Singleton<Avatar>.instance().SystemFriendsButtonPages * Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE < 0) {
-			Singleton<Avatar>.instance().SystemFriendsButtonPages = Button_itemsList.Count / Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE;
+			Singleton<Avatar>.instance().SystemFriendsButtonPages = (Button_itemsList.Count - 1) / Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE;
 		}
 		
 		Singleton<Avatar>.instance().SystemFriendsButtonIndex = Singleton<Avatar>.instance().SystemFriendsButtonPages * Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE;
 		
 		
 	  	int EndIndex = -1;
-		if (Button_itemsList.Count > Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE)
+		if (Button_itemsList.Count <= Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE)
 			EndIndex = Button_itemsList.Count;
 		else
 			EndIndex = Singleton<Avatar>.instance().SystemFriendsButtonIndex +  Singleton<Avatar>.instance().HOW_MANY_BTN_IN_ONE_PAGE;

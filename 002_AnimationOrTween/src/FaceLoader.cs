@@ -59,9 +59,10 @@ public class FaceLoader : MonoBehaviour {
 	public void ShowFromFBID(string FBID, string name)
 	{
 		string url = string.Empty;
+		// The picture host; the environment variable PICTURE_SERVER points it at another one.
 		// An empty FBID leaves url empty, which shows the default and skips the download.
 		if(FBID != string.Empty)
-		      url = "http://graph.facebook.com/" + FBID + "/picture";
+		      url = (System.Environment.GetEnvironmentVariable("PICTURE_SERVER") ?? "http://graph.facebook.com/") + FBID + "/picture";
 		     		     
 		Show(url, name);
 	}

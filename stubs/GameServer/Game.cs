@@ -145,15 +145,24 @@ namespace GameServer
 			}
 
 			DateTime now = DateTime.Now;
+			// Some players have a Facebook id (their profile picture is served), the others 0.
 			Player me = AddPlayer("player", "Player", 0, now);
-			Player amy = AddPlayer("amy", "Amy", 0, now);
+			Player amy = AddPlayer("amy", "Amy", 100001, now);
 			Player ben = AddPlayer("ben", "Ben", 0, now);
-			Player cat = AddPlayer("cat", "Cat", 0L, now);
-			AddPlayer("dan", "Dan", 0L, now);
+			Player cat = AddPlayer("cat", "Cat", 100003L, now);
+			Player dan = AddPlayer("dan", "Dan", 0L, now);
 			MakeFriends(me, amy);
 			MakeFriends(me, ben);
 			MakeFriends(amy, ben);
+			MakeFriends(me, AddPlayer("eve", "Eve", 100006, now));
+			MakeFriends(me, AddPlayer("fay", "Fay", 0, now));
+			MakeFriends(me, AddPlayer("gus", "Gus", 100008, now));
+			MakeFriends(me, AddPlayer("hal", "Hal", 0, now));
+			MakeFriends(me, AddPlayer("ivy", "Ivy", 100010, now));
+			AddPlayer("jay", "Jay", 100011, now);
+			AddPlayer("kim", "Kim", 0, now);
 			me.Pending.Add(cat.AccNum);
+			me.Pending.Add(dan.AccNum);
 			me.PowerFrom.Add(amy.AccNum);
 			me.PowerFrom.Add(ben.AccNum);
 			AddMail(me, 1, 5, "GM gift", "2030/12/31");
@@ -233,6 +242,19 @@ namespace GameServer
 			Player p;
 			players.TryGetValue(accNum, out p);
 			return p;
+		}
+
+		/// <summary>Whether a player has this Facebook id (0 is none).</summary>
+		public bool HasFacebookId(long fbid)
+		{
+			foreach (Player p in players.Values)
+			{
+				if (fbid != 0 && p.FBID == fbid)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		public IEnumerable<Player> Players

@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: one HttpListener on 127.0.0.1 that answers LoginService and
-// PlayerService (SOAP 1.1) and serves the download folder under /cdn/ and /outside/.
+// PlayerService (SOAP 1.1), serves the download folder under /cdn/ and /outside/ and the players'
+// profile pictures under /<FBID>/picture.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -154,6 +155,10 @@ namespace GameServer
 				{
 					Download(ctx, path.Substring(path.IndexOf('/', 1) + 1));
 				}
+				else if ((req.HttpMethod == "GET" || req.HttpMethod == "HEAD") && path.EndsWith("/picture"))
+				{
+					Picture(ctx, path.Substring(1, path.Length - "/picture".Length - 1));
+				}
 				else
 				{
 					Send(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("Not found"));
@@ -207,6 +212,27 @@ namespace GameServer
 			else if (found != null && IsBundleFolder(found))
 			{
 				Send(ctx, 200, "application/zip", Zip(found));
+			}
+			else
+			{
+				Send(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("Not found"));
+			}
+		}
+
+		// ---- profile pictures (the host that FaceLoader names): "/<FBID>/picture"
+
+		/// <summary>The picture of a Facebook id that a player has; 404 for any other.</summary>
+		void Picture(HttpListenerContext ctx, string fbid)
+		{
+			long id;
+			bool known;
+			lock (game)
+			{
+				known = long.TryParse(fbid, out id) && game.HasFacebookId(id);
+			}
+			if (known)
+			{
+				Send(ctx, 200, "image/png", File.ReadAllBytes(Path.Combine(downloadRoot, "Face/picture.png")));
 			}
 			else
 			{

@@ -67,7 +67,8 @@ namespace GameServer
 			}
 			Session s = game.NewSession(account);
 			string b = server.BaseUrl;
-			return s.Key + ";" + b + "PlayerService.asmx;" + s.OTP + ";" + b + "cdn/|" + b + "outside/;0";
+			// The last field is where the player came from: 9, the sign-in platform, the only way in here.
+			return s.Key + ";" + b + "PlayerService.asmx;" + s.OTP + ";" + b + "cdn/|" + b + "outside/;9";
 		}
 
 		// ---- PlayerService
@@ -100,6 +101,10 @@ namespace GameServer
 					case "CBToGetNewLC":
 						return s.Account + "." + Game.NewKey().Substring(0, 16);
 					case "CBGetPlayerInfo":
+						if (p != null)
+						{
+							game.NewDay(p, now);
+						}
 						return p == null ? "-2" : PlayerInfo(p);
 					case "CBGetAndUpdatePlayerPower":
 						if (p == null)
