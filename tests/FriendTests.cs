@@ -1,0 +1,260 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+// The lobby's friends pages (give power, mail box, system friends, Facebook invites, faces), then the
+// caches, paging and invite limit they rest on. Each test has players of its own on the shared server.
+public class FriendTests
+{
+	static ErrorFlagSingleton Flags { get { return Singleton<ErrorFlagSingleton>.instance(); } }
+	static Avatar Me { get { return Singleton<Avatar>.instance(); } }
+
+	static Player NewPlayer(string account, long fbid)
+	{
+		Game.Init();
+		Environment.SetEnvironmentVariable("PICTURE_SERVER", Game.Server.BaseUrl);
+		lock (Game.Server.Game) {
+			Player p = Game.Server.Game.CreatePlayer(account, account.ToUpperInvariant());
+			p.FBID = fbid;
+			return p;
+		}
+	}
+
+	static Player Friend(Player me, string account, long fbid)
+	{
+		Player f = NewPlayer(account, fbid);
+		lock (Game.Server.Game) Game.Server.Game.MakeFriends(me, f);
+		return f;
+	}
+
+	static bool OnServer(Func<bool> condition)
+	{
+		lock (Game.Server.Game) return condition();
+	}
+
+	// A new start of the app: no player data in memory yet; the friends caches and the import prompt's
+	// day are kept only where a test asks for them.
+	static void EnterLobby(string account, bool keepCaches)
+	{
+		typeof(Singleton<Avatar>).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		if (!keepCaches)
+			foreach (string key in new string[] { "GetCanGiveFDsPowerData_Time", "GetTmpFDsData_Time", "GetInviteFBFriendsData" }) PlayerPrefs.DeleteKey(key);
+		PlayerPrefs.SetString("ImportFacebookFriendsTime", DateTime.Now.ToString("yyMMdd"));
+		Game.EnterLobby(account);
+	}
+
+	// What the lobby's friends button (BottomButtonController) does: ask for the mail and open the page.
+	// Until the lobby's bars are in the scene, its scene manager is attached and both calls sent by name.
+	static void OpenFriendsPage()
+	{
+		Flags.errorFlag = Flags.errorClickFlag = 0;
+		Game.Run("add SencesMgr MenuSencesMgr", "wait 0.1", "send SencesMgr OpenFriendPage", "send AvatarInfo_DDO CBCheckOutMail");
+		Game.Until(() => Flags.errorFlag == 20000 || Flags.errorClickFlag == 150, 15);
+	}
+
+	// The Facebook friends come at once; the rows are built on the next frame.
+	static void OpenInvitePage()
+	{
+		Game.Run("click ImageButton_InviteFriends");
+		Game.Until(() => Me.iamflag_FBFriendsList == 0, 10);
+	}
+
+	// Clicks a button that asks first, then the box's OK.
+	static void Answer(string button, int prompt)
+	{
+		Flags.errorClickFlag = 0;
+		Game.Run("click " + button);
+		Game.Until(() => Flags.errorClickFlag == prompt, 10);
+		Game.Run("click Button_OK");
+	}
+
+	// The text of the active labels, as "show" prints them.
+	static string Show()
+	{
+		int from = Host.Log.Count;
+		Game.Run("show");
+		return string.Join("\n", Host.Log.Skip(from).ToArray());
+	}
+
+	static string Texture(string name)
+	{
+		Texture t = GameObject.Find(name).GetComponent<UITexture>().mainTexture;
+		return t == null ? null : t.name;
+	}
+
+	[Fact]
+	public void FriendsPageCountsTheMailPagesTheFriendsAndGivesOnePower()
+	{
+		Player me = NewPlayer("give", 0);
+		Player[] friends = new Player[7];
+		for (int i = 0; i < 7; i++) friends[i] = Friend(me, "give" + i, 0);
+		lock (Game.Server.Game) {
+			me.PowerFrom.Add(friends[0].AccNum);
+			Game.Server.Game.AddMail(me, 1, 2, "Welcome", "2030/12/31");
+		}
+		EnterLobby("give", false);
+		PlayerPrefs.DeleteKey("ImportFacebookFriendsTime");
+		OpenFriendsPage();
+
+		int from = Host.Log.Count;
+		Assert.Equal(150, Flags.errorClickFlag);
+		Game.Run("click Button_OK");
+		Assert.True(Game.Logged("importFacebookFriends", from));
+		Assert.Equal("2", Game.Label("Label_MailNumberCounter"));
+		string page = Show();
+		Assert.Contains("GIVE5", page);
+		Assert.DoesNotContain("GIVE6", page);
+		Game.Run("click Panel_Friend_PageDown");
+		Assert.Contains("Label_AskPower_FriendName_0: GIVE6", Show());
+		Game.Run("click Panel_Friend_PageUp");
+
+		Answer("Button_AskPower_1", 16);
+		Game.Until(() => GameObject.Find("Button_AskPower_Background_1").GetComponent<UISlicedSprite>().spriteName == "UI_Button_28", 10);
+		Assert.True(OnServer(() => friends[1].PowerFrom.Contains(me.AccNum)));
+		from = Host.Log.Count;
+		Game.Run("click Button_AskPower_1");
+		Assert.True(Game.Logged("its collider is disabled", from));
+	}
+
+	[Fact]
+	public void MailBoxReceivesAGiftSendsItBackAndClaimsAMail()
+	{
+		Player me = NewPlayer("mail", 0);
+		Player a = Friend(me, "mailA", 0), b = Friend(me, "mailB", 0);
+		lock (Game.Server.Game) {
+			me.Power = 5;
+			me.PowerFrom.Add(a.AccNum);
+			me.PowerFrom.Add(b.AccNum);
+			Game.Server.Game.AddMail(me, 1, 3, "A long gift source", "2030/12/31");
+		}
+		int mail = me.Mails[0].Id;
+		EnterLobby("mail", false);
+		OpenFriendsPage();
+		Assert.Equal("3", Game.Label("Label_MailNumberCounter"));
+		Game.Run("click ImageButton_CheckMail");
+		string page = Show();
+		Assert.Contains("MAILA", page);
+		Assert.Contains("MAILB", page);
+		Assert.Contains("Label_SendDataSource_" + mail + ": A long g...", page);
+
+		Answer("Button_ReceivePower_" + a.AccNum, 14);
+		Game.Until(() => GameObject.Find("Button_SendPower_" + a.AccNum) != null && GameObject.Find("Button_SendPower_" + a.AccNum).activeSelf, 10);
+		Assert.Equal(6, Me.PowerOfHeart);
+		Assert.True(OnServer(() => me.Power == 6 && !me.PowerFrom.Contains(a.AccNum)));
+
+		Answer("Button_SendPower_" + a.AccNum, 15);
+		Game.Until(() => OnServer(() => a.PowerFrom.Contains(me.AccNum)), 10);
+		Assert.DoesNotContain("MAILA", Show());
+
+		Answer("Button_ReceiveData_" + mail, 100);
+		Game.Until(() => Me.PowerOfHeart == 9, 10);
+		Assert.True(OnServer(() => me.Mails.Count == 0));
+		Assert.DoesNotContain("A long g", Show());
+
+		Game.Run("click Button_BackForward");
+		Assert.Equal("1", Game.Label("Label_MailNumberCounter"));
+	}
+
+	[Fact]
+	public void SystemFriendsAnswerRequestsInviteAPlayerAndDeleteAFriend()
+	{
+		Player me = NewPlayer("sys", 0);
+		Player[] friends = new Player[5];
+		for (int i = 0; i < 5; i++) friends[i] = Friend(me, "sys" + i, 0);
+		Player yes = NewPlayer("sysyes", 0), no = NewPlayer("sysno", 0);
+		lock (Game.Server.Game) {
+			me.Pending.Add(yes.AccNum);
+			me.Pending.Add(no.AccNum);
+		}
+		EnterLobby("sys", false);
+		OpenFriendsPage();
+		Game.Run("click ImageButton_TmpFriends");
+		Game.Until(() => Game.Label("Label_SystemFriendCounter") == "5/10", 15);
+		Assert.Equal(6, Show().Split('\n').Count(l => l.StartsWith("Label_FriendName_")));
+
+		Answer("Button_Add_" + yes.AccNum, 12);
+		Game.Until(() => OnServer(() => me.Friends.Contains(yes.AccNum)), 10);
+		Answer("Button_Delete_" + no.AccNum, 13);
+		Game.Until(() => OnServer(() => me.Pending.Count == 0), 10);
+		Assert.False(OnServer(() => me.Friends.Contains(no.AccNum)));
+
+		string random = Me.MailBox_RandomFriendList[0]["ID"].ToString();
+		Answer("Button_Add_" + random, 11);
+		Game.Until(() => OnServer(() => Game.Server.Game.FindPlayer(int.Parse(random)).Pending.Contains(me.AccNum)), 10);
+
+		Game.Run("click FriendSystem_PageUp");
+		Assert.Contains("SYS4", Show());
+		Answer("Button_Delete_" + friends[4].AccNum, 17);
+		Game.Until(() => Game.Label("Label_SystemFriendCounter") == "4/10", 10);
+		Assert.False(OnServer(() => me.Friends.Contains(friends[4].AccNum) || friends[4].Friends.Contains(me.AccNum)));
+
+		Game.Run("click Button_BackForward", "click ImageButton_TmpFriends");
+		Game.Until(() => Game.Label("Label_SystemFriendCounter") == "5/10", 15);
+		string page = Show();
+		Assert.Contains("SYSYES", page);
+		Assert.DoesNotContain("SYSNO", page);
+	}
+
+	[Fact]
+	public void InviteFacebookFriendsEarnsPowerAndTheInviteIsKeptAcrossARestart()
+	{
+		Player me = NewPlayer("inv", 300000);
+		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "301:Ann;302:Bob;303:Cid;304:Dee;305:Eli;306:Flo;307:Gil");
+		try {
+			lock (Game.Server.Game) me.Power = 5;
+			EnterLobby("inv", false);
+			OpenFriendsPage();
+			OpenInvitePage();
+			Assert.Equal("Flo", Game.Label("Label_FBFriendName_5"));
+			Game.Run("click InviteFriends_PageDown");
+			Assert.Contains("Label_FBFriendName_0: Gil", Show());
+			Game.Run("click InviteFriends_PageUp");
+
+			int from = Host.Log.Count;
+			Answer("Button_inviteFB_2", 25);
+			Game.Until(() => Me.PowerOfHeart == 6, 10);
+			Assert.True(Game.Logged("apprequests sent: to=303", from));
+			Assert.True(OnServer(() => me.InviteTimes == 1 && me.Power == 6));
+			from = Host.Log.Count;
+			Game.Run("click Button_inviteFB_2");
+			Assert.True(Game.Logged("its collider is disabled", from));
+
+			EnterLobby("inv", true);
+			OpenFriendsPage();
+			OpenInvitePage();
+			Assert.Equal("Cid", Game.Label("Label_FBFriendName_2"));
+			Assert.False(GameObject.Find("Button_inviteFB_2").GetComponent<BoxCollider>().enabled);
+			Assert.Equal(1, Me.TodayInviteFBFriendsTimes);
+		} finally {
+			Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", null);
+		}
+	}
+
+	[Fact]
+	public void FacesShowTheirPlayersPictureOrTheDefault()
+	{
+		Player me = NewPlayer("face", 400000);
+		Friend(me, "face1", 400001);
+		Friend(me, "face2", 0);
+		for (int i = 3; i <= 7; i++) Friend(me, "face" + i, 0);
+		EnterLobby("face", false);
+		// the lobby's own face: the lobby's SetPlayerInfo, attached by name until the lobby's scene holds it
+		Game.Run("add Label_Name SetPlayerInfo");
+		OpenFriendsPage();
+		Game.Until(() => Texture("Texture_Button_AskPower_0") == "picture" && Texture("Texture_Icon_Object_10") == "picture", 10);
+		// a page shown again refills its rows: an id of 0 gets the default face
+		Game.Run("click Panel_Friend_PageDown", "click Panel_Friend_PageUp");
+		Game.Until(() => Texture("Texture_Button_AskPower_1") == "03", 10);
+
+		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "400001:Face1;499999:Nobody");
+		try {
+			OpenInvitePage();
+			Game.Until(() => Texture("Texture_Button_FBInvite_0") == "picture" && Texture("Texture_Button_FBInvite_1") == "defaultTexture", 10);
+		} finally {
+			Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", null);
+		}
+	}
+}
