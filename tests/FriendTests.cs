@@ -257,4 +257,125 @@ public class FriendTests
 			Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", null);
 		}
 	}
+
+	// The friends button pressed again in the same lobby.
+	static void PressFriendsAgain()
+	{
+		Flags.errorFlag = Flags.errorClickFlag = 0;
+		Game.Run("send AvatarInfo_DDO CBCheckOutMail");
+		Game.Until(() => Flags.errorFlag == 20000 || Flags.errorClickFlag == 150, 15);
+	}
+
+	static int RowsShown(string labelPrefix)
+	{
+		return Show().Split('\n').Count(l => l.StartsWith(labelPrefix));
+	}
+
+	[Fact]
+	public void CanGiveListIsAskedOnceAnHourAndTheImportPromptOnceADay()
+	{
+		Player me = NewPlayer("hour", 0);
+		for (int i = 0; i < 6; i++) Friend(me, "hour" + i, 0);
+		EnterLobby("hour", false);
+		PlayerPrefs.DeleteKey("ImportFacebookFriendsTime");
+		OpenFriendsPage();
+		Assert.Equal(150, Flags.errorClickFlag);
+		Game.Run("click Button_OK");
+		Assert.Equal(6, Me.MailBox_AskFriendsPowerList.Count);
+
+		Friend(me, "hour6", 0);
+		PressFriendsAgain();
+		Assert.Equal(0, Flags.errorClickFlag);
+		Assert.Equal(6, Me.MailBox_AskFriendsPowerList.Count);
+
+		PlayerPrefs.SetString("GetCanGiveFDsPowerData_Time", DateTime.Now.AddHours(-1).ToString("yyMMddHH"));
+		PlayerPrefs.SetString("ImportFacebookFriendsTime", DateTime.Now.AddDays(-1).ToString("yyMMdd"));
+		Me.myFBID = "123";
+		PressFriendsAgain();
+		Assert.Equal(0, Flags.errorClickFlag);
+		Assert.Equal(DateTime.Now.ToString("yyMMdd"), PlayerPrefs.GetString("ImportFacebookFriendsTime"));
+		Assert.Equal(7, Me.MailBox_AskFriendsPowerList.Count);
+	}
+
+	[Fact]
+	public void RandomPlayersAreAskedOnceADay()
+	{
+		Player me = NewPlayer("day", 0);
+		EnterLobby("day", false);
+		OpenFriendsPage();
+		Game.Run("click ImageButton_TmpFriends");
+		Game.Until(() => Flags.errorFlag == 20000 && Me.MyRandomFriends.Count > 0, 15);
+		string[] first = Me.MailBox_RandomFriendList.Select(f => f["ID"].ToString()).ToArray();
+		lock (Game.Server.Game)
+			foreach (string id in first) Game.Server.Game.FindPlayer(int.Parse(id)).CloseUnknownFriend = true;
+		try {
+			Game.Run("click Button_BackForward", "click ImageButton_TmpFriends");
+			Assert.Equal(first, Me.MailBox_RandomFriendList.Select(f => f["ID"].ToString()).ToArray());
+
+			PlayerPrefs.SetString("GetTmpFDsData_Time", DateTime.Now.AddDays(-1).ToString("yyMMdd"));
+			Game.Run("click Button_BackForward", "click ImageButton_TmpFriends");
+			Game.Until(() => !Me.MailBox_RandomFriendList.Select(f => f["ID"].ToString()).Intersect(first).Any(), 10);
+		} finally {
+			lock (Game.Server.Game)
+				foreach (string id in first) Game.Server.Game.FindPlayer(int.Parse(id)).CloseUnknownFriend = false;
+		}
+	}
+
+	[Fact]
+	public void PagesWrapBothWaysWithoutAnEmptyPage()
+	{
+		Player me = NewPlayer("wrap", 0);
+		for (int i = 0; i < 7; i++) Friend(me, "wrap" + i, 0);
+		EnterLobby("wrap", false);
+		OpenFriendsPage();
+		Game.Run("click Panel_Friend_PageUp");
+		Assert.Equal("WRAP6", Game.Label("Label_AskPower_FriendName_0"));
+		Assert.Equal(1, RowsShown("Label_AskPower_FriendName_"));
+		Game.Run("click Panel_Friend_PageDown");
+		Assert.Equal(6, RowsShown("Label_AskPower_FriendName_"));
+
+		// seven friends and five random players: two full pages
+		Game.Run("click ImageButton_TmpFriends");
+		Game.Until(() => Flags.errorFlag == 20000 && Me.MyTmpFriends.Count == 7, 15);
+		Assert.Equal(5, Me.MyRandomFriends.Count);
+		Game.Run("click FriendSystem_PageDown");
+		Assert.Equal(6, RowsShown("Label_FriendName_"));
+		Assert.Contains("WRAP6", Show());
+		Game.Run("click FriendSystem_PageDown");
+		Assert.Equal(0, Me.SystemFriendsButtonPages);
+		Assert.Equal(6, RowsShown("Label_FriendName_"));
+		Game.Run("click FriendSystem_PageUp");
+		Assert.Equal(1, Me.SystemFriendsButtonPages);
+		Assert.Contains("WRAP6", Show());
+	}
+
+	[Fact]
+	public void InvitesEarnPowerOnlyUnderTodaysLimit()
+	{
+		Player me = NewPlayer("limit", 0);
+		lock (Game.Server.Game) {
+			me.InviteTimes = 5;
+			me.Power = 9;
+		}
+		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "501:Ann;502:Bob");
+		try {
+			EnterLobby("limit", false);
+			OpenFriendsPage();
+			OpenInvitePage();
+			Answer("Button_inviteFB_0", 25);
+			Game.Until(() => Flags.errorClickFlag == 9, 10);
+			Game.Run("click Button_OK");
+			Assert.True(OnServer(() => me.InviteTimes == 6 && me.Power == 10));
+			Assert.Equal(6, Me.TodayInviteFBFriendsTimes);
+
+			int from = Host.Log.Count;
+			Answer("Button_inviteFB_1", 25);
+			Game.Run("wait 0.5");
+			Assert.True(Game.Logged("apprequests sent: to=502", from));
+			Assert.True(OnServer(() => me.InviteTimes == 6 && me.Power == 10));
+			Assert.False(GameObject.Find("Button_inviteFB_1").GetComponent<BoxCollider>().enabled);
+		} finally {
+			Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", null);
+		}
+	}
 }
