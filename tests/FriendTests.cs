@@ -7,10 +7,19 @@ using Xunit;
 
 // The lobby's friends pages (give power, mail box, system friends, Facebook invites, faces), then the
 // caches, paging and invite limit they rest on. Each test has players of its own on the shared server.
-public class FriendTests
+public class FriendTests : IDisposable
 {
 	static ErrorFlagSingleton Flags { get { return Singleton<ErrorFlagSingleton>.instance(); } }
 	static Avatar Me { get { return Singleton<Avatar>.instance(); } }
+
+	// A test ends as the app is closed: the replies on their way land, and the lobby's half-met flags go
+	// (the next test starts the game anew).
+	public void Dispose()
+	{
+		Game.Run("wait 1");
+		foreach (FieldInfo f in typeof(AvatarInfoMgr).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+			f.SetValue(null, f.FieldType == typeof(int) ? (object)0 : string.Empty);
+	}
 
 	static Player NewPlayer(string account, long fbid)
 	{
@@ -43,6 +52,8 @@ public class FriendTests
 		if (!keepCaches)
 			foreach (string key in new string[] { "GetCanGiveFDsPowerData_Time", "GetTmpFDsData_Time", "GetInviteFBFriendsData" }) PlayerPrefs.DeleteKey(key);
 		PlayerPrefs.SetString("ImportFacebookFriendsTime", DateTime.Now.ToString("yyMMdd"));
+		// replies still on their way from an earlier test land first
+		Game.Run("wait 0.5");
 		Game.EnterLobby(account);
 	}
 

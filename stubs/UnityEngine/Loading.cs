@@ -226,6 +226,8 @@ namespace UnityEngine
 				HttpWebResponse r = e.Response as HttpWebResponse;
 				err = r != null ? (int)r.StatusCode + " " + r.StatusDescription : e.Message;
 				data = null;
+				// an error reply (a 404) is closed too, or it keeps one of the host's few connections
+				if (e.Response != null) e.Response.Close();
 			}
 			catch (Exception e)
 			{
