@@ -24,7 +24,6 @@ public class FriendTests : IDisposable
 	static Player NewPlayer(string account, long fbid)
 	{
 		Game.Init();
-		Environment.SetEnvironmentVariable("PICTURE_SERVER", Game.Server.BaseUrl);
 		lock (Game.Server.Game) {
 			Player p = Game.Server.Game.CreatePlayer(account, account.ToUpperInvariant());
 			p.FBID = fbid;
@@ -57,12 +56,11 @@ public class FriendTests : IDisposable
 		Game.EnterLobby(account);
 	}
 
-	// What the lobby's friends button (BottomButtonController) does: ask for the mail and open the page.
-	// Until the lobby's bars are in the scene, its scene manager is attached and both calls sent by name.
+	// The lobby's friends button: asks for the mail and opens the page.
 	static void OpenFriendsPage()
 	{
 		Flags.errorFlag = Flags.errorClickFlag = 0;
-		Game.Run("add SencesMgr MenuSencesMgr", "wait 0.1", "send SencesMgr OpenFriendPage", "send AvatarInfo_DDO CBCheckOutMail");
+		Game.Run("click ImageButton_UI_Button_03");
 		Game.Until(() => Flags.errorFlag == 20000 || Flags.errorClickFlag == 150, 15);
 	}
 

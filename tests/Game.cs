@@ -21,6 +21,7 @@ static class Game
 			Server = new GameServer.Server(Path.Combine(root, "Download"));
 			Server.Start(0);
 			Environment.SetEnvironmentVariable("LOGIN_SERVER", Server.BaseUrl);
+			Environment.SetEnvironmentVariable("PICTURE_SERVER", Server.BaseUrl);
 			string prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", prefs);
 			Scenes.Register();
@@ -44,10 +45,13 @@ static class Game
 		Until(() => LoadSoundAsset.LoadSoundFalg && LoadMenuFlag("iamflag_ClientGetAppleVersion") == 1, 10);
 	}
 
-	// Boots as the account, taps the title and waits for the lobby.
+	// Boots as the account, taps the title and waits for the lobby. The tap waits for this login's session
+	// (the title's flags stay up from an earlier start, and the tap would sign in with the earlier session).
 	public static void EnterLobby(string account)
 	{
+		string old = Avatar.instance().strSessionKey;
 		Boot(account);
+		Until(() => Avatar.instance().strSessionKey != old, 10);
 		UntilTitleReady();
 		Run("touch 320 480");
 		Until(() => Application.loadedLevelName == "sc003", 10);

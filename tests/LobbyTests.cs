@@ -19,19 +19,6 @@ public class LobbyTests
 		return account;
 	}
 
-	// As Game.EnterLobby, but the title's tap waits for this login's session (the title's flags stay up from
-	// an earlier start, and the tap would sign in with the earlier session).
-	static void Enter(string account)
-	{
-		string old = Avatar.instance().strSessionKey;
-		Game.Boot(account);
-		Game.Until(() => Avatar.instance().strSessionKey != old, 10);
-		Game.UntilTitleReady();
-		Game.Run("touch 320 480");
-		Game.Until(() => Application.loadedLevelName == "sc003", 10);
-		Game.Run("wait 0.5");
-	}
-
 	static GameServer.Player Server(string account)
 	{
 		return Game.Server.FindPlayer(account);
@@ -69,7 +56,7 @@ public class LobbyTests
 	public void StatusShowsNameCoinsAndPowerThatRecovers()
 	{
 		string account = NewPlayer("Stella", 4, 100);
-		Enter(account);
+		Game.EnterLobby(account);
 		Assert.Equal("Stella", Game.Label("Label_Name"));
 		Assert.Equal("100", Game.Label("Label_Money"));
 		Assert.Equal("4/10", Game.Label("Label_Power"));
@@ -88,7 +75,7 @@ public class LobbyTests
 	[Fact]
 	public void BarsOpenThePagesAndBackReturns()
 	{
-		Enter(NewPlayer("Nora", 10, 100));
+		Game.EnterLobby(NewPlayer("Nora", 10, 100));
 		int from = Host.Log.Count;
 		// on the main page the back button is off
 		Game.Run("click ImageButton_UI_Button_01");
@@ -118,7 +105,7 @@ public class LobbyTests
 	public void SectionShowsRandomSongsThatMoreSongAndNewSongsChange()
 	{
 		string account = NewPlayer("Sami", 10, 100);
-		Enter(account);
+		Game.EnterLobby(account);
 		OpenSongs();
 		List<Dictionary<string, object>> songs = Avatar.instance().PlayerStageInfo_New;
 		Assert.Equal(3, songs.Count);
@@ -173,7 +160,7 @@ public class LobbyTests
 			me = p.AccNum;
 			fay = f.AccNum;
 		}
-		Enter(account);
+		Game.EnterLobby(account);
 		OpenSongs();
 		Game.Run("click Button_RandomSong_1");
 		Game.Until(() => Shown("Label_RankFriendsName_" + me) != null, 10);
@@ -208,7 +195,7 @@ public class LobbyTests
 	public void SettingsKeepVolumesRefusalAndVibration()
 	{
 		string account = NewPlayer("Seth", 10, 100);
-		Enter(account);
+		Game.EnterLobby(account);
 		Game.Run("click ImageButton_UI_Button_04", "wait 0.2",
 			"set Setting_Music UISlider sliderValue 0.8", "set Setting_Sound UISlider sliderValue 0.3", "wait 0.1");
 		Assert.Equal(0.8f, PlayerPrefs.GetFloat("Music_Volume"));
@@ -218,7 +205,7 @@ public class LobbyTests
 		Game.Until(() => Server(account).CloseUnknownFriend, 10);
 		Assert.Equal(0, Avatar.instance().Vibrate);
 		// kept over a new start
-		Enter(account);
+		Game.EnterLobby(account);
 		Game.Run("click ImageButton_UI_Button_04", "wait 0.2");
 		Assert.True(GameObject.Find("Checkbox_Friend").GetComponent<UICheckbox>().isChecked);
 		Assert.False(GameObject.Find("Checkbox_Vibrate").GetComponent<UICheckbox>().isChecked);
@@ -231,7 +218,7 @@ public class LobbyTests
 	public void TooLittlePowerOffersARefillThatCostsCoins()
 	{
 		string account = NewPlayer("Cora", 0, 15);
-		Enter(account);
+		Game.EnterLobby(account);
 		OpenSongs();
 		Game.Run("click Button_RandomSong_0");
 		Game.Until(() => Active("ImageButton_Start"), 10);
@@ -269,7 +256,7 @@ public class LobbyTests
 	[InlineData(8, 12, "10/10")]
 	public void PowerEarnedWhileAway(int power, double minutesLate, string shown)
 	{
-		Enter(NewPlayer("Ava", power, 100));
+		Game.EnterLobby(NewPlayer("Ava", power, 100));
 		Game.Run("focus off");
 		Avatar.instance().RepairPowerOfHeartTime = DateTime.Now.AddMinutes(-minutesLate).ToString();
 		Game.Run("focus on", "wait 0.1");
@@ -281,7 +268,7 @@ public class LobbyTests
 	public void NewSongsWithTooLittleMoneyKeepTheListAndTheCoins()
 	{
 		string account = NewPlayer("Max", 10, 4);
-		Enter(account);
+		Game.EnterLobby(account);
 		OpenSongs();
 		string first = Shown("Label_SoungName_0");
 		Game.Run("click Button_RandomSong_WantNewSongs");

@@ -32,7 +32,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static Dictionary<string, Object> cache = new Dictionary<string, Object>();
-		static string[] textExtensions = { ".json", ".txt", ".bytes", ".xml", ".png" };
+		static string[] textExtensions = { ".json", ".txt", ".bytes", ".xml" };
 
 		public static Object Load(string path) { return Load(path, null); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -66,14 +66,6 @@ namespace UnityEngine
 			if (type == null || type.IsAssignableFrom(typeof(TextAsset)))
 			{
 				string file = FindFile(Host.ResourcesRoot, path);
-				// art loaded without a type (Resources.Load(path) as Texture2D) is a .png there
-				if (file != null && file.EndsWith(".png", StringComparison.OrdinalIgnoreCase))
-				{
-					Texture2D art = new Texture2D(8, 8);
-					art.LoadImage(File.ReadAllBytes(file));
-					art.name = last;
-					return art;
-				}
 				if (file != null)
 				{
 					TextAsset t = new TextAsset();
