@@ -133,8 +133,9 @@ namespace GameServer
 					case "CBUpdatePlayerMoney":
 						return Json.Obj("intPlayerMoney", p.Money).ToString();
 					case "CBPreparePlaySection":
+						return PreparePlay(p, c.Str("InputJSONStr"), 1, now);
 					case "CBPreparePlaySectionAgain":
-						return PreparePlay(p, c.Str("InputJSONStr"), now);
+						return PreparePlay(p, c.Str("InputJSONStr"), 2, now);
 					case "CBSetFinalGameData":
 						return FinalGameData(p, c);
 					case "CBSetCloseUnknownFriendFlag":
@@ -289,8 +290,8 @@ namespace GameServer
 			p.Money -= money;
 		}
 
-		/// <summary>InputJSONStr is {"Section":0,"Stage":n}; the stage's Power is spent.</summary>
-		string PreparePlay(Player p, string input, DateTime now)
+		/// <summary>InputJSONStr is {"Section":0,"Stage":n}; the stage's Power is spent, twice over to play it again.</summary>
+		string PreparePlay(Player p, string input, int times, DateTime now)
 		{
 			Match m = Regex.Match(input ?? "", "\"Stage\"\\s*:\\s*\"?(-?\\d+)");
 			Stage s = m.Success ? game.FindStage(int.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)) : null;
@@ -298,7 +299,7 @@ namespace GameServer
 			{
 				throw new ServiceFault(ErrMessage, "No such stage.");
 			}
-			Spend(p, s.Power);
+			Spend(p, s.Power * times);
 			return Json.Obj("result", "0", "power", PowerText(p, now)).ToString();
 		}
 

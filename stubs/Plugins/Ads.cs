@@ -1,5 +1,5 @@
 // Stand-ins of the install-tracking (Partytrack) and display-ad (TapjoyPlugin) plugins: no network,
-// nothing visible.
+// nothing visible; the display ad only prints that it is shown or hidden.
 public class Partytrack
 {
 	public static void start(int appId, string appKey) {}
@@ -7,6 +7,6 @@ public class Partytrack
 
 public class TapjoyPlugin
 {
-	public static void GetDisplayAd() {}
-	public static void HideDisplayAd() {}
+	public static void GetDisplayAd() { UnityEngine.Debug.Log("TapjoyPlugin: display ad shown"); }
+	public static void HideDisplayAd() { UnityEngine.Debug.Log("TapjoyPlugin: display ad hidden"); }
 }
