@@ -86,4 +86,112 @@ public class ResultsTests
 		Assert.Equal(45678, RecordOf("player").Score);
 		Assert.Equal(3, RecordOf("player").Star);
 	}
+
+	// Gives a friend a score on the song now played and, when they have none, a Facebook id.
+	static GameServer.Player Friend(string account, int score)
+	{
+		lock (Game.Server.Game) {
+			GameServer.Player f = Game.Server.FindPlayer(account);
+			GameServer.Record r = new GameServer.Record();
+			r.Score = score;
+			f.Records[Me.NowSection + ":" + Me.NowStage] = r;
+			if (f.FBID == 0) f.FBID = 1000 + f.AccNum;
+			return f;
+		}
+	}
+
+	static void OpenLeaderboard()
+	{
+		Game.Until(() => GameObject.Find("TiledSprite_UI_BaseMap_25").GetComponent<TweenPosition>().tweenFactor > 0, 10);
+		Game.Run("send Button_UI_Button_12 ShowExitParticle");
+		Game.Until(() => GameObject.Find("Panel_Rank_Grid") != null && GameObject.Find("Panel_Rank_Grid").transform.childCount > 0, 10);
+		Game.Run("wait 0.1");
+	}
+
+	[Fact]
+	public void LeaderboardRanksFriendsAndChallengesOneOnFacebook()
+	{
+		NewPlayer();
+		PlaySong(45678, 3);
+		GameServer.Player amy = Friend("amy", 52000), ben = Friend("ben", 31000);
+		PlayerPrefs.SetInt("openurl", 0);
+		OpenLeaderboard();
+		string row = "Panel_Rank_Grid/BillBoard_00000_" + amy.AccNum;
+		Assert.NotNull(GameObject.Find(row));
+		Assert.NotNull(GameObject.Find("Panel_Rank_Grid/BillBoard_00001_" + Me.AccNum));
+		Assert.NotNull(GameObject.Find("Panel_Rank_Grid/BillBoard_00002_" + ben.AccNum));
+		Assert.Equal("45678", Game.Label("Label_RankScore_" + Me.AccNum));
+		Assert.Equal("1", Game.Label("Label_RankNum_" + amy.AccNum));
+		Assert.Null(GameObject.Find("Button_UI_Button_15"));
+		Assert.Null(GameObject.Find("BillBoard_00001_" + Me.AccNum + "/Button_inviteFB"));
+
+		Assert.Equal(201, Flags.errorClickFlag);
+		int from = Host.Log.Count;
+		Game.Run("click Button_OK");
+		Assert.True(Game.Logged("OpenURL: market://details?id=", from));
+		Assert.Equal(1, PlayerPrefs.GetInt("openurl"));
+
+		Game.Run("click " + row + "/Button_inviteFB", "wait 0.3");
+		Assert.True(Game.Logged("FacebookAndroid: dialog feed sent: to=" + amy.FBText, from));
+		Assert.True(Game.Logged(Me.NowPlayingStage_InfoDict["SongName"] + " 獲得 45678 高分", from));
+		from = Host.Log.Count;
+		Game.Run("click " + row + "/Button_inviteFB", "wait 0.3");
+		Assert.False(Game.Logged("dialog feed", from));
+	}
+
+	[Fact]
+	public void ShareSignsInAsksToPublishAndPostsTheScore()
+	{
+		NewPlayer();
+		PlaySong(45678, 3);
+		int from = Host.Log.Count;
+		Game.Run("click Button_UI_Button_15");
+		Game.Until(() => Game.Logged("EtceteraAndroid: alert", from), 10);
+		Assert.True(Game.Logged("FacebookAndroid: signed in with email", from));
+		Assert.True(Game.Logged("FacebookAndroid: granted publish_actions", from));
+		Assert.True(Game.Logged("挑戰歌曲 " + Me.NowPlayingStage_InfoDict["SongName"] + " 獲得 45678 分", from));
+		Assert.True(Game.Logged("EtceteraAndroid: alert 已將此次成績訊息發佈至塗鴨牆", from));
+	}
+
+	[Fact]
+	public void NextSongReturnsToTheLobbyWithFreshSongs()
+	{
+		NewPlayer();
+		PlaySong(45678, 3);
+		OpenLeaderboard();
+		lock (Game.Server.Game) Game.Server.FindPlayer("player").Songs.Clear();
+		int from = Host.Log.Count;
+		Game.Run("click Button_Next");
+		Game.Until(() => Application.loadedLevelName == "sc003", 10);
+		Assert.True(Game.Logged("TapjoyPlugin: display ad hidden", from));
+		Assert.Equal(-1, Me.NowStage);
+		Game.Until(() => Me.PlayerStageInfo_New.Count == 3, 10);
+		lock (Game.Server.Game) Assert.Equal(3, Game.Server.FindPlayer("player").Songs.Count);
+	}
+
+	[Fact]
+	public void PlayAgainSpendsTwiceThePowerOrAsksForPower()
+	{
+		NewPlayer();
+		PlaySong(45678, 3);
+		OpenLeaderboard();
+		int need = int.Parse(Me.needPower) * 2;
+		Assert.Equal(need.ToString(), Game.Label("Label_Select11_Again_power"));
+		GameServer.Player p = Game.Server.FindPlayer("player");
+		lock (Game.Server.Game) p.Power = need - 1;
+		Game.Run("click Button_Again");
+		Game.Until(() => Flags.errorClickFlag == 3, 10);
+		Assert.Equal("sc005", Application.loadedLevelName);
+		Assert.Equal(need - 1, p.Power);
+
+		// The prompt's OK buys full power; then the same song starts again.
+		int full = Game.Server.Game.PowerLimit, stage = Me.NowStage;
+		Game.Run("click Button_OK");
+		Game.Until(() => p.Power == full, 10);
+		Game.Run("wait 0.2", "click Button_Again");
+		Game.Until(() => Application.loadedLevelName == "sc004", 10);
+		Assert.Equal(full - need, p.Power);
+		Assert.Equal(full - need, Me.PowerOfHeart);
+		Assert.Equal(stage, Me.NowStage);
+	}
 }
