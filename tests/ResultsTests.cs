@@ -140,17 +140,22 @@ public class ResultsTests
 	}
 
 	[Fact]
-	public void ShareSignsInAsksToPublishAndPostsTheScore()
+	public void ShareSignsInAnewAsksToPublishAndPostsTheScore()
 	{
 		NewPlayer();
 		PlaySong(45678, 3);
+		FacebookAndroid.loginWithReadPermissions(new string[] { "email" });
 		int from = Host.Log.Count;
 		Game.Run("click Button_UI_Button_15");
 		Game.Until(() => Game.Logged("EtceteraAndroid: alert", from), 10);
-		Assert.True(Game.Logged("FacebookAndroid: signed in with email", from));
-		Assert.True(Game.Logged("FacebookAndroid: granted publish_actions", from));
-		Assert.True(Game.Logged("挑戰歌曲 " + Me.NowPlayingStage_InfoDict["SongName"] + " 獲得 45678 分", from));
-		Assert.True(Game.Logged("EtceteraAndroid: alert 已將此次成績訊息發佈至塗鴨牆", from));
+		// An open session is closed first, then each step waits for the one before.
+		string[] steps = { "FacebookAndroid: logout", "FacebookAndroid: signed in with email", "FacebookAndroid: granted publish_actions",
+			"Facebook: posted \"我在 ", "挑戰歌曲 " + Me.NowPlayingStage_InfoDict["SongName"] + " 獲得 45678 分", "EtceteraAndroid: alert 已將此次成績訊息發佈至塗鴨牆" };
+		int at = from;
+		foreach (string step in steps) {
+			while (at < Host.Log.Count && !Host.Log[at].Contains(step)) at++;
+			Assert.True(at < Host.Log.Count, step);
+		}
 	}
 
 	[Fact]
@@ -159,7 +164,6 @@ public class ResultsTests
 		NewPlayer();
 		PlaySong(45678, 3);
 		OpenLeaderboard();
-		lock (Game.Server.Game) Game.Server.FindPlayer("player").Songs.Clear();
 		int from = Host.Log.Count;
 		Game.Run("click Button_Next");
 		Game.Until(() => Application.loadedLevelName == "sc003", 10);
@@ -193,5 +197,45 @@ public class ResultsTests
 		Assert.Equal(full - need, p.Power);
 		Assert.Equal(full - need, Me.PowerOfHeart);
 		Assert.Equal(stage, Me.NowStage);
+	}
+
+	// Sends this result as the results scene does and returns the server's answer (0 = new record).
+	static string SendResult(int score, int stars)
+	{
+		Me.AvatarStageInfo["Score"] = score;
+		Me.AvatarStageInfo["StarLevel"] = stars;
+		Me.NewRecord = "";
+		GameObject.Find("AvatarInfo_DDO").GetComponent<AvatarInfoMgr>().CBSetFinalGameData();
+		Game.Until(() => Me.NewRecord != "", 10);
+		return Me.NewRecord;
+	}
+
+	[Fact]
+	public void RecordIsOnlyAHigherScoreAndKeepsTheBestStars()
+	{
+		NewPlayer();
+		PlaySong(40000, 1);
+		Assert.Equal("1", SendResult(40000, 3));
+		Assert.Equal("1", SendResult(39999, 0));
+		Assert.Equal(40000, RecordOf("player").Score);
+		Assert.Equal(3, RecordOf("player").Star);
+		Assert.Equal("0", SendResult(40001, 2));
+		Assert.Equal(40001, RecordOf("player").Score);
+		Assert.Equal(3, RecordOf("player").Star);
+	}
+
+	[Fact]
+	public void RankingHoldsFriendsWhoPlayedBestFirstTiesByAccount()
+	{
+		NewPlayer();
+		PlaySong(31000, 1);
+		GameServer.Player ben = Friend("ben", 31000), cat = Friend("cat", 99999), amy = Friend("amy", 0);
+		lock (Game.Server.Game) amy.Records.Remove(Me.NowSection + ":" + Me.NowStage);
+		OpenLeaderboard();
+		Assert.Equal(2, Me.ThisStageFriendsRankList.Count);
+		Assert.Equal(Me.AccNum.ToString(), Me.ThisStageFriendsRankList[0]["ID"].ToString());
+		Assert.Equal(ben.AccNum.ToString(), Me.ThisStageFriendsRankList[1]["ID"].ToString());
+		Assert.Equal("1", Me.ThisStageFriendsRankList[1]["Rank"].ToString());
+		Assert.DoesNotContain(Me.ThisStageFriendsRankList, delegate(Dictionary<string, object> r) { return r["ID"].ToString() == cat.AccNum.ToString(); });
 	}
 }
