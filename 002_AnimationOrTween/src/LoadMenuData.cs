@@ -34,6 +34,10 @@ public class LoadMenuData : MonoBehaviour
     {
       StringList_SectionBtnPictureInfo = getInfo(SectionBtnPictureJson, GetRow_SectionBtnPictureInfo);
     }
+    StringList_Stage = getInfo(StageJson, GetRow_Stage);
+    StringList_Songlist = getInfo("Songlist", GetRow_Songlist);
+    StringList_FinishInfo = getInfo(StageJson, GetRow_FinishInfo);
+    StringList_FinishPictureInfo = getInfo("Icon_Table", GetRow_FinishPictureInfo);
 	}
   void Start()
   {

@@ -24,7 +24,7 @@ public class MenuSencesMgr : MonoBehaviour
 	private List<GameObject> RevertMenuObjList = new List<GameObject>();
 
 	// 用來存功能性頁面的GameObject.
-	private GameObject[] FunctionPageList = new GameObject[2];
+	private GameObject[] FunctionPageList = new GameObject[3];
 	private bool ShowMuseFlag = true;
 	private BoxCollider BoxCollider_ImageButton_UI_Button_01;
 	#endregion
@@ -66,11 +66,12 @@ public class MenuSencesMgr : MonoBehaviour
 			// 初始化,用來存功能性頁面的GameObject.
 			FunctionPageList[0] = GameObject.Find("Panel_Friend");       
 			FunctionPageList[1] = GameObject.Find("Panel_System");
+			FunctionPageList[2] = GameObject.Find("Panel_Shop");
 
         // 初始化隱藏頁面
 			for (int i = 0; i < FunctionPageList.Length ; i++)
 				{
-					// Both function pages start hidden, so only the main menus are visible at
+					// The function pages start hidden, so only the main menus are visible at
 					// first.
 					FunctionPageList[i].SetActive(false);
 				}

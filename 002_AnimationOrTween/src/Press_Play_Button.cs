@@ -79,9 +79,7 @@ public class Press_Play_Button : MonoBehaviour {
         Tween_Panel_Rank_view.duration = 0.35f;
         Tween_Panel_Rank_view.Play(true);
 
-        // This looks up the same object as Panel_Rank_view, so the rank panel tween is set and
-        // played twice.
-        GameObject UI_WorldRank_Global_FindOneFriendsRank = GameObject.Find("Panel_Rank_view");
+        GameObject UI_WorldRank_Global_FindOneFriendsRank = GameObject.Find("Panel_Friend_Rank_Title");
         if (UI_WorldRank_Global_FindOneFriendsRank == null)
         {
             print("################################################# ButtonController : NO Panel_Friend_Rank");

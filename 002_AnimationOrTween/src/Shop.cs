@@ -49,6 +49,7 @@ public class Shop : MonoBehaviour {
 			++count;
 		}
 		IconKey = tmp;
+		Singleton<Avatar>.instance().ButtonFlowerYoung = Icon_Obj_Array[1].GetComponent<UISprite>().spriteName;
 	}
 	/// <summary>
 	/// Shifts every slot one icon forward, wrapping past the end to 0.
@@ -73,5 +74,6 @@ public class Shop : MonoBehaviour {
 			++count;
 		}
 		IconKey = tmp;
+		Singleton<Avatar>.instance().ButtonFlowerYoung = Icon_Obj_Array[1].GetComponent<UISprite>().spriteName;
 	}
 }

@@ -3,17 +3,85 @@ using UnityEngine;
 
 public static partial class Scenes
 {
+	// The parts of one stage button of the stage list (ButtonController renames them after its stage).
+	static string[] StageButton(string button)
+	{
+		return new string[] {
+			button + "=BoxCollider",
+			button + "/Label_StageName=UILabel",
+			button + "/Label_StageNum=UILabel",
+			button + "/Label_SoungName=UILabel",
+			button + "/Label_Num=UILabel",
+			button + "/Child_ui03038=UISprite",
+			button + "/Child_Sprite_UI_BaseMap_05=Change_Songs,BoxCollider",
+			button + "/StageFriendIcon=ClickLookUpMyFriends,BoxCollider",
+			button + "/ThisStageFriends=CloseLookUpMyFriends,BoxCollider",
+			button + "/Texture_Icon_Object_Album=UITexture",
+			button + "/Sprite_UI_Object_02=UISprite",
+			button + "/Sprite_UI_BaseMap_07=UISprite",
+			button + "/Sprite_UI_BaseMap_07/Sprite_ui03028_0=UISprite",
+			button + "/Sprite_UI_BaseMap_07/Sprite_ui03028_1=UISprite",
+			button + "/Sprite_UI_BaseMap_07/Sprite_ui03028_2=UISprite",
+			button + "/ButtonClick_ChoiceStage=ParticleSystem",
+		};
+	}
+
 	// the older stage path's objects in the lobby: its objects and scripts; registers the prefabs it instantiates
 	static string[] StageSelect()
 	{
-		return new string[] {
-		};
+		return Join(StageButton("Button_item_00_00"), StageButton("Button_item_00_01"), new string[] {
+			// section buttons, the finished/total count, the picture carousels and their arrows
+			"ImageButton_ui03021=SelectDifficulty,BoxCollider",
+			"ImageButton_ui03022=SelectDifficulty,BoxCollider",
+			"ImageButton_ui03023=SelectDifficulty,BoxCollider",
+			"Sprite_ui03009_SelectBtnLock_01=UISprite",
+			"Sprite_ui03009_SelectBtnLock_02=UISprite",
+			"Label_OverStage_0=UILabel,Section_GetOverStage_Num",
+			"Select_Button_Grid=Move_Select_Button",
+			"Select_Button_Grid/ButtonShow0=TweenPosition",
+			"Select_Button_Grid/ButtonShow0/Select_Button0=UISprite",
+			"Select_Button_Grid/ButtonShow1=TweenPosition",
+			"Select_Button_Grid/ButtonShow1/Select_Button1=UISprite",
+			"Select_Button_Grid/ButtonShow2=TweenPosition",
+			"Select_Button_Grid/ButtonShow2/Select_Button2=UISprite",
+			"Select_Button_Grid/ButtonShow3=TweenPosition",
+			"Select_Button_Grid/ButtonShow3/Select_Button3=UISprite",
+			"Select_Button_Grid/ButtonShow4=TweenPosition",
+			"Select_Button_Grid/ButtonShow4/Select_Button4=UISprite",
+			"Select_Carousel_Old=Move_Select_Btn",
+			"Select_Picture_Left=Select_Picture_Left,BoxCollider",
+			"Select_To_Left=Select_To_Left,BoxCollider",
+			"Select_To_Right=Select_To_Right,BoxCollider",
+			// the older play button and the old confirm dialog
+			"ImageButton_Play=Press_Play_Button,BoxCollider",
+			"DoubleCheck=DoubleCheckMgr",
+			"UI_DoubleCheck/Button_DoubleCheck_Cancel=DoubleCheck_Cancel,BoxCollider",
+			"DoubleCheck:DoubleCheckMgr.UI_DoubleCheck=UI_DoubleCheck",
+			"UI_DoubleCheck/Button_DoubleCheck_Cancel:DoubleCheck_Cancel.UI_DoubleCheck_Cancel=UI_DoubleCheck",
+			// the icon shop page (MenuSencesMgr.OpenShopPage shows it)
+			"Load_Icon_Table=Load_Icon_Table",
+			"Panel_Shop=Shop,TweenPosition",
+			"Panel_Shop/ShopIcon_0=UISprite,TweenScale",
+			"Panel_Shop/ShopIcon_1=UISprite,TweenScale",
+			"Panel_Shop/ShopIcon_2=UISprite,TweenScale",
+			"Panel_Shop/Select_Left=Select_Left,BoxCollider",
+			"Panel_Shop/Select_Right=Select_Right,BoxCollider",
+		});
 	}
 
 	// the older stage path's objects in the song scene: its objects and scripts; registers the prefabs it instantiates
 	static string[] StagePlay()
 	{
+		// the function and collect icons that StageController puts on the buttons, one a sprite of the icon table
+		foreach (string sprite in new string[] { "Score", "Star", "Heart" })
+			Host.AddPrefab("Prefabs/UI/Icon_" + sprite, "=UISprite,TweenScale", ":UISprite.spriteName=\"" + sprite + "\"");
+		// the goal icons and labels on the left
 		return new string[] {
+			"Condition_0=UISprite", "Condition_Label_0=UILabel",
+			"Condition_1=UISprite", "Condition_Label_1=UILabel",
+			"Condition_2=UISprite", "Condition_Label_2=UILabel",
+			"Condition_3=UISprite", "Condition_Label_3=UILabel",
+			"Condition_4=UISprite", "Condition_Label_4=UILabel",
 		};
 	}
 }

@@ -60,6 +60,14 @@ namespace UnityEngine
 		public Shader shader { get { return sh; } set { sh = value; } }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { props[propertyName + "_ST"] = offset; }
 		public void SetVector(string propertyName, Vector4 vector) { props[propertyName] = vector; }
+
+		// The shader and the properties set, for inspect.
+		internal string Describe()
+		{
+			StringBuilder b = new StringBuilder("(shader \"" + sh.name + "\"");
+			foreach (KeyValuePair<string, object> p in props) b.Append(", ").Append(p.Key).Append('=').Append(p.Value);
+			return b.Append(')').ToString();
+		}
 	}
 
 	public class Camera : Behaviour

@@ -42,6 +42,7 @@ namespace UnityEngine
 			public Type wireType;		// "Path:Type.member=Target" sets a member to the object at Target
 			public MemberInfo member;
 			public string[] target;
+			public string literal;		// "Path:Type.member=\"text\"" sets a member to that value
 		}
 
 		class Invocation
@@ -686,6 +687,13 @@ namespace UnityEngine
 			foreach (Entry e in entries)
 			{
 				if (e.member == null) continue;
+				if (e.literal != null)
+				{
+					Component lc = GetOrMake(At(root, e.path, byPath, made), e.wireType);
+					if (e.member is FieldInfo) ((FieldInfo)e.member).SetValue(lc, e.literal);
+					else ((PropertyInfo)e.member).SetValue(lc, e.literal, null);
+					continue;
+				}
 				GameObject holder = At(root, e.path, byPath, made), target = At(root, e.target, byPath, made);
 				Component c = holder == null ? null : GetOrMake(holder, e.wireType);
 				if (c == null || target == null) { Debug.LogError("Can't wire " + e.wireType.Name + "." + e.member.Name); continue; }
@@ -751,7 +759,8 @@ namespace UnityEngine
 				e.member = e.wireType.GetField(tm[1].Trim(), bf);
 				if (e.member == null) e.member = e.wireType.GetProperty(tm[1].Trim(), bf);
 				if (e.member == null) throw new ArgumentException("Scene entry '" + spec + "': " + tm[0] + " has no member " + tm[1]);
-				e.target = SplitPath(right);
+				if (right.StartsWith("\"")) e.literal = right.Trim('"');
+				else e.target = SplitPath(right);
 			}
 			else
 				foreach (string n in right.Split(','))

@@ -134,6 +134,13 @@ namespace UnityEngine
 		public static bool Command(string line)
 		{
 			Engine.Install();
+			if (line.Contains(" ; "))
+			{
+				// Several commands on one line run between the same two frames.
+				foreach (string part in line.Split(new string[] { " ; " }, StringSplitOptions.None))
+					if (!Command(part)) return false;
+				return !QuitRequested;
+			}
 			List<string> a = Split(line);
 			if (a.Count == 0 || a[0].StartsWith("#")) return !QuitRequested;
 			string cmd = a[0].ToLowerInvariant();
@@ -156,7 +163,7 @@ namespace UnityEngine
 					case "inspect": Print(Inspect(rest)); break;
 					case "add": AddCommand(a[1], a[2]); break;
 					case "set": SetCommand(a[1], a[2], a[3], string.Join(" ", a.GetRange(4, a.Count - 4).ToArray())); break;
-					case "send": SendCommand(a[1], a[2], a.Count > 3 ? AfterFirst(AfterFirst(rest)) : null); break;
+					case "send": SendCommand(a[1], a[2], a.Count > 3 ? AfterFirst(AfterFirst(rest)) : null, a.GetRange(3, a.Count - 3)); break;
 					case "load": LoadCommand(rest); break;
 					default: Print(Usage); break;
 				}
@@ -347,6 +354,7 @@ namespace UnityEngine
 		static string Format(object v)
 		{
 			if (v == null) return "null";
+			if (v is Material && (Material)v != null) return "'" + ((Material)v).name + "' " + ((Material)v).Describe();
 			if (v is Object) return (Object)v == null ? "null" : "'" + ((Object)v).name + "'";
 			if (v is string) return "\"" + v + "\"";
 			if (v is float) return ((float)v).ToString("0.###", CultureInfo.InvariantCulture);
@@ -391,15 +399,37 @@ namespace UnityEngine
 				return new Vector3(x, y, z);
 			}
 			if (t == typeof(GameObject)) return GameObject.Find(s);
+			if (t.IsArray)
+			{
+				string[] p = s.Split(',');
+				Array arr = Array.CreateInstance(t.GetElementType(), p.Length);
+				for (int i = 0; i < p.Length; i++) arr.SetValue(Parse(p[i].Trim(), t.GetElementType()), i);
+				return arr;
+			}
+			// A material named by its shader, as the editor assigns one made with that shader.
+			if (t == typeof(Material)) { Material m = new Material(); m.name = s; m.shader = Shader.Find(s); return m; }
 			if (typeof(Component).IsAssignableFrom(t)) { GameObject g = GameObject.Find(s); return g == null ? null : g.GetComponent(t); }
 			return Convert.ChangeType(s, t, ic);
 		}
 
-		// SendMessage by name, as a scene's button message or animation event does.
-		static void SendCommand(string name, string method, string arg)
+		// SendMessage by name, as a scene's button message or animation event does; a method of as many
+		// parameters as there are arguments, not one string, is called as a script calls it, each argument
+		// read as its parameter's type.
+		static void SendCommand(string name, string method, string arg, List<string> args)
 		{
 			GameObject go = GameObject.Find(name);
 			if (go == null) { Print("no active object " + name); return; }
+			foreach (Component c in go.components.ToArray())
+			{
+				MethodInfo m = c is MonoBehaviour && args.Count > 0 ? Engine.FindMethod(c.GetType(), method, args.Count) : null;
+				if (m == null || (args.Count == 1 && m.GetParameters()[0].ParameterType == typeof(string))) continue;
+				ParameterInfo[] ps = m.GetParameters();
+				object[] values = new object[ps.Length];
+				for (int i = 0; i < ps.Length; i++) values[i] = Parse(Unquote(args[i]), ps[i].ParameterType);
+				try { m.Invoke(c, values); }
+				catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
+				return;
+			}
 			if (arg == null) go.SendMessage(method, SendMessageOptions.RequireReceiver);
 			else go.SendMessage(method, Unquote(arg), SendMessageOptions.RequireReceiver);
 		}
