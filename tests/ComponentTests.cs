@@ -6,6 +6,13 @@ using Xunit;
 // Components attached and set by the player's commands, as the editor does, in any scene.
 public class ComponentTests
 {
+	// The lobby, once the requests of its entry have been answered (a later sign-in would fail them).
+	static void Lobby()
+	{
+		Game.EnterLobby("player");
+		Game.Run("wait 1");
+	}
+
 	static T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
 	static string Inspect(string name)
@@ -18,7 +25,7 @@ public class ComponentTests
 	[Fact]
 	public void TexturesScrollAndTheHighlightSweeps()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		string shader = ((string[])typeof(TiledSpecularTexMover).GetField("UseShaderName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))[0];
 		Game.Run("add Sky HorizontalTextureScroller ; set Sky HorizontalTextureScroller scrollSpeed 0.5",
 			"add Rain VerticalTextureScroller ; set Rain VerticalTextureScroller scrollSpeed 2",
@@ -35,7 +42,7 @@ public class ComponentTests
 	[Fact]
 	public void ButtonsActivateLoadAndAnswerTheirKey()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		Game.Run("add Door UISprite",
 			"add Knob BoxCollider ; add Knob UIButton ; add Knob UIButtonActivate ; set Knob UIButtonActivate target Door ; set Knob UIButtonActivate state false",
 			"add Knob UIButtonKeyBinding ; set Knob UIButtonKeyBinding keyCode Return",
@@ -54,7 +61,7 @@ public class ComponentTests
 	[Fact]
 	public void WidgetsShowTheirValues()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		Game.Run("add Loc Localization ; add Lang UIPopupList ; add Lang LanguageSelection", "wait 0.1",
 			"set Lang UIPopupList selection Japanese",
 			"add Spin TweenRotationZ ; set Spin TweenRotationZ to 390 ; set Spin TweenRotationZ duration 0.3",
@@ -75,7 +82,7 @@ public class ComponentTests
 	[Fact]
 	public void HintArrowAndTheHomeCover()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		Avatar.instance().HintScrollDownArrowFlag = 1;
 		Avatar.instance().OpenScrollDownArrowFlag = 1;
 		Game.Run("add Arrow UISprite ; add Hint UIScrollBar ; add Hint HintScrollDownArrow ; set Hint HintScrollDownArrow Panel_easy_ScrollBar Hint ; set Hint HintScrollDownArrow Sprite_UI_Button_29_Arrow Arrow",
@@ -90,7 +97,7 @@ public class ComponentTests
 	[Fact]
 	public void AnimationEventsDoTheirPart()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		Game.Run("add Fade InvisibleSelf", "send Fade Invisible",
 			"add Texture_Album UITexture ; add BG DestroyConditionBG", "send BG DestroyBG",
 			"add CloseParticle ParticleSystem ; add Closer ClosePlayParticle", "send Closer PlayParticle",
@@ -117,7 +124,7 @@ public class ComponentTests
 	[Fact]
 	public void TouchesReachTheInputCallbacks()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		List<string> got = new List<string>();
 		TouchCallback tap = delegate(Vector3 p) { got.Add("tap"); };
 		SwipeTrackCallback track = delegate(Vector3 p) { got.Add("track"); };
@@ -137,7 +144,7 @@ public class ComponentTests
 	[Fact]
 	public void ErrorsGoToTheAppLog()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		Game.Run("send Nobody NoSuchMethod", "add Check DoubleCheckMgr", "wait 0.1");
 		string log = File.ReadAllText(AppLogReport.filename);
 		Assert.Contains("NoSuchMethod has no receiver", log);
@@ -147,7 +154,8 @@ public class ComponentTests
 	[Fact]
 	public void SdkSamplesSignInShowTheSessionAndLogOut()
 	{
-		Game.Boot("player");
+		// In the lobby, where a touch starts nothing else; the samples' sign-in replaces the game's session.
+		Lobby();
 		int from = Host.Log.Count;
 		Game.Run("add Client GUIText ; add Client ClientObject ; set Client ClientObject gt Client");
 		Game.Until(() => Game.Logged("Game Service URL:", from), 10);
@@ -155,13 +163,13 @@ public class ComponentTests
 		string[] shown = Get<GUIText>("Client").text.Split('\n');
 		Assert.Equal(WebServices.Instance.sessionKey, shown[0]);
 		Assert.Equal(Game.Server.BaseUrl + "PlayerService.asmx", shown[1]);
-		Game.Run("send Client HelloWorldCompleted 0 hi 0");
-		Game.Until(() => Game.Logged("GetOTPCompleted result:", from), 10);
-		Game.Run("wait 0.1");
-		Assert.Equal(WebServices.Instance.OTP, Get<GUIText>("Client").text.Split('\n')[2]);
 		Game.Run("add Sample MuseSampleBehaviour", "wait 0.1");
 		Assert.True(Game.Logged("Login success, key = player.", from));
 		Game.Run("touch 10 10", "wait 0.2");
 		Assert.True(Game.Logged("logout success", from));
+		Game.Run("send Client HelloWorldCompleted 0 hi 0");
+		Game.Until(() => Game.Logged("GetOTPCompleted result:", from), 10);
+		Game.Run("wait 0.1");
+		Assert.Equal(WebServices.Instance.OTP, Get<GUIText>("Client").text.Split('\n')[2]);
 	}
 }

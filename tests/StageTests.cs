@@ -5,6 +5,13 @@ using Xunit;
 // The older stage path in the lobby and the song scene, and the icon shop.
 public class StageTests
 {
+	// The lobby, once the requests of its entry have been answered (a later sign-in would fail them).
+	static void Lobby()
+	{
+		Game.EnterLobby("player");
+		Game.Run("wait 1");
+	}
+
 	// The lobby objects the stage buttons hand on to, wired when the lobby's scene does not hold them.
 	static void LobbyParts()
 	{
@@ -15,7 +22,7 @@ public class StageTests
 	// Makes the two stage buttons of section 0 as the stage list does: ButtonController, its stage, then its songs.
 	static void StageButtons()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		Game.Run("add Button_item_00_00 ButtonController ; send Button_item_00_00 ChangeLabelNum 0 0 0 1 0 ; send StageInfo_DDO GiveSongSerialNum 0 0",
 			"add Button_item_00_01 ButtonController ; send Button_item_00_01 ChangeLabelNum 0 1 1 1 2 ; send StageInfo_DDO GiveSongSerialNum 0 1",
 			"wait 0.1");
@@ -58,12 +65,16 @@ public class StageTests
 		Game.Run("click StageFriendIcon_0_1");
 		Assert.Equal(1, Avatar.instance().NowStage);
 		Assert.Equal(10000, Singleton<ErrorFlagSingleton>.instance().errorFlag);
-		Avatar.instance().ThisStageFriendsRankList.Add(new Dictionary<string, object> { { "Rank", 1 }, { "ID", "7" } });
+		// The stage's ranking comes with the player in it.
+		Game.Until(() => Avatar.instance().ThisStageFriendsRankList.Count > 0, 10);
 		// Another stage's close leaves the list; its own clears it.
 		Game.Run("click ThisStageFriends_0_0");
 		Assert.NotEmpty(Avatar.instance().ThisStageFriendsRankList);
 		Game.Run("click ThisStageFriends_0_1");
 		Assert.Empty(Avatar.instance().ThisStageFriendsRankList);
+		// The rank rows close the wait box; where the lobby's row prefab is missing, close it here.
+		Singleton<ErrorFlagSingleton>.instance().errorFlag = 20000;
+		Game.Run("wait 0.1");
 	}
 
 	[Fact]
@@ -88,7 +99,7 @@ public class StageTests
 	[Fact]
 	public void ShopPageCyclesTheHitIconsBothWays()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		if (GameObject.Find("SencesMgr").GetComponents<MenuSencesMgr>().Length == 0) Game.Run("add SencesMgr MenuSencesMgr", "wait 0.1");
 		Game.Run("send SencesMgr OpenShopPage", "wait 0.1");
 		Assert.True(GameObject.Find("Panel_Shop").activeSelf);
@@ -105,7 +116,7 @@ public class StageTests
 	[Fact]
 	public void MenuTablesReadTheirColumns()
 	{
-		Game.EnterLobby("player");
+		Lobby();
 		LoadMenuData data = GameObject.Find("StageInfo_DDO").GetComponent<LoadMenuData>();
 		Assert.Equal(2, data.CountItem(0));
 		Assert.Equal(0, data.CountItem(1));
