@@ -114,9 +114,22 @@ public class StageTests
 	}
 
 	[Fact]
-	public void MenuTablesReadTheirColumns()
+	public void StageSelectPartsReadTheTables()
 	{
 		Lobby();
+		// The old confirm dialog starts hidden; its cancel closes it and drops the chosen song.
+		GameObject check = GameObject.Find("DoubleCheck").GetComponent<DoubleCheckMgr>().UI_DoubleCheck;
+		Assert.False(check.activeSelf);
+		check.SetActive(true);
+		Avatar.instance().iChooseASongButton = true;
+		Game.Run("click Button_DoubleCheck_Cancel");
+		Assert.False(check.activeSelf);
+		Assert.False(Avatar.instance().iChooseASongButton);
+		Assert.Null(GameObject.Find("Sprite_ui03009_SelectBtnLock_01"));
+		int from = Host.Log.Count;
+		Game.Run("click Select_To_Left");
+		Assert.True(Game.Logged("Sound: 02_buttom", from));
+
 		LoadMenuData data = GameObject.Find("StageInfo_DDO").GetComponent<LoadMenuData>();
 		Assert.Equal(2, data.CountItem(0));
 		Assert.Equal(0, data.CountItem(1));

@@ -311,10 +311,7 @@ namespace UnityEngine
 		static string Inspect(string name)
 		{
 			name = Unquote(name);
-			GameObject go = Engine.Find(name, false);
-			if (go == null)
-				foreach (GameObject g in Engine.all)
-					if (!g.destroyed && g.name == name) { go = g; break; }
+			GameObject go = Named(name);
 			if (go == null) return "no object " + name;
 			StringBuilder b = new StringBuilder();
 			Transform tr = go.transform;
@@ -322,6 +319,7 @@ namespace UnityEngine
 			b.Append(" tag=").Append(go.tag).Append(" parent=").Append(tr.parent == null ? "(none)" : tr.parent.name);
 			if (tr.root.gameObject.keepOnLoad) b.Append(" DontDestroyOnLoad");
 			b.Append("\n  localPosition=").Append(tr.localPosition).Append(" position=").Append(tr.position).Append(" localScale=").Append(tr.localScale);
+			if (tr.localEulerAngles != Vector3.zero) b.Append(" localEulerAngles=").Append(tr.localEulerAngles);
 			if (tr.childCount > 0)
 			{
 				b.Append("\n  children:");
@@ -349,6 +347,15 @@ namespace UnityEngine
 				if (members.Count > 0) b.Append(": ").Append(string.Join(", ", members.ToArray()));
 			}
 			return b.ToString();
+		}
+
+		static GameObject Named(string name)
+		{
+			GameObject go = Engine.Find(name, false);
+			if (go == null)
+				foreach (GameObject g in Engine.all)
+					if (!g.destroyed && g.name == name) { go = g; break; }
+			return go;
 		}
 
 		static string Format(object v)
@@ -398,7 +405,8 @@ namespace UnityEngine
 				if (t == typeof(Vector2)) return new Vector2(x, y);
 				return new Vector3(x, y, z);
 			}
-			if (t == typeof(GameObject)) return GameObject.Find(s);
+			// an object by name, an inactive one too, as the editor references it
+			if (t == typeof(GameObject)) { GameObject g = Named(s); return g == null ? GameObject.Find(s) : g; }
 			if (t.IsArray)
 			{
 				string[] p = s.Split(',');
