@@ -18,7 +18,7 @@ namespace UnityEngine
 		static string resourcesRoot;
 
 		const string Usage = "commands: click NAME | press NAME | release NAME | touch X Y | swipe X1 Y1 X2 Y2 | key KEYCODE | anykey"
-			+ " | type NAME TEXT | wait SECONDS | show | inspect NAME | add NAME TYPE | set NAME TYPE FIELD VALUE | send NAME METHOD [ARG] | load SCENE | quit";
+			+ " | type NAME TEXT | wait SECONDS | show | inspect NAME | add NAME TYPE | set NAME TYPE FIELD VALUE | send NAME METHOD [ARG...] | load SCENE | quit (CMD ; CMD: in one frame)";
 
 		public static string ResourcesRoot
 		{
