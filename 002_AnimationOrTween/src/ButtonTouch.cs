@@ -31,8 +31,10 @@ public class ButtonTouch : MonoBehaviour {
 	void Awake()
 	{
 		MainComp = GameObject.Find("MainCtrl").GetComponent<MainCtrl>();
-		// StageController sits on the MainCtrl object (it reaches MainCtrl with GetComponent).
-		StageComp = MainComp.GetComponent<StageController>();
+		// StageController sits on the MainCtrl object in the older stage path only (it reaches MainCtrl
+		// with GetComponent); the random-song scene has none.
+		StageController[] Stage = MainComp.GetComponents<StageController>();
+		StageComp = Stage.Length > 0 ? Stage[0] : null;
 	}
 
 	/// <summary>

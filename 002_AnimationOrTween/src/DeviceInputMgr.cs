@@ -113,12 +113,12 @@ public class DeviceInputMgr : MonoBehaviour
             foreach (Touch touch in Input.touches)
             {
 
-                // Only logs; a fingerId of 20 or more still indexes past the 20-slot array and
-                // throws.
-                if (touch.fingerId > MAX_TOUCH_NUMBER)
+                // A fingerId of 20 or more has no slot in the 20-slot array: it is logged and skipped.
+                if (touch.fingerId >= MAX_TOUCH_NUMBER)
                 {
                     Debug.Log("Call OA touch.fingerId > 5!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!"+touch.fingerId);
                     Debug.Log("Call OA touch.fingerId > 5!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!"+touch.fingerId);
+                    continue;
 				}
 
                 if (touchInfoArray[touch.fingerId] == null)

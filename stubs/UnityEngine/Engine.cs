@@ -42,6 +42,7 @@ namespace UnityEngine
 			public Type wireType;		// "Path:Type.member=Target" sets a member to the object at Target
 			public MemberInfo member;
 			public string[] target;
+			public string literal;		// "Path:Type.member=#value" sets it to that value (Vector3 as x,y,z)
 		}
 
 		class Invocation
@@ -686,11 +687,11 @@ namespace UnityEngine
 			foreach (Entry e in entries)
 			{
 				if (e.member == null) continue;
-				GameObject holder = At(root, e.path, byPath, made), target = At(root, e.target, byPath, made);
+				GameObject holder = At(root, e.path, byPath, made), target = e.literal != null ? holder : At(root, e.target, byPath, made);
 				Component c = holder == null ? null : GetOrMake(holder, e.wireType);
 				if (c == null || target == null) { Debug.LogError("Can't wire " + e.wireType.Name + "." + e.member.Name); continue; }
 				Type mt = e.member is FieldInfo ? ((FieldInfo)e.member).FieldType : ((PropertyInfo)e.member).PropertyType;
-				object v = mt == typeof(GameObject) ? (object)target : GetOrMake(target, mt);
+				object v = e.literal != null ? Literal(e.literal, mt) : mt == typeof(GameObject) ? (object)target : GetOrMake(target, mt);
 				if (e.member is FieldInfo) ((FieldInfo)e.member).SetValue(c, v);
 				else ((PropertyInfo)e.member).SetValue(c, v, null);
 			}
@@ -746,12 +747,13 @@ namespace UnityEngine
 				string[] tm = left.Substring(colon + 1).Split('.');
 				left = left.Substring(0, colon);
 				if (tm.Length != 2 || eq < 0) throw new ArgumentException("Scene entry '" + spec + "': expected Path:Type.member=Target");
-				e.wireType = ScriptType(tm[0], spec);
+				e.wireType = tm[0].Trim() == "Transform" ? typeof(Transform) : ScriptType(tm[0], spec);
 				BindingFlags bf = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 				e.member = e.wireType.GetField(tm[1].Trim(), bf);
 				if (e.member == null) e.member = e.wireType.GetProperty(tm[1].Trim(), bf);
 				if (e.member == null) throw new ArgumentException("Scene entry '" + spec + "': " + tm[0] + " has no member " + tm[1]);
-				e.target = SplitPath(right);
+				if (right.Trim().StartsWith("#")) e.literal = right.Trim().Substring(1);
+				else e.target = SplitPath(right);
 			}
 			else
 				foreach (string n in right.Split(','))
@@ -759,6 +761,13 @@ namespace UnityEngine
 			e.path = SplitPath(left);
 			e.scripts = types.ToArray();
 			return e;
+		}
+
+		static object Literal(string s, Type t)
+		{
+			if (t != typeof(Vector3)) return Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
+			string[] p = s.Split(',');
+			return new Vector3(Single.Parse(p[0], System.Globalization.CultureInfo.InvariantCulture), Single.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture), Single.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		internal static void ResetWorld()

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static bool QuitRequested;
 		static string resourcesRoot;
 
-		const string Usage = "commands: click NAME | press NAME | release NAME | touch X Y | swipe X1 Y1 X2 Y2 | key KEYCODE | anykey"
+		const string Usage = "commands: click NAME | press NAME | release NAME | touch X Y | swipe X1 Y1 X2 Y2 [SECONDS] | key KEYCODE | anykey"
 			+ " | type NAME TEXT | wait SECONDS | show | inspect NAME | add NAME TYPE | set NAME TYPE FIELD VALUE | send NAME METHOD [ARG] | load SCENE | quit";
 
 		public static string ResourcesRoot
@@ -36,7 +36,8 @@ namespace UnityEngine
 		}
 
 		// Entries: "Path/To/Object=ScriptA,ScriptB", "Path/To/Object", "-Path/Obj=..." (inactive), "!Name" (absent),
-		// "Path/To/Object:Script.member=Other/Path" (sets a member to that object, or to its component of the member's type).
+		// "Path/To/Object:Script.member=Other/Path" (sets a member to that object, or to its component of the member's type),
+		// "Path/To/Object:Script.member=#value" (sets a member to that value: a number, text, or x,y,z).
 		public static void AddScene(string name, params string[] objects)
 		{
 			Engine.SceneDef def = new Engine.SceneDef();
@@ -147,7 +148,7 @@ namespace UnityEngine
 					case "press": Click(rest, true, false); break;
 					case "release": Click(rest, false, true); break;
 					case "touch": Touch(F(a, 1), F(a, 2)); break;
-					case "swipe": Swipe(F(a, 1), F(a, 2), F(a, 3), F(a, 4)); break;
+					case "swipe": Swipe(F(a, 1), F(a, 2), F(a, 3), F(a, 4), a.Count > 5 ? F(a, 5) : 0f); break;
 					case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true)); break;
 					case "anykey": AnyKey(); break;
 					case "type": TypeText(a[1], AfterFirst(rest)); break;
@@ -220,9 +221,10 @@ namespace UnityEngine
 			Input.Queue(Input.TouchFrame(TouchPhase.Ended, p, Vector2.zero));
 		}
 
-		static void Swipe(float x1, float y1, float x2, float y2)
+		// Over 12 frames, or over the given seconds at about 60 frames a second.
+		static void Swipe(float x1, float y1, float x2, float y2, float seconds)
 		{
-			const int steps = 12;
+			int steps = seconds > 0f ? Math.Max(2, (int)(seconds * 60f)) : 12;
 			Vector2 from = new Vector2(x1, y1), to = new Vector2(x2, y2), last = from;
 			Input.Queue(Input.TouchFrame(TouchPhase.Began, from, Vector2.zero));
 			for (int i = 1; i < steps - 1; i++)

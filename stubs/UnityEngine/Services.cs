@@ -241,21 +241,6 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Physics
-	{
-		// Nothing is hit: the stand-in has no physics world.
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
-		{
-			hitInfo = new RaycastHit();
-			return false;
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
-		{
-			return Raycast(ray, out hitInfo);
-		}
-	}
-
 	public static class Handheld
 	{
 		public static void Vibrate() { Debug.Log("Vibrate"); }
