@@ -7,6 +7,7 @@ using Xunit;
 public class SongTests
 {
 	static Avatar Me { get { return Avatar.instance(); } }
+	static int PowerBefore;
 
 	// Enters sc004 as the lobby does: the section button (DifficultyButton2) sets section 0, a song button
 	// (RandomButtonController) copies the chosen song of the random list, the start button sends the
@@ -15,6 +16,8 @@ public class SongTests
 	static Dictionary<string, object> EnterSong(int pick)
 	{
 		Game.EnterLobby("player");
+		Game.Server.FindPlayer("player").Power = 10;
+		PowerBefore = 10;
 		AvatarInfoMgr mgr = GameObject.Find("AvatarInfo_DDO").GetComponent<AvatarInfoMgr>();
 		Me.NowSection = 0;
 		Me.PlayerStageInfo_New.Clear();
@@ -32,13 +35,152 @@ public class SongTests
 		return song;
 	}
 
+	// Waits for the loaded scene and sends what the intro's animation sends at its end: the music starts.
+	static void StartMusic()
+	{
+		Game.Until(() => Shown("Panel_open"), 15);
+		Game.Run("send Panel_open StartPlayMusic");
+		Assert.True(MusicController.MusicMgr.getAudioIsPlaying());
+	}
+
+	// Whether an active object of that name exists (GameObject.Find would make a missing one).
+	static bool Shown(string name)
+	{
+		System.Collections.IEnumerable all = (System.Collections.IEnumerable)typeof(Host).Assembly.GetType("UnityEngine.Engine")
+			.GetField("all", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+		foreach (GameObject go in all) if (go != null && go.name == name && go.activeInHierarchy) return true;
+		return false;
+	}
+
+	static void UntilAudio(float seconds) { Game.Until(() => MusicController.MusicMgr.getAudioTime() >= seconds, 20); }
+
 	[Fact]
-	public void Explore()
+	public void StartSpendsPowerLoadsTheSongAndCountsDown()
+	{
+		int from = Host.Log.Count;
+		Dictionary<string, object> song = EnterSong(0);
+		Assert.Equal(PowerBefore - Convert.ToInt32(song["Power"]), Me.PowerOfHeart);
+		Assert.Equal(Me.PowerOfHeart, Game.Server.FindPlayer("player").Power);
+		// The loading panel with its tip, then the song's panels.
+		Assert.NotNull(Game.Label("Label_Tip"));
+		Game.Until(() => !Shown("UI_GameLoading"), 15);
+		Game.Run("wait 0.1");
+		Assert.Equal(song["SongName"].ToString(), Game.Label("Label_condition1"));
+		Assert.Equal(song["Singer"].ToString(), Game.Label("Label_condition2"));
+		Assert.Equal(song["BPM"].ToString(), Game.Label("Label_condition3"));
+		StartMusic();
+		Assert.True(Game.Logged("Music: cw" + song["ID"], from));
+		Game.Until(() => Game.Logged("Sound: 05_lets go", from), 10);
+		Assert.True(Game.Logged("Sound: 04_ready", from));
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
+	public void WithNoPowerTheServerPromptsAndNothingLoads()
+	{
+		Game.EnterLobby("player");
+		GameServer.Player p = Game.Server.FindPlayer("player");
+		p.Power = 0;
+		p.PowerTime = DateTime.Now;
+		Me.NowSection = 0;
+		Me.NowStage = 0;
+		GameObject.Find("AvatarInfo_DDO").GetComponent<AvatarInfoMgr>().CBSendPreParingPlayGameInfo();
+		Game.Until(() => Shown("MessageBox"), 10);
+		Assert.Equal("購買體力", Game.Label("Label_OK"));
+		Game.Run("wait 1");
+		Assert.Equal("sc003", Application.loadedLevelName);
+		Assert.Equal(0, p.Power);
+		p.Power = 10;
+		Singleton<ErrorFlagSingleton>.instance().errorFlag = 20000;
+		Game.Run("wait 0.1");
+	}
+
+	[Fact]
+	public void PlayTheNotesAndClearTheSong()
 	{
 		int from = Host.Log.Count;
 		EnterSong(0);
-		Game.Until(() => GameObject.Find("Panel_open") != null, 15);
-		Game.Run("show", "send Panel_open StartPlayMusic", "wait 6", "show", "press TouchBtn4", "wait 2", "show", "swipe 320 480 320 700", "wait 18", "show");
-		System.IO.File.WriteAllLines("/tmp/t7/log.txt", Host.Log.GetRange(from, Host.Log.Count - from).ToArray());
+		StartMusic();
+		// The chart's notes (the same times in every song): tap 5 s, swipe up 6.5 s, hold 8 s, drag up 10 s, tap 12 s.
+		// Tap: press each lit pad as its note arrives.
+		UntilAudio(5f);
+		foreach (string pad in new string[] { "TouchBtn0", "TouchBtn4", "TouchBtn6", "TouchBtn8" })
+			if (Shown(pad)) Game.Run("press " + pad);
+		Assert.True(Shown("Sprite_ui04011_Perfect_4"), "tap");
+		string score = Game.Label("Label_Score_CHTNub");
+		Assert.NotEqual("", score);
+		// Swipe up for the swipe note: the combo shows from 2.
+		UntilAudio(6.5f);
+		Game.Run("swipe 320 480 320 700", "wait 0.4");
+		Assert.True(Shown("Sprite_ui04011_Perfect_1"), "swipe");
+		Assert.True(Shown("Label_BGCombo"), "combo");
+		Assert.NotEqual(score, Game.Label("Label_Score_CHTNub"));
+		// Hold: press the hold note, release it at its end.
+		UntilAudio(8f);
+		Game.Run("press Press_Point(Clone)");
+		Assert.True(Shown("Sprite_ui04011_Perfect_4"), "hold");
+		UntilAudio(8.9f);
+		Game.Run("release Press_Point(Clone)");
+		// Drag: follow the note along its path (up 150).
+		UntilAudio(10f);
+		Game.Run("swipe 321 481 321 631 1.2", "wait 1.4");
+		Assert.True(Shown("Sprite_ui04011_Perfect_7") || Game.Logged("Sound: Hit_Blue", from), "drag");
+		Assert.Equal(0, (int)typeof(MainCtrl).GetField("Miss_Count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameObject.Find("MainCtrl").GetComponent<MainCtrl>()));
+		// The last notes pass: misses, the HP bar goes down.
+		float fill = GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount;
+		Game.Until(() => Shown("Sprite_ui04024_miss_4"), 10);
+		Assert.True(GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount < fill, "step 6");
+		Game.Until(() => Application.loadedLevelName == "sc005", 20);
+		Assert.True(Game.Logged("Music: 14_Complete_1", from), "step 8");
+		Dictionary<string, int> r = Me.AvatarStageInfo;
+		int hits = r["Perfect"] + r["Good"] + r["Bad"];
+		Assert.True(hits >= 4 && r["Miss"] >= 1, "step 9");
+		float share = 100f * hits / (hits + r["Miss"]);
+		Assert.Equal(share < 30 ? 1 : share < 60 ? 1 : share < 90 ? 2 : 3, r["StarLevel"]);
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
+	public void NotesLetPassFailTheSong()
+	{
+		int from = Host.Log.Count;
+		EnterSong(1);
+		StartMusic();
+		Game.Until(() => Application.loadedLevelName == "sc005", 25);
+		Assert.True(Game.Logged("Music: 11_Failed_1", from));
+		Assert.Equal(0, Me.AvatarStageInfo["StarLevel"]);
+		Assert.True(Me.AvatarStageInfo["Miss"] >= 4);
+	}
+
+	[Fact]
+	public void PauseContinueAndExit()
+	{
+		int from = Host.Log.Count;
+		EnterSong(2);
+		StartMusic();
+		Game.Run("wait 1", "click Button_Pause");
+		Assert.True(Shown("Panel_STOP"));
+		Assert.True(Me.IsPause);
+		Assert.False(MusicController.MusicMgr.getAudioIsPlaying());
+		float at = MusicController.MusicMgr.getAudioTime();
+		Game.Run("wait 1");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(at, MusicController.MusicMgr.getAudioTime());
+		// Continue: the countdown, then its end resumes where the music stopped.
+		Game.Run("click Button_Continue");
+		Assert.False(Shown("Panel_STOP"));
+		Assert.True(Shown("UIReciprocal(Clone)"));
+		Game.Run("wait 0.5", "send UIReciprocal(Clone) ContinueGame", "wait 0.5");
+		Assert.False(Me.IsPause);
+		Assert.True(MusicController.MusicMgr.getAudioIsPlaying());
+		Assert.InRange(MusicController.MusicMgr.getAudioTime(), at + 0.2f, at + 1.5f);
+		// The back key pauses too; exit sends the zero result and returns to the lobby with a new list.
+		Game.Run("key Escape", "wait 0.2");
+		Assert.True(Shown("Panel_STOP"));
+		Game.Run("click Button_Exit");
+		Game.Until(() => Application.loadedLevelName == "sc003", 10);
+		Assert.Equal(0, Me.AvatarStageInfo["Score"]);
+		Assert.Equal(1f, Time.timeScale);
+		Game.Until(() => Me.PlayerStageInfo_New.Count > 0, 10);
 	}
 }
