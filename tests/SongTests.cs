@@ -4,9 +4,17 @@ using UnityEngine;
 using Xunit;
 
 // Playing a song (sc004): start, load, notes, pause, continue, exit, clear and fail; then the rules they rest on.
-public class SongTests
+public class SongTests : IDisposable
 {
 	static Avatar Me { get { return Avatar.instance(); } }
+
+	// The power spent goes back, so the next test finds the player as seeded.
+	public void Dispose()
+	{
+		GameServer.Player p = Game.Server.FindPlayer("player");
+		p.Power = 10;
+		p.PowerTime = DateTime.Now;
+	}
 	static int PowerBefore;
 
 	// Enters sc004 as the lobby does: the section button (DifficultyButton2) sets section 0, a song button
@@ -43,14 +51,17 @@ public class SongTests
 		Assert.True(MusicController.MusicMgr.getAudioIsPlaying());
 	}
 
-	// Whether an active object of that name exists (GameObject.Find would make a missing one).
-	static bool Shown(string name)
+	// The object of that name, active or not (GameObject.Find makes a missing one and skips inactive ones).
+	static GameObject Obj(string name)
 	{
 		System.Collections.IEnumerable all = (System.Collections.IEnumerable)typeof(Host).Assembly.GetType("UnityEngine.Engine")
 			.GetField("all", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-		foreach (GameObject go in all) if (go != null && go.name == name && go.activeInHierarchy) return true;
-		return false;
+		GameObject found = null;
+		foreach (GameObject go in all) if (go != null && go.name == name && (found == null || go.activeInHierarchy)) found = go;
+		return found;
 	}
+
+	static bool Shown(string name) { GameObject go = Obj(name); return go != null && go.activeInHierarchy; }
 
 	static void UntilAudio(float seconds) { Game.Until(() => MusicController.MusicMgr.getAudioTime() >= seconds, 20); }
 
@@ -90,7 +101,6 @@ public class SongTests
 		Game.Run("wait 1");
 		Assert.Equal("sc003", Application.loadedLevelName);
 		Assert.Equal(0, p.Power);
-		p.Power = 10;
 		Singleton<ErrorFlagSingleton>.instance().errorFlag = 20000;
 		Game.Run("wait 0.1");
 	}
@@ -182,5 +192,110 @@ public class SongTests
 		Assert.Equal(0, Me.AvatarStageInfo["Score"]);
 		Assert.Equal(1f, Time.timeScale);
 		Game.Until(() => Me.PlayerStageInfo_New.Count > 0, 10);
+	}
+
+	// ---- the rules the jobs rest on ----
+
+	static MainCtrl LoadedSong()
+	{
+		EnterSong(0);
+		Game.Until(() => !Shown("UI_GameLoading"), 15);
+		Game.Run("wait 0.1");
+		return GameObject.Find("MainCtrl").GetComponent<MainCtrl>();
+	}
+
+	static GameObject Icon(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<TweenScale>();
+		go.SetActive(false);
+		return go;
+	}
+
+	// A tap is graded by how close its icon is to the pad, (1 - distance / summed scales) * 100, against the
+	// Bad and Great limits of Json_Judgement; a centred tap later than AsobiTime is only a Good.
+	[Fact]
+	public void TapsAreGradedByClosenessAndLateness()
+	{
+		MainCtrl main = LoadedSong();
+		GameObject pad = Obj("TouchBtn2");
+		GameObject icon = Obj("TouchBtn2_Icon");
+		GameObject[] bad = new GameObject[9], good = new GameObject[9], perfect = new GameObject[9];
+		bad[2] = Icon("TestBad");
+		good[2] = Icon("TestGood");
+		perfect[2] = Icon("TestPerfect");
+		List<float> limits = new List<float> { 50f, 50f, 80f };
+		float radius = icon.transform.lossyScale.x + pad.transform.lossyScale.x;
+		// closeness 40 -> Bad, 70 -> Good, 100 -> Perfect, 100 but 10 s late -> Good
+		float[] distance = { radius * 0.6f, radius * 0.3f, 0f, 0f };
+		float[] opened = { 0f, 0f, 0f, -10f };
+		GameObject[] expect = { bad[2], good[2], perfect[2], good[2] };
+		for (int i = 0; i < 4; i++) {
+			pad.SetActive(true);
+			icon.SetActive(true);
+			icon.transform.position = pad.transform.position + new Vector3(distance[i], 0f, 0f);
+			pad.GetComponent<ButtonTouch>().ButtonCacheData(bad, good, perfect, limits, 2, new GameObject("TestAdvance"), icon, 0, opened[i], 0.2f, 2f, 0.5f);
+			Game.Run("press TouchBtn2");
+			Assert.True(expect[i].activeSelf, "case " + i);
+			Assert.False(pad.activeSelf);
+		}
+		// Beyond the summed scales the press is ignored and the pad stays open.
+		pad.SetActive(true);
+		icon.SetActive(true);
+		icon.transform.position = pad.transform.position + new Vector3(radius * 1.5f, 0f, 0f);
+		Game.Run("press TouchBtn2");
+		Assert.True(pad.activeSelf);
+		Assert.Equal(3, main.getComboNum);
+	}
+
+	// Score: a hit adds HitScale, from a combo of 2 on HitScale * (1 + grade coefficient) * (1 + combo * ComboCoef);
+	// a Good (the Bad icon) ends the combo. HP moves by Json_Blood and stays within 0..HP_MAX; at 0 the song fails.
+	[Fact]
+	public void ScoreComboAndHpFollowTheFormulaTables()
+	{
+		int from = Host.Log.Count;
+		MainCtrl main = LoadedSong();
+		float h = new float[] { 100f, 120f, 150f }[Math.Min(2, Me.NowSongAbility)];
+		main.ComboAdd(); main.AddPerfectCount();
+		main.ComboAdd(); main.AddPerfectCount();
+		main.ComboAdd(); main.AddGreatConunt();
+		main.ComboAdd(); main.AddGoodCount();
+		float score = h;
+		score = score + h * (1 + 2f) * (1 + 2 * 0.01f);
+		score = score + h * (1 + 1f) * (1 + 3 * 0.01f);
+		score = score + h * (1 + 0.5f) * (1 + 4 * 0.01f);
+		Assert.Equal(Math.Round((double)score).ToString(), Game.Label("Label_Score_CHTNub"));
+		Assert.Equal(0, main.getComboNum);
+		UIFilledSprite blue = GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>();
+		Assert.Equal(0.59f, blue.fillAmount, 3);
+		main.IconFunction("HP", 1000);
+		Assert.Equal(1f, blue.fillAmount);
+		main.IconFunction("HP", -1000);
+		Assert.Equal(0f, GameObject.Find("FilledSprite_UI_Object_38").GetComponent<UIFilledSprite>().fillAmount);
+		Assert.True(Shown("FilledSprite_UI_Object_38"));
+		Game.Until(() => Application.loadedLevelName == "sc005", 10);
+		Assert.True(Game.Logged("Music: 11_Failed_1", from));
+		Assert.Equal((int)score, Me.AvatarStageInfo["Score"]);
+	}
+
+	// A chart string "pad|type[|beats]" opens a tap (type 0, the pad's collider on), a swipe (1-9), a drag
+	// (101-499) or a hold (any other type) on its pad.
+	[Fact]
+	public void ChartStringsOpenEachNoteType()
+	{
+		MainCtrl main = LoadedSong();
+		System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+		string notes = "1|0;3|8;7|101|3;9|501|3";
+		typeof(MainCtrl).GetMethod("ProcessPoint", bf).Invoke(main, new object[] { notes, "1" });
+		typeof(MainCtrl).GetMethod("ProcessEffectPoint", bf).Invoke(main, new object[] { notes, "1", 0f, 0, 0f, 0 });
+		Assert.True(Shown("TouchBtn0") && Obj("TouchBtn0").GetComponent<SphereCollider>().enabled);
+		Assert.True(Shown("TouchBtn2") && !Obj("TouchBtn2").GetComponent<SphereCollider>().enabled);
+		Assert.True(Shown("SwipeType(Clone)"));
+		Assert.True(Shown("Drag_Point(Clone)"));
+		Assert.True(Shown("Press_Point(Clone)"));
+		Assert.Equal("UI_Object_44", Obj("TouchBtn0_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_50", Obj("TouchBtn2_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_46", Obj("TouchBtn6_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_48", Obj("TouchBtn8_Icon").GetComponent<UISprite>().spriteName);
 	}
 }
