@@ -81,6 +81,10 @@ public class SongTests : IDisposable
 		Assert.Equal(song["BPM"].ToString(), Game.Label("Label_condition3"));
 		StartMusic();
 		Assert.True(Game.Logged("Music: cw" + song["ID"], from));
+		// What the intro's animations send after it: the HP bar fills to the starting HP, the song's panel goes.
+		Game.Run("send Bottom_ToolBar show_Hp_Init_Effect", "send Panel_SongInfo/Texture_Album DestroyBG", "send Panel_SongInfo Invisible", "wait 1");
+		Assert.Equal(0.5f, GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount, 1);
+		Assert.False(Shown("Panel_SongInfo"));
 		Game.Until(() => Game.Logged("Sound: 05_lets go", from), 10);
 		Assert.True(Game.Logged("Sound: 04_ready", from));
 		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
@@ -127,6 +131,7 @@ public class SongTests : IDisposable
 		Assert.NotEqual(score, Game.Label("Label_Score_CHTNub"));
 		// Hold: press the hold note, release it at its end.
 		UntilAudio(8f);
+		Assert.NotEqual("", Game.Label("Label_lyrics"));
 		Game.Run("press Press_Point(Clone)");
 		Assert.True(Shown("Sprite_ui04011_Perfect_4"), "hold");
 		UntilAudio(8.9f);
