@@ -165,6 +165,7 @@ public class SongTests : IDisposable
 		Assert.True(Game.Logged("Music: 11_Failed_1", from));
 		Assert.Equal(0, Me.AvatarStageInfo["StarLevel"]);
 		Assert.True(Me.AvatarStageInfo["Miss"] >= 4);
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
 	}
 
 	[Fact]
@@ -192,6 +193,7 @@ public class SongTests : IDisposable
 		// The back key pauses too; exit sends the zero result and returns to the lobby with a new list.
 		Game.Run("key Escape", "wait 0.2");
 		Assert.True(Shown("Panel_STOP"));
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
 		Game.Run("click Button_Exit");
 		Game.Until(() => Application.loadedLevelName == "sc003", 10);
 		Assert.Equal(0, Me.AvatarStageInfo["Score"]);
