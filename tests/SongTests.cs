@@ -15,7 +15,6 @@ public class SongTests : IDisposable
 		p.Power = 10;
 		p.PowerTime = DateTime.Now;
 	}
-	static int PowerBefore;
 
 	// Enters sc004 as the lobby does: the section button (DifficultyButton2) sets section 0, a song button
 	// (RandomButtonController) copies the chosen song of the random list, the start button sends the
@@ -25,7 +24,6 @@ public class SongTests : IDisposable
 	{
 		Game.EnterLobby("player");
 		Game.Server.FindPlayer("player").Power = 10;
-		PowerBefore = 10;
 		AvatarInfoMgr mgr = GameObject.Find("AvatarInfo_DDO").GetComponent<AvatarInfoMgr>();
 		Me.NowSection = 0;
 		Me.PlayerStageInfo_New.Clear();
@@ -70,7 +68,7 @@ public class SongTests : IDisposable
 	{
 		int from = Host.Log.Count;
 		Dictionary<string, object> song = EnterSong(0);
-		Assert.Equal(PowerBefore - Convert.ToInt32(song["Power"]), Me.PowerOfHeart);
+		Assert.Equal(10 - Convert.ToInt32(song["Power"]), Me.PowerOfHeart);
 		Assert.Equal(Me.PowerOfHeart, Game.Server.FindPlayer("player").Power);
 		// The loading panel with its tip, then the song's panels.
 		Assert.NotNull(Game.Label("Label_Tip"));
@@ -144,14 +142,15 @@ public class SongTests : IDisposable
 		// The last notes pass: misses, the HP bar goes down.
 		float fill = GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount;
 		Game.Until(() => Shown("Sprite_ui04024_miss_4"), 10);
-		Assert.True(GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount < fill, "step 6");
+		Assert.True(GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount < fill);
 		Game.Until(() => Application.loadedLevelName == "sc005", 20);
-		Assert.True(Game.Logged("Music: 14_Complete_1", from), "step 8");
+		Assert.True(Game.Logged("Music: 14_Complete_1", from));
 		Dictionary<string, int> r = Me.AvatarStageInfo;
 		int hits = r["Perfect"] + r["Good"] + r["Bad"];
-		Assert.True(hits >= 4 && r["Miss"] >= 1, "step 9");
+		Assert.True(hits >= 4 && r["Miss"] >= 1);
 		float share = 100f * hits / (hits + r["Miss"]);
-		Assert.Equal(share < 30 ? 1 : share < 60 ? 1 : share < 90 ? 2 : 3, r["StarLevel"]);
+		// Json_Complete: 30, 60, 90 (a clear below 30 % also stores 1 star)
+		Assert.Equal(share < 60 ? 1 : share < 90 ? 2 : 3, r["StarLevel"]);
 		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
 	}
 
