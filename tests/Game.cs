@@ -51,6 +51,9 @@ static class Game
 	{
 		string old = Avatar.instance().strSessionKey;
 		Boot(account);
+		// a new start of the app has no song list yet and no song in play
+		Avatar.instance().PlayerStageInfo_New.Clear();
+		Avatar.instance().iamflag_GameExitWhenPlayingManGame = 0;
 		Until(() => Avatar.instance().strSessionKey != old, 10);
 		UntilTitleReady();
 		Run("touch 320 480");

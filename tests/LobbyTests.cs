@@ -76,6 +76,8 @@ public class LobbyTests
 	public void BarsOpenThePagesAndBackReturns()
 	{
 		Game.EnterLobby(NewPlayer("Nora", 10, 100));
+		// today's Facebook-import prompt has been answered (the friends page's own test has it)
+		PlayerPrefs.SetString("ImportFacebookFriendsTime", DateTime.Now.ToString("yyMMdd"));
 		int from = Host.Log.Count;
 		// on the main page the back button is off
 		Game.Run("click ImageButton_UI_Button_01");

@@ -42,7 +42,7 @@ namespace UnityEngine
 			public Type wireType;		// "Path:Type.member=Target" sets a member to the object at Target
 			public MemberInfo member;
 			public string[] target;
-			public string literal;		// "Path:Type.member='text'" sets a member to that value
+			public string literal;		// "Path:Type.member='value'" sets a member to that value (Vector3 as x,y,z)
 			public string tag;			// "Path#Tag=..." tags the object
 		}
 
@@ -282,9 +282,17 @@ namespace UnityEngine
 			all.Remove(go);
 		}
 
+		static bool told;
+
+		static void TellDestroy(GameObject go)
+		{
+			foreach (Component c in go.components.ToArray()) if (c.awoken && c is MonoBehaviour) Call(c, "OnDestroy");
+			foreach (Transform t in go.transform.children.ToArray()) TellDestroy(t.go);
+		}
+
 		static void Gone(Component c)
 		{
-			if (c.awoken && c is MonoBehaviour) Call(c, "OnDestroy");
+			if (c.awoken && c is MonoBehaviour && !told) Call(c, "OnDestroy");
 			c.destroyed = true;
 			if (c is MonoBehaviour) { StopCoroutines((MonoBehaviour)c); CancelInvoke((MonoBehaviour)c, null); }
 		}
@@ -665,7 +673,11 @@ namespace UnityEngine
 			foreach (GameObject go in all)
 				if (go.transform.parentT == null && !go.keepOnLoad) roots.Add(go);
 			foreach (GameObject go in roots) if (!go.destroyed && go.activeInHierarchy) Deactivated(go);
+			// The scene goes at once: all its scripts hear OnDestroy before any of its objects is gone.
+			foreach (GameObject go in roots) if (!go.destroyed) TellDestroy(go);
+			told = true;
 			foreach (GameObject go in roots) if (!go.destroyed) DestroyTree(go);
+			told = false;
 			unloading = false;
 			doomed.RemoveAll(delegate(Object o) { return o.destroyed; });
 
@@ -701,8 +713,7 @@ namespace UnityEngine
 				Component c = holder == null ? null : GetOrMake(holder, e.wireType);
 				if (c == null || target == null) { Debug.LogError("Can't wire " + e.wireType.Name + "." + e.member.Name); continue; }
 				Type mt = e.member is FieldInfo ? ((FieldInfo)e.member).FieldType : ((PropertyInfo)e.member).PropertyType;
-				object v = e.literal != null ? (mt.IsEnum ? Enum.Parse(mt, e.literal) : Convert.ChangeType(e.literal, mt, System.Globalization.CultureInfo.InvariantCulture))
-					: mt == typeof(GameObject) ? (object)target : GetOrMake(target, mt);
+				object v = e.literal != null ? Literal(e.literal, mt) : mt == typeof(GameObject) ? (object)target : GetOrMake(target, mt);
 				if (e.member is FieldInfo) ((FieldInfo)e.member).SetValue(c, v);
 				else ((PropertyInfo)e.member).SetValue(c, v, null);
 			}
@@ -758,7 +769,7 @@ namespace UnityEngine
 				string[] tm = left.Substring(colon + 1).Split('.');
 				left = left.Substring(0, colon);
 				if (tm.Length != 2 || eq < 0) throw new ArgumentException("Scene entry '" + spec + "': expected Path:Type.member=Target");
-				e.wireType = ScriptType(tm[0], spec);
+				e.wireType = tm[0].Trim() == "Transform" ? typeof(Transform) : ScriptType(tm[0], spec);
 				BindingFlags bf = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 				e.member = e.wireType.GetField(tm[1].Trim(), bf);
 				if (e.member == null) e.member = e.wireType.GetProperty(tm[1].Trim(), bf);
@@ -774,6 +785,14 @@ namespace UnityEngine
 			e.path = SplitPath(left);
 			e.scripts = types.ToArray();
 			return e;
+		}
+
+		static object Literal(string s, Type t)
+		{
+			if (t.IsEnum) return Enum.Parse(t, s);
+			if (t != typeof(Vector3)) return Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
+			string[] p = s.Split(',');
+			return new Vector3(Single.Parse(p[0], System.Globalization.CultureInfo.InvariantCulture), Single.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture), Single.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		internal static void ResetWorld()

@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Playing a song (sc004): start, load, notes, pause, continue, exit, clear and fail; then the rules they rest on.
+public class SongTests : IDisposable
+{
+	static Avatar Me { get { return Avatar.instance(); } }
+
+	// The power spent goes back, so the next test finds the player as seeded.
+	public void Dispose()
+	{
+		GameServer.Player p = Game.Server.FindPlayer("player");
+		p.Power = 10;
+		p.PowerTime = DateTime.Now;
+	}
+
+	// Enters sc004 from the lobby: the first section, the song row, then the start panel's start button.
+	static Dictionary<string, object> EnterSong(int pick)
+	{
+		Game.Init();
+		Game.Server.FindPlayer("player").Power = 10;
+		Game.EnterLobby("player");
+		Game.Run("click 0_ImageButton_ui09000");
+		Game.Until(() => Obj("Button_RandomSong_" + pick) != null, 10);
+		Game.Run("wait 0.6", "click Button_RandomSong_" + pick, "wait 0.8");
+		Dictionary<string, object> song = new Dictionary<string, object>(Me.NowPlayingStage_InfoDict);
+		Game.Run("click ImageButton_Start");
+		Game.Until(() => Application.loadedLevelName == "sc004", 10);
+		return song;
+	}
+
+	// Waits for the loaded scene and sends what the intro's animation sends at its end: the music starts.
+	static void StartMusic()
+	{
+		Game.Until(() => Shown("Panel_open"), 15);
+		Game.Run("send Panel_open StartPlayMusic");
+		Assert.True(MusicController.MusicMgr.getAudioIsPlaying());
+	}
+
+	// The object of that name, active or not (GameObject.Find makes a missing one and skips inactive ones).
+	static GameObject Obj(string name)
+	{
+		System.Collections.IEnumerable all = (System.Collections.IEnumerable)typeof(Host).Assembly.GetType("UnityEngine.Engine")
+			.GetField("all", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+		GameObject found = null;
+		foreach (GameObject go in all) if (go != null && go.name == name && (found == null || go.activeInHierarchy)) found = go;
+		return found;
+	}
+
+	static bool Shown(string name) { GameObject go = Obj(name); return go != null && go.activeInHierarchy; }
+
+	static void UntilAudio(float seconds) { Game.Until(() => MusicController.MusicMgr.getAudioTime() >= seconds, 20); }
+
+	[Fact]
+	public void StartSpendsPowerLoadsTheSongAndCountsDown()
+	{
+		int from = Host.Log.Count;
+		Dictionary<string, object> song = EnterSong(0);
+		Assert.Equal(10 - Convert.ToInt32(song["Power"]), Me.PowerOfHeart);
+		Assert.Equal(Me.PowerOfHeart, Game.Server.FindPlayer("player").Power);
+		// The loading panel with its tip, then the song's panels.
+		Assert.NotNull(Game.Label("Label_Tip"));
+		Game.Until(() => !Shown("UI_GameLoading"), 15);
+		Game.Run("wait 0.1");
+		Assert.Equal(song["SongName"].ToString(), Game.Label("Label_condition1"));
+		Assert.Equal(song["Singer"].ToString(), Game.Label("Label_condition2"));
+		Assert.Equal(song["BPM"].ToString(), Game.Label("Label_condition3"));
+		StartMusic();
+		Assert.True(Game.Logged("Music: cw" + song["ID"], from));
+		// What the intro's animations send after it: the HP bar fills to the starting HP, the song's panel goes.
+		Game.Run("send Bottom_ToolBar show_Hp_Init_Effect", "send Panel_SongInfo/Texture_Album DestroyBG", "send Panel_SongInfo Invisible", "wait 1");
+		Assert.Equal(0.5f, GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount, 1);
+		Assert.False(Shown("Panel_SongInfo"));
+		Game.Until(() => Game.Logged("Sound: 05_lets go", from), 10);
+		Assert.True(Game.Logged("Sound: 04_ready", from));
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
+	public void WithNoPowerTheServerPromptsAndNothingLoads()
+	{
+		Game.EnterLobby("player");
+		GameServer.Player p = Game.Server.FindPlayer("player");
+		p.Power = 0;
+		p.PowerTime = DateTime.Now;
+		Me.NowSection = 0;
+		Me.NowStage = 0;
+		GameObject.Find("AvatarInfo_DDO").GetComponent<AvatarInfoMgr>().CBSendPreParingPlayGameInfo();
+		Game.Until(() => Shown("MessageBox"), 10);
+		Assert.Equal("購買體力", Game.Label("Label_OK"));
+		Game.Run("wait 1");
+		Assert.Equal("sc003", Application.loadedLevelName);
+		Assert.Equal(0, p.Power);
+		Singleton<ErrorFlagSingleton>.instance().errorFlag = 20000;
+		Game.Run("wait 0.1");
+	}
+
+	[Fact]
+	public void PlayTheNotesAndClearTheSong()
+	{
+		int from = Host.Log.Count;
+		EnterSong(0);
+		StartMusic();
+		// The chart's notes (the same times in every song): tap 5 s, swipe up 6.5 s, hold 8 s, drag up 10 s, tap 12 s.
+		// Tap: press each lit pad as its note arrives.
+		UntilAudio(5f);
+		foreach (string pad in new string[] { "TouchBtn0", "TouchBtn4", "TouchBtn6", "TouchBtn8" })
+			if (Shown(pad)) Game.Run("press " + pad);
+		Assert.True(Shown("Sprite_ui04011_Perfect_4"), "tap");
+		string score = Game.Label("Label_Score_CHTNub");
+		Assert.NotEqual("", score);
+		// Swipe up for the swipe note.
+		UntilAudio(6.5f);
+		Game.Run("swipe 320 480 320 700", "wait 0.4");
+		Assert.True(Shown("Sprite_ui04011_Perfect_1"), "swipe");
+		Assert.NotEqual(score, Game.Label("Label_Score_CHTNub"));
+		// Hold: press the hold note, release it at its end.
+		UntilAudio(8f);
+		Assert.NotEqual("", Game.Label("Label_lyrics"));
+		Game.Run("press Press_Point(Clone)");
+		Assert.True(Shown("Sprite_ui04011_Perfect_4"), "hold");
+		UntilAudio(8.9f);
+		Game.Run("release Press_Point(Clone)");
+		// Drag: follow the note along its path (up 150).
+		UntilAudio(10f);
+		Game.Run("swipe 321 481 321 631 1.2", "wait 1.4");
+		Assert.True(Shown("Sprite_ui04011_Perfect_7") || Game.Logged("Sound: Hit_Blue", from), "drag");
+		Assert.Equal(0, (int)typeof(MainCtrl).GetField("Miss_Count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameObject.Find("MainCtrl").GetComponent<MainCtrl>()));
+		// The last notes pass: misses, the HP bar goes down.
+		float fill = GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount;
+		Game.Until(() => Shown("Sprite_ui04024_miss_4"), 10);
+		Assert.True(GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount < fill);
+		Game.Until(() => Application.loadedLevelName == "sc005", 20);
+		Assert.True(Game.Logged("Music: 14_Complete_1", from));
+		Dictionary<string, int> r = Me.AvatarStageInfo;
+		int hits = r["Perfect"] + r["Good"] + r["Bad"];
+		Assert.True(hits >= 4 && r["Miss"] >= 1);
+		Assert.True(r["Max_Combo"] >= 3, "combo");
+		float share = 100f * hits / (hits + r["Miss"]);
+		// Json_Complete: 30, 60, 90 (a clear below 30 % also stores 1 star)
+		Assert.Equal(share < 60 ? 1 : share < 90 ? 2 : 3, r["StarLevel"]);
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
+	public void NotesLetPassFailTheSong()
+	{
+		int from = Host.Log.Count;
+		EnterSong(1);
+		StartMusic();
+		Game.Until(() => Application.loadedLevelName == "sc005", 25);
+		Assert.True(Game.Logged("Music: 11_Failed_1", from));
+		Assert.Equal(0, Me.AvatarStageInfo["StarLevel"]);
+		Assert.True(Me.AvatarStageInfo["Miss"] >= 4);
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
+	public void PauseContinueAndExit()
+	{
+		int from = Host.Log.Count;
+		EnterSong(2);
+		StartMusic();
+		Game.Run("wait 1", "click Button_Pause");
+		Assert.True(Shown("Panel_STOP"));
+		Assert.True(Me.IsPause);
+		Assert.False(MusicController.MusicMgr.getAudioIsPlaying());
+		float at = MusicController.MusicMgr.getAudioTime();
+		Game.Run("wait 1");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(at, MusicController.MusicMgr.getAudioTime());
+		// Continue: the countdown, then its end resumes where the music stopped.
+		Game.Run("click Button_Continue");
+		Assert.False(Shown("Panel_STOP"));
+		Assert.True(Shown("UIReciprocal(Clone)"));
+		Game.Run("wait 0.5", "send UIReciprocal(Clone) ContinueGame", "wait 0.5");
+		Assert.False(Me.IsPause);
+		Assert.True(MusicController.MusicMgr.getAudioIsPlaying());
+		Assert.InRange(MusicController.MusicMgr.getAudioTime(), at + 0.2f, at + 1.5f);
+		// The back key pauses too; exit sends the zero result and returns to the lobby with a new list.
+		Game.Run("key Escape", "wait 0.2");
+		Assert.True(Shown("Panel_STOP"));
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
+		Game.Run("click Button_Exit");
+		Game.Until(() => Application.loadedLevelName == "sc003", 10);
+		Assert.Equal(0, Me.AvatarStageInfo["Score"]);
+		Assert.Equal(1f, Time.timeScale);
+		Game.Until(() => Me.PlayerStageInfo_New.Count > 0, 10);
+	}
+
+	// ---- the rules the jobs rest on ----
+
+	static MainCtrl LoadedSong()
+	{
+		EnterSong(0);
+		Game.Until(() => !Shown("UI_GameLoading"), 15);
+		Game.Run("wait 0.1");
+		return GameObject.Find("MainCtrl").GetComponent<MainCtrl>();
+	}
+
+	static GameObject Icon(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<TweenScale>();
+		go.SetActive(false);
+		return go;
+	}
+
+	// A tap is graded by how close its icon is to the pad, (1 - distance / summed scales) * 100, against the
+	// Bad and Great limits of Json_Judgement; a centred tap later than AsobiTime is only a Good.
+	[Fact]
+	public void TapsAreGradedByClosenessAndLateness()
+	{
+		MainCtrl main = LoadedSong();
+		GameObject pad = Obj("TouchBtn2");
+		GameObject icon = Obj("TouchBtn2_Icon");
+		GameObject[] bad = new GameObject[9], good = new GameObject[9], perfect = new GameObject[9];
+		bad[2] = Icon("TestBad");
+		good[2] = Icon("TestGood");
+		perfect[2] = Icon("TestPerfect");
+		List<float> limits = new List<float> { 50f, 50f, 80f };
+		float radius = icon.transform.lossyScale.x + pad.transform.lossyScale.x;
+		// closeness 40 -> Bad, 70 -> Good, 100 -> Perfect, 100 but 10 s late -> Good
+		float[] distance = { radius * 0.6f, radius * 0.3f, 0f, 0f };
+		float[] opened = { 0f, 0f, 0f, -10f };
+		GameObject[] expect = { bad[2], good[2], perfect[2], good[2] };
+		for (int i = 0; i < 4; i++) {
+			pad.SetActive(true);
+			icon.SetActive(true);
+			icon.transform.position = pad.transform.position + new Vector3(distance[i], 0f, 0f);
+			pad.GetComponent<ButtonTouch>().ButtonCacheData(bad, good, perfect, limits, 2, new GameObject("TestAdvance"), icon, 0, opened[i], 0.2f, 2f, 0.5f);
+			Game.Run("press TouchBtn2");
+			Assert.True(expect[i].activeSelf, "case " + i);
+			Assert.False(pad.activeSelf);
+		}
+		// Beyond the summed scales the press is ignored and the pad stays open.
+		pad.SetActive(true);
+		icon.SetActive(true);
+		icon.transform.position = pad.transform.position + new Vector3(radius * 1.5f, 0f, 0f);
+		Game.Run("press TouchBtn2");
+		Assert.True(pad.activeSelf);
+		Assert.Equal(3, main.getComboNum);
+	}
+
+	// Score: a hit adds HitScale, from a combo of 2 on HitScale * (1 + grade coefficient) * (1 + combo * ComboCoef);
+	// a Good (the Bad icon) ends the combo. HP moves by Json_Blood and stays within 0..HP_MAX; at 0 the song fails.
+	[Fact]
+	public void ScoreComboAndHpFollowTheFormulaTables()
+	{
+		int from = Host.Log.Count;
+		MainCtrl main = LoadedSong();
+		float h = new float[] { 100f, 120f, 150f }[Math.Min(2, Me.NowSongAbility)];
+		main.ComboAdd(); main.AddPerfectCount();
+		main.ComboAdd(); main.AddPerfectCount();
+		main.ComboAdd(); main.AddGreatConunt();
+		main.ComboAdd(); main.AddGoodCount();
+		float score = h;
+		score = score + h * (1 + 2f) * (1 + 2 * 0.01f);
+		score = score + h * (1 + 1f) * (1 + 3 * 0.01f);
+		score = score + h * (1 + 0.5f) * (1 + 4 * 0.01f);
+		Assert.Equal(Math.Round((double)score).ToString(), Game.Label("Label_Score_CHTNub"));
+		Assert.Equal(0, main.getComboNum);
+		UIFilledSprite blue = GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>();
+		Assert.Equal(0.59f, blue.fillAmount, 3);
+		main.IconFunction("HP", 1000);
+		Assert.Equal(1f, blue.fillAmount);
+		main.IconFunction("HP", -1000);
+		Assert.Equal(0f, GameObject.Find("FilledSprite_UI_Object_38").GetComponent<UIFilledSprite>().fillAmount);
+		Assert.True(Shown("FilledSprite_UI_Object_38"));
+		Game.Until(() => Application.loadedLevelName == "sc005", 10);
+		Assert.True(Game.Logged("Music: 11_Failed_1", from));
+		Assert.Equal((int)score, Me.AvatarStageInfo["Score"]);
+	}
+
+	// A chart string "pad|type[|beats]" opens a tap (type 0, the pad's collider on), a swipe (1-9), a drag
+	// (101-499) or a hold (any other type) on its pad.
+	[Fact]
+	public void ChartStringsOpenEachNoteType()
+	{
+		MainCtrl main = LoadedSong();
+		System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+		string notes = "1|0;3|8;7|101|3;9|501|3";
+		typeof(MainCtrl).GetMethod("ProcessPoint", bf).Invoke(main, new object[] { notes, "1" });
+		typeof(MainCtrl).GetMethod("ProcessEffectPoint", bf).Invoke(main, new object[] { notes, "1", 0f, 0, 0f, 0 });
+		Assert.True(Shown("TouchBtn0") && Obj("TouchBtn0").GetComponent<SphereCollider>().enabled);
+		Assert.True(Shown("TouchBtn2") && !Obj("TouchBtn2").GetComponent<SphereCollider>().enabled);
+		Assert.True(Shown("SwipeType(Clone)"));
+		Assert.True(Shown("Drag_Point(Clone)"));
+		Assert.True(Shown("Press_Point(Clone)"));
+		Assert.Equal("UI_Object_44", Obj("TouchBtn0_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_50", Obj("TouchBtn2_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_46", Obj("TouchBtn6_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_48", Obj("TouchBtn8_Icon").GetComponent<UISprite>().spriteName);
+	}
+}
