@@ -5,11 +5,11 @@ using Xunit;
 // The older stage path in the lobby and the song scene, and the icon shop.
 public class StageTests
 {
-	// The lobby, once the requests of its entry have been answered (a later sign-in would fail them).
+	// The older stage list's lobby, once the requests of the lobby's entry have been answered.
 	static void Lobby()
 	{
 		Game.EnterLobby("player");
-		Game.Run("wait 1");
+		Game.Run("wait 1", "load sc003_stages", "wait 0.5");
 	}
 
 	// Makes the two stage buttons of section 0 as the stage list does: ButtonController, its stage, then its songs.
@@ -92,8 +92,7 @@ public class StageTests
 	[Fact]
 	public void ShopPageCyclesTheHitIconsBothWays()
 	{
-		Lobby();
-		if (GameObject.Find("SencesMgr").GetComponents<MenuSencesMgr>().Length == 0) Game.Run("add SencesMgr MenuSencesMgr", "wait 0.1");
+		Game.EnterLobby("player");
 		Game.Run("send SencesMgr OpenShopPage", "wait 0.1");
 		Assert.True(GameObject.Find("Panel_Shop").activeSelf);
 		// The middle slot shows the first hit icon, the left one the last.

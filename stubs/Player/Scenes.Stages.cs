@@ -26,8 +26,24 @@ public static partial class Scenes
 		};
 	}
 
-	// the older stage path's objects in the lobby: its objects and scripts; registers the prefabs it instantiates
+	// the icon shop in the lobby
 	static string[] StageSelect()
+	{
+		return new string[] {
+			// the icon shop page (MenuSencesMgr.OpenShopPage shows it)
+			"Load_Icon_Table=Load_Icon_Table",
+			"Panel_Shop=Shop,TweenPosition",
+			"Panel_Shop/ShopIcon_0=UISprite,TweenScale",
+			"Panel_Shop/ShopIcon_1=UISprite,TweenScale",
+			"Panel_Shop/ShopIcon_2=UISprite,TweenScale",
+			"Panel_Shop/Select_Left=Select_Left,BoxCollider",
+			"Panel_Shop/Select_Right=Select_Right,BoxCollider",
+		};
+	}
+
+	// the older stage path's stage list: the lobby as it was before the random songs ("sc003_stages"); its
+	// stage buttons' parts bear the names that the random song rows look up, so the two lists are not in one scene
+	static string[] StageList()
 	{
 		return Join(StageButton("Button_item_00_00"), StageButton("Button_item_00_01"), new string[] {
 			// section buttons, the finished/total count, the picture carousels and their arrows
@@ -61,14 +77,6 @@ public static partial class Scenes
 			"UI_DoubleCheck/Button_DoubleCheck_Cancel=DoubleCheck_Cancel,BoxCollider",
 			"DoubleCheck:DoubleCheckMgr.UI_DoubleCheck=UI_DoubleCheck",
 			"UI_DoubleCheck/Button_DoubleCheck_Cancel:DoubleCheck_Cancel.UI_DoubleCheck_Cancel=UI_DoubleCheck",
-			// the icon shop page (MenuSencesMgr.OpenShopPage shows it)
-			"Load_Icon_Table=Load_Icon_Table",
-			"Panel_Shop=Shop,TweenPosition",
-			"Panel_Shop/ShopIcon_0=UISprite,TweenScale",
-			"Panel_Shop/ShopIcon_1=UISprite,TweenScale",
-			"Panel_Shop/ShopIcon_2=UISprite,TweenScale",
-			"Panel_Shop/Select_Left=Select_Left,BoxCollider",
-			"Panel_Shop/Select_Right=Select_Right,BoxCollider",
 		});
 	}
 
