@@ -31,10 +31,6 @@ public class ButtonTouch : MonoBehaviour {
 	void Awake()
 	{
 		MainComp = GameObject.Find("MainCtrl").GetComponent<MainCtrl>();
-		// StageController sits on the MainCtrl object in the older stage path only (it reaches MainCtrl
-		// with GetComponent); the random-song scene has none.
-		StageController[] Stage = MainComp.GetComponents<StageController>();
-		StageComp = Stage.Length > 0 ? Stage[0] : null;
 	}
 
 	/// <summary>
@@ -68,6 +64,10 @@ public class ButtonTouch : MonoBehaviour {
 			return;
 
 		// A function or collect icon that StageController put on this button is taken by the tap.
+		// StageController sits on the MainCtrl object in the older stage path only (it reaches MainCtrl
+		// with GetComponent); the random-song scene has none.
+		StageController[] Stage = MainComp.GetComponents<StageController>();
+		StageComp = Stage.Length > 0 ? Stage[0] : null;
 		if (StageComp != null)
 			StageComp.getButtonTouchEvent(gameObject);
 
