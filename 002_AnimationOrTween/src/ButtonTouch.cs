@@ -11,7 +11,6 @@ using System.Collections.Generic;
 public class ButtonTouch : MonoBehaviour {
 
 	private MainCtrl MainComp;
-	private StageController StageComp;
 
 	// MainCtrl's GoodArray holds the Bad icons and its GreatArray the Good icons.
 	private GameObject Bad_Icon;
@@ -67,9 +66,8 @@ public class ButtonTouch : MonoBehaviour {
 		// StageController sits on the MainCtrl object in the older stage path only (it reaches MainCtrl
 		// with GetComponent); the random-song scene has none.
 		StageController[] Stage = MainComp.GetComponents<StageController>();
-		StageComp = Stage.Length > 0 ? Stage[0] : null;
-		if (StageComp != null)
-			StageComp.getButtonTouchEvent(gameObject);
+		if (Stage.Length > 0)
+			Stage[0].getButtonTouchEvent(gameObject);
 
 		if (Point_Type != 0 || Fly_Icon == null || !Fly_Icon.activeSelf)
 			return;

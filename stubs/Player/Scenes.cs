@@ -63,10 +63,11 @@ public static partial class Scenes
 		// lobby with its friends pages, song play, results (Scenes.Lobby.cs, Scenes.Friends.cs, Scenes.Song.cs,
 		// Scenes.Results.cs); the older stage path adds its shop to the lobby and its goals to the song, and has
 		// its own lobby, the older stage list (Scenes.Stages.cs)
-		Host.AddScene("sc003", Join(Lobby(), FriendPages(), StageSelect()));
+		string[] lobby = Join(Lobby(), FriendPages(), StageSelect());
+		Host.AddScene("sc003", lobby);
 		Host.AddScene("sc004", Join(Song(), StagePlay()));
 		Host.AddScene("sc005", Results());
-		Host.AddScene("sc003_stages", Join(Lobby(), FriendPages(), StageSelect(), StageList()));
+		Host.AddScene("sc003_stages", Join(lobby, StageList()));
 	}
 
 	static string[] Join(params string[][] parts)

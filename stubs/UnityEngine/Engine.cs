@@ -713,7 +713,7 @@ namespace UnityEngine
 				Component c = holder == null ? null : GetOrMake(holder, e.wireType);
 				if (c == null || target == null) { Debug.LogError("Can't wire " + e.wireType.Name + "." + e.member.Name); continue; }
 				Type mt = e.member is FieldInfo ? ((FieldInfo)e.member).FieldType : ((PropertyInfo)e.member).PropertyType;
-				object v = e.literal != null ? Literal(e.literal, mt) : mt == typeof(GameObject) ? (object)target : GetOrMake(target, mt);
+				object v = e.literal != null ? Host.Parse(e.literal, mt) : mt == typeof(GameObject) ? (object)target : GetOrMake(target, mt);
 				if (e.member is FieldInfo) ((FieldInfo)e.member).SetValue(c, v);
 				else ((PropertyInfo)e.member).SetValue(c, v, null);
 			}
@@ -785,14 +785,6 @@ namespace UnityEngine
 			e.path = SplitPath(left);
 			e.scripts = types.ToArray();
 			return e;
-		}
-
-		static object Literal(string s, Type t)
-		{
-			if (t.IsEnum) return Enum.Parse(t, s);
-			if (t != typeof(Vector3)) return Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
-			string[] p = s.Split(',');
-			return new Vector3(Single.Parse(p[0], System.Globalization.CultureInfo.InvariantCulture), Single.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture), Single.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		internal static void ResetWorld()

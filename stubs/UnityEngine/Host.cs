@@ -398,7 +398,7 @@ namespace UnityEngine
 			Print(name + "." + type + "." + field + " = " + Format(v));
 		}
 
-		static object Parse(string s, Type t)
+		internal static object Parse(string s, Type t)
 		{
 			CultureInfo ic = CultureInfo.InvariantCulture;
 			if (t == typeof(string)) return s;
