@@ -28,10 +28,13 @@ static class Game
 		}
 	}
 
+	static string bootSession;
+
 	// Starts from scene 0 as the given platform account, as a relogin does.
 	public static void Boot(string account)
 	{
 		Init();
+		bootSession = Avatar.instance().strSessionKey;
 		Environment.SetEnvironmentVariable("MUSE_ACCOUNT", account);
 		// The boot scene's objects of an earlier start go, as when the app starts anew.
 		foreach (string name in new string[] { "MuseControler", "LoadMenuScenes" }) UnityEngine.Object.Destroy(GameObject.Find(name));
@@ -39,22 +42,20 @@ static class Game
 		Until(() => Application.loadedLevelName == "sc002", 10);
 	}
 
-	// Waits until the title takes a tap: the sounds are in and the version reply has come.
+	// Waits until the title takes a tap: this boot's login has its session (the title's flags stay up from an
+	// earlier start, and a tap would go on with the earlier session), the sounds are in and the version reply has come.
 	public static void UntilTitleReady()
 	{
-		Until(() => LoadSoundAsset.LoadSoundFalg && LoadMenuFlag("iamflag_ClientGetAppleVersion") == 1, 10);
+		Until(() => Avatar.instance().strSessionKey != bootSession && LoadSoundAsset.LoadSoundFalg && LoadMenuFlag("iamflag_ClientGetAppleVersion") == 1, 10);
 	}
 
-	// Boots as the account, taps the title and waits for the lobby. The tap waits for this login's session
-	// (the title's flags stay up from an earlier start, and the tap would sign in with the earlier session).
+	// Boots as the account, taps the title and waits for the lobby.
 	public static void EnterLobby(string account)
 	{
-		string old = Avatar.instance().strSessionKey;
 		Boot(account);
 		// a new start of the app has no song list yet and no song in play
 		Avatar.instance().PlayerStageInfo_New.Clear();
 		Avatar.instance().iamflag_GameExitWhenPlayingManGame = 0;
-		Until(() => Avatar.instance().strSessionKey != old, 10);
 		UntilTitleReady();
 		Run("touch 320 480");
 		Until(() => Application.loadedLevelName == "sc003", 10);

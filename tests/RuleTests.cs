@@ -58,6 +58,7 @@ public class RuleTests
 	public void MessageBoxShowsEachRangeOfCodes()
 	{
 		Game.Boot("player");
+		Game.UntilTitleReady();
 		GameObject box = GameObject.Find("MessageBox");
 		Assert.Null(box);
 
