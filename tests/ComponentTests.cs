@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -51,6 +52,9 @@ public class ComponentTests
 		Assert.True(Get<UIButton>("Knob").isEnabled);
 		Game.Run("set Knob BoxCollider enabled false");
 		Assert.False(Get<UIButton>("Knob").isEnabled);
+		// a button without a collider is disabled
+		Game.Run("add Bare UIButton");
+		Assert.False(Get<UIButton>("Bare").isEnabled);
 		// A level-loading button without a level name stays put; with one it loads it.
 		Game.Run("add Go LoadLevelOnClick ; add Go BoxCollider", "click Go", "wait 0.1");
 		Assert.Equal("sc003", Application.loadedLevelName);
@@ -141,14 +145,25 @@ public class ComponentTests
 		Assert.Contains("eRight", got);
 	}
 
+	// In the player's own process: an exception is written at once, an error by the log's close when the app quits.
 	[Fact]
 	public void ErrorsGoToTheAppLog()
 	{
-		Lobby();
-		Game.Run("send Nobody NoSuchMethod", "add Check DoubleCheckMgr", "wait 0.1");
-		string log = File.ReadAllText(AppLogReport.filename);
-		Assert.Contains("NoSuchMethod has no receiver", log);
+		Game.Init();
+		string dir = Path.Combine(Path.GetTempPath(), "applog-" + System.Guid.NewGuid().ToString("N"));
+		ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Player.exe") + "\"");
+		start.UseShellExecute = false;
+		start.RedirectStandardInput = start.RedirectStandardOutput = true;
+		start.EnvironmentVariables["UNITY_PERSISTENT_DATA_PATH"] = dir;
+		using (Process player = Process.Start(start)) {
+			player.StandardInput.Write("wait 3\nadd Check DoubleCheckMgr\nwait 0.1\nsend Nobody NoSuchMethod\nquit\n");
+			player.StandardInput.Close();
+			player.StandardOutput.ReadToEnd();
+			Assert.True(player.WaitForExit(60000));
+		}
+		string log = File.ReadAllText(Path.Combine(dir, AppLogReport.LogFilename));
 		Assert.Contains("NullReferenceException", log);
+		Assert.Contains("NoSuchMethod has no receiver", log);
 	}
 
 	[Fact]

@@ -141,9 +141,15 @@ public class FriendTests : IDisposable
 		}
 		int mail = me.Mails[0].Id;
 		EnterLobby("mail", false);
+		// no Facebook id: the default face
+		Assert.Equal("03", Texture("Texture_Icon_Object_10"));
 		OpenFriendsPage();
 		Assert.Equal("3", Game.Label("Label_MailNumberCounter"));
+		// back from another page before the mail box was opened: the same count
+		Game.Run("click ImageButton_TmpFriends", "click Button_BackForward");
+		Assert.Equal("3", Game.Label("Label_MailNumberCounter"));
 		Game.Run("click ImageButton_CheckMail");
+		Assert.Equal("03", Texture("Texture_Power_" + a.AccNum));
 		string page = Show();
 		Assert.Contains("MAILA", page);
 		Assert.Contains("MAILB", page);
@@ -250,18 +256,19 @@ public class FriendTests : IDisposable
 		Friend(me, "face2", 0);
 		for (int i = 3; i <= 7; i++) Friend(me, "face" + i, 0);
 		EnterLobby("face", false);
-		// the lobby's own face: the lobby's SetPlayerInfo, attached by name until the lobby's scene holds it
-		Game.Run("add Label_Name SetPlayerInfo");
 		OpenFriendsPage();
 		Game.Until(() => Texture("Texture_Button_AskPower_0") == "picture" && Texture("Texture_Icon_Object_10") == "picture", 10);
+		// an id of 0 has the default face from the first time it shows
+		Assert.Equal("03", Texture("Texture_Button_AskPower_1"));
 		// a page shown again refills its rows: an id of 0 gets the default face
 		Game.Run("click Panel_Friend_PageDown", "click Panel_Friend_PageUp");
 		Game.Until(() => Texture("Texture_Button_AskPower_1") == "03", 10);
 
-		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "400001:Face1;499999:Nobody");
+		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "400001:Face1;499999:Nobody;0:Zero");
 		try {
 			OpenInvitePage();
 			Game.Until(() => Texture("Texture_Button_FBInvite_0") == "picture" && Texture("Texture_Button_FBInvite_1") == "defaultTexture", 10);
+			Assert.Equal("03", Texture("Texture_Button_FBInvite_2"));
 		} finally {
 			Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", null);
 		}

@@ -251,19 +251,20 @@ public class LobbyTests
 		Game.Until(() => Game.Label("Label_Money") == "42", 10);
 	}
 
-	// Catch-up on return: one point once due, one more per 5 minutes late, never past the limit.
+	// Catch-up on return: one point once due, one more per 5 minutes late, never past the limit; the
+	// countdown shows what is left of the running 5-minute interval.
 	[Theory]
-	[InlineData(2, 0.5, "3/10")]
-	[InlineData(2, 5.1, "4/10")]
-	[InlineData(8, 12, "10/10")]
-	public void PowerEarnedWhileAway(int power, double minutesLate, string shown)
+	[InlineData(2, 0.5, "3/10", "^04:2[89]$")]
+	[InlineData(2, 5.1, "4/10", "^04:5[23]$")]
+	[InlineData(8, 12, "10/10", "^Full$")]
+	public void PowerEarnedWhileAway(int power, double minutesLate, string shown, string countdown)
 	{
 		Game.EnterLobby(NewPlayer("Ava", power, 100));
 		Game.Run("focus off");
 		Avatar.instance().RepairPowerOfHeartTime = DateTime.Now.AddMinutes(-minutesLate).ToString();
 		Game.Run("focus on", "wait 0.1");
 		Assert.Equal(shown, Game.Label("Label_Power"));
-		if (shown == "10/10") Assert.Equal("Full", Game.Label("Label_Time"));
+		Assert.Matches(countdown, Game.Label("Label_Time"));
 	}
 
 	[Fact]

@@ -59,7 +59,7 @@ public class Click_BackForward : MonoBehaviour
 		
 		// The badge count is pending sends plus stamina received from friends, e.g. 2 and 3 show
 		// "5".
-		if(Singleton<Avatar>.instance().MailBox_SendDataList.Count+Singleton<Avatar>.instance().MyReceivePowerFriendsList.Count >0)
+		if(Singleton<Avatar>.instance().MailBox_SendDataList.Count+Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList.Count >0)
 		{			
 			// This branch does not null-check the badge objects, unlike the else branch.
 			UI_Button_22.SetActive(true);
@@ -68,7 +68,7 @@ public class Click_BackForward : MonoBehaviour
 			UI_Button_22Light.SetActive(true);
 			
 			UILabel Mail_Num = Label_MailNumberCounter.GetComponent<UILabel>();
-			Mail_Num.text = (Singleton<Avatar>.instance().MailBox_SendDataList.Count+Singleton<Avatar>.instance().MyReceivePowerFriendsList.Count).ToString();			
+			Mail_Num.text = (Singleton<Avatar>.instance().MailBox_SendDataList.Count+Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList.Count).ToString();			
 		}	
 		else
 		{

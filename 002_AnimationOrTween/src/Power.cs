@@ -50,9 +50,9 @@ public class Power : MonoBehaviour {
                 double t3 = t1 % 5;
                 if (t3 > 0)
                 {
-                    // Sets the next due time t2 + 1 minutes from now.
+                    // The next point is due when the interval that began t3 minutes ago runs out.
                     Singleton<Avatar>.instance().RepairPowerOfHeartTime =
-                    System.DateTime.Now.AddMinutes(t2 + 1).ToString();
+                    System.DateTime.Now.AddMinutes(5 - t3).ToString();
                 }
 
             }
@@ -99,7 +99,7 @@ public class Power : MonoBehaviour {
                 if (t3 > 0)
                 {
                     Singleton<Avatar>.instance().RepairPowerOfHeartTime =
-                        System.DateTime.Now.AddMinutes(getAddPower + 1).ToString();
+                        System.DateTime.Now.AddMinutes(5 - t3).ToString();
                 }
             }
 

@@ -1,8 +1,60 @@
 using UnityEngine;
+using System.Collections.Generic;
 
-/// <summary>
-/// The shop's icon chooser under its other name: Shop fills the three slots, cycles the hit icons and
-/// keeps the middle one as Avatar.ButtonFlowerYoung.
-/// </summary>
-public class Shopping_Button : Shop {
+public class Shopping_Button : MonoBehaviour {
+	
+	List<Dictionary<string, string>> Icon_Type ;
+	GameObject[] Icon_Obj_Array = new GameObject[3];
+	List<int> IconKey = new List<int>();
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	/// <summary>
+	/// IconKey and the slot array are never filled here, so the loop does nothing; slot 1 is still
+	/// read below.
+	/// </summary>
+	public void OnPress_RightButton()
+	{
+		int count = 0 ;
+		List<int> tmp = new List<int>();
+
+		foreach(int i in IconKey)
+		{			
+			int index = i-1;
+			if (index == -1){index = Icon_Type.Count - 1;}
+			
+			Icon_Obj_Array[count].GetComponent<UISprite>().atlas = Resources.Load("Atlas/"+Icon_Type[index]["Atlas"],typeof(UIAtlas)) as UIAtlas;
+			Icon_Obj_Array[count].GetComponent<UISprite>().spriteName = Icon_Type[index]["Sprite"];
+			
+			tmp.Add(index);
+			++count;
+		}
+		IconKey = tmp;		
+		
+		string tmpname = Icon_Obj_Array[1].GetComponent<UISprite>().name;
+		// The middle slot's sprite becomes the chosen icon.
+		Singleton<Avatar>.instance().ButtonFlowerYoung = Icon_Obj_Array[1].GetComponent<UISprite>().spriteName;
+	}
+	public void OnPress_LeftButton()
+	{
+		int count = 0;
+		List<int> tmp = new List<int>();
+
+		foreach(int i in IconKey)
+		{			
+			int index = i+1;
+			if (index >= Icon_Type.Count){index = 0;}
+			
+			Icon_Obj_Array[count].GetComponent<UISprite>().atlas = Resources.Load("Atlas/"+Icon_Type[index]["Atlas"],typeof(UIAtlas)) as UIAtlas;
+			Icon_Obj_Array[count].GetComponent<UISprite>().spriteName = Icon_Type[index]["Sprite"];
+			
+			tmp.Add(index);
+			++count;
+		}
+		IconKey = tmp;
+		
+		Singleton<Avatar>.instance().ButtonFlowerYoung = Icon_Obj_Array[1].GetComponent<UISprite>().spriteName;
+	}
 }

@@ -9,13 +9,13 @@ public static partial class Scenes
 		// rows of the give-power list (friends page), the mail box, the system friends and the Facebook invites;
 		// each row finds its children by these names and renames them
 		Host.AddPrefab("Prefabs/UI/Button_FriendList_AskPower001", "=AskFriendsPowerButton",
-			"Texture_Button_AskPower=UITexture",
+			"Texture_Button_AskPower=UITexture", "Texture_Button_AskPower:UITexture.mainTexture='Data/03'",
 			"Label_AskPower_FriendName=UILabel",
 			"Button_AskPower_Background=UISlicedSprite",
 			"Button_AskPower=FriendsButton_AskFriendPower,BoxCollider",
 			"Button_AskPower/Button_AskPower_Arrow=UISprite");
 		Host.AddPrefab("Prefabs/UI/Button_FriendList003", "=PowerFriendsButton",
-			"Texture_Power=UITexture",
+			"Texture_Power=UITexture", "Texture_Power:UITexture.mainTexture='Data/03'",
 			"Label_FriendName=UILabel",
 			"Button_ReceivePower=FriendsButton_ReceiveFriendPower,BoxCollider",
 			"Button_SendPower=FriendsButton_SendFriendPower,BoxCollider");
@@ -35,7 +35,7 @@ public static partial class Scenes
 			"Label_FriendName=UILabel",
 			"Button_Delete=FriendsButton_DeleteSystemFriend,BoxCollider");
 		Host.AddPrefab("Prefabs/UI/Button_FriendFBInvite", "=InviteFBFriendsButton",
-			"Texture_Button_FBInvite=UITexture",
+			"Texture_Button_FBInvite=UITexture", "Texture_Button_FBInvite:UITexture.mainTexture='Data/03'",
 			"Label_FBFriendName=UILabel",
 			"Button_inviteFB_Background=UISlicedSprite",
 			"Button_inviteFB=FriendsButton_InviteFriendFromFB,BoxCollider");

@@ -51,7 +51,7 @@ public static partial class Scenes
 			"UI_Top/Child_UIUP/SetPlayerInfo=SetPlayerInfo",
 			"UI_Top/Child_UIUP/Label_Name=UILabel",
 			"UI_Top/Child_UIUP/Label_Money=UILabel",
-			"UI_Top/Child_UIUP/Texture_Icon_Object_10=UITexture",
+			"UI_Top/Child_UIUP/Texture_Icon_Object_10=UITexture", "UI_Top/Child_UIUP/Texture_Icon_Object_10:UITexture.mainTexture='Data/03'",
 			"UI_Top/Child_UIUP/Power=Power",
 			"UI_Top/Child_UIUP/Label_Power=UILabel",
 			"UI_Top/Child_UIUP/Label_Time=UILabel",

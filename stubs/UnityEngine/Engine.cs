@@ -284,6 +284,18 @@ namespace UnityEngine
 
 		static bool told;
 
+		// The app quits: every active object hears OnApplicationQuit, then all objects go, each script hearing OnDestroy.
+		internal static void Quit()
+		{
+			foreach (GameObject go in all.ToArray())
+				if (InScene(go) && go.activeInHierarchy) go.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+			List<GameObject> roots = all.FindAll(delegate(GameObject go) { return InScene(go) && go.transform.parentT == null; });
+			foreach (GameObject go in roots) TellDestroy(go);
+			told = true;
+			foreach (GameObject go in roots) DestroyTree(go);
+			told = false;
+		}
+
 		static void TellDestroy(GameObject go)
 		{
 			foreach (Component c in go.components.ToArray()) if (c.awoken && c is MonoBehaviour) Call(c, "OnDestroy");

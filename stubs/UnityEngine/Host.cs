@@ -131,6 +131,7 @@ namespace UnityEngine
 				}
 				else if (end && !Input.Pending) break;
 			}
+			Engine.Quit();
 		}
 
 		public static bool Command(string line)
@@ -421,6 +422,8 @@ namespace UnityEngine
 			}
 			// A material named by its shader, as the editor assigns one made with that shader.
 			if (t == typeof(Material)) { Material m = new Material(); m.name = s; m.shader = Shader.Find(s); return m; }
+			// A texture by its Resources path, as the editor assigns the asset.
+			if (typeof(Texture).IsAssignableFrom(t)) return Resources.Load(s);
 			if (typeof(Component).IsAssignableFrom(t)) { GameObject g = GameObject.Find(s); return g == null ? null : g.GetComponent(t); }
 			return Convert.ChangeType(s, t, ic);
 		}

@@ -161,14 +161,7 @@ namespace UnityEngine
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Collider collider
-		{
-			get
-			{
-				Collider c = (Collider)Engine.Existing(go, typeof(Collider));
-				return c != null ? c : go.AddComponent<BoxCollider>();
-			}
-		}
+		public Collider collider { get { return (Collider)Engine.Existing(go, typeof(Collider)); } }
 
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
