@@ -88,6 +88,18 @@ static class Game
 		return false;
 	}
 
+	// The object of that name, active or not (GameObject.Find makes a missing one and skips inactive ones).
+	public static GameObject Obj(string name)
+	{
+		System.Collections.IEnumerable all = (System.Collections.IEnumerable)typeof(Host).Assembly.GetType("UnityEngine.Engine")
+			.GetField("all", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+		GameObject found = null;
+		foreach (GameObject go in all) if (go != null && go.name == name && (found == null || go.activeInHierarchy)) found = go;
+		return found;
+	}
+
+	public static bool Shown(string name) { GameObject go = Obj(name); return go != null && go.activeInHierarchy; }
+
 	public static string Label(string name)
 	{
 		GameObject go = GameObject.Find(name);

@@ -23,7 +23,7 @@ public class SongTests : IDisposable
 		Game.Server.FindPlayer("player").Power = 10;
 		Game.EnterLobby("player");
 		Game.Run("click 0_ImageButton_ui09000");
-		Game.Until(() => Obj("Button_RandomSong_" + pick) != null, 10);
+		Game.Until(() => Game.Obj("Button_RandomSong_" + pick) != null, 10);
 		Game.Run("wait 0.6", "click Button_RandomSong_" + pick, "wait 0.8");
 		Dictionary<string, object> song = new Dictionary<string, object>(Me.NowPlayingStage_InfoDict);
 		Game.Run("click ImageButton_Start");
@@ -34,22 +34,10 @@ public class SongTests : IDisposable
 	// Waits for the loaded scene and sends what the intro's animation sends at its end: the music starts.
 	static void StartMusic()
 	{
-		Game.Until(() => Shown("Panel_open"), 15);
+		Game.Until(() => Game.Shown("Panel_open"), 15);
 		Game.Run("send Panel_open StartPlayMusic");
 		Assert.True(MusicController.MusicMgr.getAudioIsPlaying());
 	}
-
-	// The object of that name, active or not (GameObject.Find makes a missing one and skips inactive ones).
-	static GameObject Obj(string name)
-	{
-		System.Collections.IEnumerable all = (System.Collections.IEnumerable)typeof(Host).Assembly.GetType("UnityEngine.Engine")
-			.GetField("all", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-		GameObject found = null;
-		foreach (GameObject go in all) if (go != null && go.name == name && (found == null || go.activeInHierarchy)) found = go;
-		return found;
-	}
-
-	static bool Shown(string name) { GameObject go = Obj(name); return go != null && go.activeInHierarchy; }
 
 	static void UntilAudio(float seconds) { Game.Until(() => MusicController.MusicMgr.getAudioTime() >= seconds, 20); }
 
@@ -62,7 +50,7 @@ public class SongTests : IDisposable
 		Assert.Equal(Me.PowerOfHeart, Game.Server.FindPlayer("player").Power);
 		// The loading panel with its tip, then the song's panels.
 		Assert.NotNull(Game.Label("Label_Tip"));
-		Game.Until(() => !Shown("UI_GameLoading"), 15);
+		Game.Until(() => !Game.Shown("UI_GameLoading"), 15);
 		Game.Run("wait 0.1");
 		Assert.Equal(song["SongName"].ToString(), Game.Label("Label_condition1"));
 		Assert.Equal(song["Singer"].ToString(), Game.Label("Label_condition2"));
@@ -72,7 +60,7 @@ public class SongTests : IDisposable
 		// What the intro's animations send after it: the HP bar fills to the starting HP, the song's panel goes.
 		Game.Run("send Bottom_ToolBar show_Hp_Init_Effect", "send Panel_SongInfo/Texture_Album DestroyBG", "send Panel_SongInfo Invisible", "wait 1");
 		Assert.Equal(0.5f, GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount, 1);
-		Assert.False(Shown("Panel_SongInfo"));
+		Assert.False(Game.Shown("Panel_SongInfo"));
 		Game.Until(() => Game.Logged("Sound: 05_lets go", from), 10);
 		Assert.True(Game.Logged("Sound: 04_ready", from));
 		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
@@ -88,7 +76,7 @@ public class SongTests : IDisposable
 		Me.NowSection = 0;
 		Me.NowStage = 0;
 		GameObject.Find("AvatarInfo_DDO").GetComponent<AvatarInfoMgr>().CBSendPreParingPlayGameInfo();
-		Game.Until(() => Shown("MessageBox"), 10);
+		Game.Until(() => Game.Shown("MessageBox"), 10);
 		Assert.Equal("購買體力", Game.Label("Label_OK"));
 		Game.Run("wait 1");
 		Assert.Equal("sc003", Application.loadedLevelName);
@@ -107,30 +95,30 @@ public class SongTests : IDisposable
 		// Tap: press each lit pad as its note arrives.
 		UntilAudio(5f);
 		foreach (string pad in new string[] { "TouchBtn0", "TouchBtn4", "TouchBtn6", "TouchBtn8" })
-			if (Shown(pad)) Game.Run("press " + pad);
-		Assert.True(Shown("Sprite_ui04011_Perfect_4"), "tap");
+			if (Game.Shown(pad)) Game.Run("press " + pad);
+		Assert.True(Game.Shown("Sprite_ui04011_Perfect_4"), "tap");
 		string score = Game.Label("Label_Score_CHTNub");
 		Assert.NotEqual("", score);
 		// Swipe up for the swipe note.
 		UntilAudio(6.5f);
 		Game.Run("swipe 320 480 320 700", "wait 0.4");
-		Assert.True(Shown("Sprite_ui04011_Perfect_1"), "swipe");
+		Assert.True(Game.Shown("Sprite_ui04011_Perfect_1"), "swipe");
 		Assert.NotEqual(score, Game.Label("Label_Score_CHTNub"));
 		// Hold: press the hold note, release it at its end.
 		UntilAudio(8f);
 		Assert.NotEqual("", Game.Label("Label_lyrics"));
 		Game.Run("press Press_Point(Clone)");
-		Assert.True(Shown("Sprite_ui04011_Perfect_4"), "hold");
+		Assert.True(Game.Shown("Sprite_ui04011_Perfect_4"), "hold");
 		UntilAudio(8.9f);
 		Game.Run("release Press_Point(Clone)");
 		// Drag: follow the note along its path (up 150).
 		UntilAudio(10f);
 		Game.Run("swipe 321 481 321 631 1.2", "wait 1.4");
-		Assert.True(Shown("Sprite_ui04011_Perfect_7") || Game.Logged("Sound: Hit_Blue", from), "drag");
+		Assert.True(Game.Shown("Sprite_ui04011_Perfect_7") || Game.Logged("Sound: Hit_Blue", from), "drag");
 		Assert.Equal(0, (int)typeof(MainCtrl).GetField("Miss_Count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameObject.Find("MainCtrl").GetComponent<MainCtrl>()));
 		// The last notes pass: misses, the HP bar goes down.
 		float fill = GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount;
-		Game.Until(() => Shown("Sprite_ui04024_miss_4"), 10);
+		Game.Until(() => Game.Shown("Sprite_ui04024_miss_4"), 10);
 		Assert.True(GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount < fill);
 		Game.Until(() => Application.loadedLevelName == "sc005", 20);
 		Assert.True(Game.Logged("Music: 14_Complete_1", from));
@@ -164,7 +152,7 @@ public class SongTests : IDisposable
 		EnterSong(2);
 		StartMusic();
 		Game.Run("wait 1", "click Button_Pause");
-		Assert.True(Shown("Panel_STOP"));
+		Assert.True(Game.Shown("Panel_STOP"));
 		Assert.True(Me.IsPause);
 		Assert.False(MusicController.MusicMgr.getAudioIsPlaying());
 		float at = MusicController.MusicMgr.getAudioTime();
@@ -173,15 +161,15 @@ public class SongTests : IDisposable
 		Assert.Equal(at, MusicController.MusicMgr.getAudioTime());
 		// Continue: the countdown, then its end resumes where the music stopped.
 		Game.Run("click Button_Continue");
-		Assert.False(Shown("Panel_STOP"));
-		Assert.True(Shown("UIReciprocal(Clone)"));
+		Assert.False(Game.Shown("Panel_STOP"));
+		Assert.True(Game.Shown("UIReciprocal(Clone)"));
 		Game.Run("wait 0.5", "send UIReciprocal(Clone) ContinueGame", "wait 0.5");
 		Assert.False(Me.IsPause);
 		Assert.True(MusicController.MusicMgr.getAudioIsPlaying());
 		Assert.InRange(MusicController.MusicMgr.getAudioTime(), at + 0.2f, at + 1.5f);
 		// The back key pauses too; exit sends the zero result and returns to the lobby with a new list.
 		Game.Run("key Escape", "wait 0.2");
-		Assert.True(Shown("Panel_STOP"));
+		Assert.True(Game.Shown("Panel_STOP"));
 		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
 		Game.Run("click Button_Exit");
 		Game.Until(() => Application.loadedLevelName == "sc003", 10);
@@ -195,7 +183,7 @@ public class SongTests : IDisposable
 	static MainCtrl LoadedSong()
 	{
 		EnterSong(0);
-		Game.Until(() => !Shown("UI_GameLoading"), 15);
+		Game.Until(() => !Game.Shown("UI_GameLoading"), 15);
 		Game.Run("wait 0.1");
 		return GameObject.Find("MainCtrl").GetComponent<MainCtrl>();
 	}
@@ -214,8 +202,8 @@ public class SongTests : IDisposable
 	public void TapsAreGradedByClosenessAndLateness()
 	{
 		MainCtrl main = LoadedSong();
-		GameObject pad = Obj("TouchBtn2");
-		GameObject icon = Obj("TouchBtn2_Icon");
+		GameObject pad = Game.Obj("TouchBtn2");
+		GameObject icon = Game.Obj("TouchBtn2_Icon");
 		GameObject[] bad = new GameObject[9], good = new GameObject[9], perfect = new GameObject[9];
 		bad[2] = Icon("TestBad");
 		good[2] = Icon("TestGood");
@@ -268,7 +256,7 @@ public class SongTests : IDisposable
 		Assert.Equal(1f, blue.fillAmount);
 		main.IconFunction("HP", -1000);
 		Assert.Equal(0f, GameObject.Find("FilledSprite_UI_Object_38").GetComponent<UIFilledSprite>().fillAmount);
-		Assert.True(Shown("FilledSprite_UI_Object_38"));
+		Assert.True(Game.Shown("FilledSprite_UI_Object_38"));
 		Game.Until(() => Application.loadedLevelName == "sc005", 10);
 		Assert.True(Game.Logged("Music: 11_Failed_1", from));
 		Assert.Equal((int)score, Me.AvatarStageInfo["Score"]);
@@ -284,14 +272,14 @@ public class SongTests : IDisposable
 		string notes = "1|0;3|8;7|101|3;9|501|3";
 		typeof(MainCtrl).GetMethod("ProcessPoint", bf).Invoke(main, new object[] { notes, "1" });
 		typeof(MainCtrl).GetMethod("ProcessEffectPoint", bf).Invoke(main, new object[] { notes, "1", 0f, 0, 0f, 0 });
-		Assert.True(Shown("TouchBtn0") && Obj("TouchBtn0").GetComponent<SphereCollider>().enabled);
-		Assert.True(Shown("TouchBtn2") && !Obj("TouchBtn2").GetComponent<SphereCollider>().enabled);
-		Assert.True(Shown("SwipeType(Clone)"));
-		Assert.True(Shown("Drag_Point(Clone)"));
-		Assert.True(Shown("Press_Point(Clone)"));
-		Assert.Equal("UI_Object_44", Obj("TouchBtn0_Icon").GetComponent<UISprite>().spriteName);
-		Assert.Equal("UI_Object_50", Obj("TouchBtn2_Icon").GetComponent<UISprite>().spriteName);
-		Assert.Equal("UI_Object_46", Obj("TouchBtn6_Icon").GetComponent<UISprite>().spriteName);
-		Assert.Equal("UI_Object_48", Obj("TouchBtn8_Icon").GetComponent<UISprite>().spriteName);
+		Assert.True(Game.Shown("TouchBtn0") && Game.Obj("TouchBtn0").GetComponent<SphereCollider>().enabled);
+		Assert.True(Game.Shown("TouchBtn2") && !Game.Obj("TouchBtn2").GetComponent<SphereCollider>().enabled);
+		Assert.True(Game.Shown("SwipeType(Clone)"));
+		Assert.True(Game.Shown("Drag_Point(Clone)"));
+		Assert.True(Game.Shown("Press_Point(Clone)"));
+		Assert.Equal("UI_Object_44", Game.Obj("TouchBtn0_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_50", Game.Obj("TouchBtn2_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_46", Game.Obj("TouchBtn6_Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("UI_Object_48", Game.Obj("TouchBtn8_Icon").GetComponent<UISprite>().spriteName);
 	}
 }

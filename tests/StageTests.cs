@@ -1,92 +1,69 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The older stage path in the lobby and the song scene, and the icon shop.
+// The older stage path: the stage list's lobby (sc003_stages) by clicks, its goals in the song scene, the icon
+// shop; then the rules they rest on.
 public class StageTests
 {
-	// The older stage list's lobby, once the requests of the lobby's entry have been answered.
-	static void Lobby()
+	static Avatar Me { get { return Avatar.instance(); } }
+
+	// A new player of the server, with no results yet.
+	static string NewPlayer()
 	{
-		Game.EnterLobby("player");
-		Game.Run("wait 1", "load sc003_stages", "wait 0.5");
+		Game.Init();
+		string account = "stages" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		lock (Game.Server.Game) Game.Server.Game.CreatePlayer(account, "Stan");
+		return account;
 	}
 
-	// Makes the two stage buttons of section 0 as the stage list does: ButtonController, its stage, then its songs.
-	static void StageButtons()
+	// A result the server keeps, as CBSetFinalGameData stores it.
+	static void SetRecord(string account, int section, int stage, int star)
 	{
-		Lobby();
-		Game.Run("add Button_item_00_00 ButtonController ; send Button_item_00_00 ChangeLabelNum 0 0 0 1 0 ; send StageInfo_DDO GiveSongSerialNum 0 0",
-			"add Button_item_00_01 ButtonController ; send Button_item_00_01 ChangeLabelNum 0 1 1 1 2 ; send StageInfo_DDO GiveSongSerialNum 0 1",
-			"wait 0.1");
+		GameServer.Record r = new GameServer.Record();
+		r.Score = 10000;
+		r.Star = star;
+		lock (Game.Server.Game) Game.Server.FindPlayer(account).Records[section + ":" + stage] = r;
 	}
 
-	[Fact]
-	public void StageButtonsCycleTheirSongsAndPickAStage()
+	// The older stage list's lobby, once its builder has had the player's stage data.
+	static void Stages(string account)
 	{
-		StageButtons();
-		// Song 3 is past its disable date, so stage 0 has songs 1 and 2 and stage 1 only song 4.
-		Assert.Equal("Morning Song", Game.Label("Label_SoungName_0_0"));
-		Assert.Equal("1/2", Game.Label("label_num_0_0"));
-		Assert.Equal("1/1", Game.Label("label_num_0_1"));
-		Assert.Equal("02", Game.Label("Label_StageNum_0_1"));
-		Game.Run("click Change_Songs_Button_0_0");
-		Assert.Equal("Evening Song", Game.Label("Label_SoungName_0_0"));
-		Assert.Equal(2, Avatar.instance().NowSongSerialNum);
-		Game.Run("click Change_Songs_Button_0_0");
-		Assert.Equal("1/2", Game.Label("label_num_0_0"));
+		Game.EnterLobby(account);
+		Game.Run("wait 1");
+		Reload();
+	}
 
-		Game.Run("click Button_item_00_01", "wait 1");
-		Assert.Equal(4, Avatar.instance().NowSongSerialNum);
-		Assert.Equal(1, Avatar.instance().NowStage);
-		Assert.Equal("3|1~2", StageInfo.instance().Global_StageInfoArray[0]);
-		Assert.Equal("Spring Song", Game.Label("Label_SongName"));
-		Assert.Equal("02", Game.Label("Label_StageNo"));
-		TweenPosition title = GameObject.Find("Panel_Friend_Rank_Title").GetComponent<TweenPosition>();
-		TweenPosition rank = GameObject.Find("Panel_Rank_view").GetComponent<TweenPosition>();
+	static void Reload()
+	{
+		Game.Run("load sc003_stages");
+		Game.Until(() => Game.Label("Label_OverStage_0") != "", 10);
+	}
 
-		// Play slides the start panel, the rank list and the rank title away, and closes the start panel.
-		Game.Run("click ImageButton_Play", "wait 0.5");
-		Assert.Equal(1200f, title.to.y);
-		Assert.Equal(1200f, rank.to.y);
-		Assert.Null(GameObject.Find("Panel_Play"));
+	static string Rows()
+	{
+		return "[" + string.Join(",", Me.PlayerStageInfo.Select(r => "[" + string.Join(",", r) + "]").ToArray()) + "]";
 	}
 
 	[Fact]
-	public void StageFriendsOpenAndCloseForTheirOwnStage()
+	public void SectionsOpenTheirOwnStageButtonsAndCountFromTheStageData()
 	{
-		StageButtons();
-		Game.Run("click StageFriendIcon_0_1");
-		Assert.Equal(1, Avatar.instance().NowStage);
-		Assert.Equal(10000, Singleton<ErrorFlagSingleton>.instance().errorFlag);
-		// The stage's ranking comes with the player in it.
-		Game.Until(() => Avatar.instance().ThisStageFriendsRankList.Count > 0, 10);
-		// Another stage's close leaves the list; its own clears it.
-		Game.Run("click ThisStageFriends_0_0");
-		Assert.NotEmpty(Avatar.instance().ThisStageFriendsRankList);
-		Game.Run("click ThisStageFriends_0_1");
-		Assert.Empty(Avatar.instance().ThisStageFriendsRankList);
-		// The rank rows close the wait box; where the lobby's row prefab is missing, close it here.
-		Singleton<ErrorFlagSingleton>.instance().errorFlag = 20000;
-		Game.Run("wait 0.1");
-	}
-
-	[Fact]
-	public void StageGoalsShowAndFinishInTheSongScene()
-	{
-		StageButtons();
-		Game.Run("click Button_item_00_00", "wait 0.7", "load sc004", "add StageGoals StageController", "wait 0.1");
-		// Goal 1 is the score (target x1000), goal 2 collects 3 stars.
-		Assert.Equal("50000", Game.Label("Condition_Label_0"));
-		Assert.Equal("0/3", Game.Label("Condition_Label_1"));
-		Assert.Null(GameObject.Find("Condition_Label_2"));
-		StageController stage = GameObject.Find("StageGoals").GetComponent<StageController>();
-		Game.Run("send StageGoals ChangeStageLable 2 3");
-		Assert.Equal("3/3", Game.Label("Condition_Label_1"));
-		Assert.False(stage.IsStageFinish());
-		Game.Run("send StageGoals ChangeStageLable 1 50000");
-		Assert.True(stage.IsStageFinish());
-		Assert.Equal("1", Avatar.instance().StageLimitInfoDict["Condition2"]["Success"]);
+		Stages(NewPlayer());
+		// A new player has the first stage of each section open, and the count reads the open ones.
+		Assert.Equal("1/2", Game.Label("Label_OverStage_0"));
+		Assert.Equal("1/1", Game.Label("Label_OverStage_1"));
+		Assert.Equal("0/0", Game.Label("Label_OverStage_2"));
+		Assert.False(Game.Shown("Button_item_00_00"));
+		Game.Run("click ImageButton_ui03021");
+		Assert.True(Game.Shown("Button_item_00_00") && Game.Shown("Button_item_00_01"));
+		Assert.False(Game.Shown("Button_item_01_00"));
+		Assert.Equal(0, Me.NowSection);
+		Game.Run("click ImageButton_ui03022");
+		Assert.True(Game.Shown("Button_item_01_00"));
+		Assert.False(Game.Shown("Button_item_00_00") || Game.Shown("Button_item_00_01"));
+		Assert.Equal(1, Me.NowSection);
 	}
 
 	[Fact]
@@ -108,7 +85,7 @@ public class StageTests
 	[Fact]
 	public void StageSelectPartsReadTheTables()
 	{
-		Lobby();
+		Stages("player");
 		// The old confirm dialog starts hidden; its cancel closes it and drops the chosen song.
 		GameObject check = GameObject.Find("DoubleCheck").GetComponent<DoubleCheckMgr>().UI_DoubleCheck;
 		Assert.False(check.activeSelf);
@@ -139,5 +116,54 @@ public class StageTests
 		Assert.Equal(-200f, GameObject.Find("ButtonShow0").transform.localPosition.x);
 		Game.Run("click Select_Picture_Left");
 		Assert.Equal(-200f, GameObject.Find("Select_Button_Grid").transform.localPosition.x);
+	}
+
+	// ---- the rules the jobs rest on ----
+
+	// Each section's group holds its rows of the Stage table in order: section 1's stage 0 is the table's third
+	// row (songs 2|1); a section with no stages opens none and hides the others.
+	[Fact]
+	public void SectionsGroupTheStageTableRowsInOrder()
+	{
+		Stages(NewPlayer());
+		Game.Run("click ImageButton_ui03022");
+		Assert.Equal("Evening Song", Game.Label("Label_SoungName_1_0"));
+		Assert.Equal("1/2", Game.Label("label_num_1_0"));
+		Assert.Equal(-240f, Game.Obj("Button_item_00_01").transform.localPosition.y);
+		Game.Run("click ImageButton_ui03023");
+		Assert.Equal(2, Me.NowSection);
+		Assert.False(Game.Shown("Button_item_01_00") || Game.Shown("Button_item_00_00"));
+		Game.Run("click ImageButton_ui03022", "click Button_item_01_00", "wait 0.7");
+		Assert.Equal(1, Me.NowSection);
+		Assert.Equal(0, Me.NowStage);
+		Assert.Equal(2, Me.NowSongSerialNum);
+	}
+
+	// A row a stage of the table: section, stage, played (a result came), won (the stage is open), stars.
+	[Fact]
+	public void StageDataRowsComeFromThePlayersResults()
+	{
+		string account = NewPlayer();
+		Stages(account);
+		Assert.Equal("[[0,0,0,1,0],[0,1,0,0,0],[1,0,0,1,0]]", Rows());
+		// A failed song (no star) is played, not won: the next stays locked.
+		SetRecord(account, 0, 0, 0);
+		Reload();
+		Assert.Equal("[[0,0,1,1,0],[0,1,0,0,0],[1,0,0,1,0]]", Rows());
+	}
+
+	// A stage is open when it is the first of its section, when it was cleared, or when the one before was.
+	[Fact]
+	public void AStageOpensWhenFirstClearedOrAfterACleared()
+	{
+		string account = NewPlayer();
+		SetRecord(account, 0, 1, 3);
+		Stages(account);
+		Assert.Equal("[[0,0,0,1,0],[0,1,1,1,3],[1,0,0,1,0]]", Rows());
+		SetRecord(account, 0, 1, 0);
+		SetRecord(account, 0, 0, 1);
+		Reload();
+		Assert.Equal("[[0,0,1,1,1],[0,1,1,1,0],[1,0,0,1,0]]", Rows());
+		Assert.Equal("2/2", Game.Label("Label_OverStage_0"));
 	}
 }

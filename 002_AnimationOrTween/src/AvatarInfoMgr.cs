@@ -36,6 +36,7 @@ public class AvatarInfoMgr : MonoBehaviour
         WebServices.Instance.mGameService.CBUseMoneyRestoreAllPowerCompletedEX += ClientUseMoneyRestoreAllPower;
         WebServices.Instance.mGameService.CBUpdatePlayerMoneyCompletedEX += ClientGetPlayerMoneyInfo;
         WebServices.Instance.mGameService.CBSelectStageRandom3SongsCompletedEX += ClientGetPreParingRandomPlayGameInfo;
+        WebServices.Instance.mGameService.CBGetSectionDataCompletedEX += ClientGetSectionData;
         WebServices.Instance.mGameService.CBInviteFBFriendGetPowerCompletedEX += ClientInviteFBFriendGetPower;
         WebServices.Instance.mGameService.CBAddStageRandomMoreSongCompletedEX += ClientAddStageRandomMoreSong;
         WebServices.Instance.mGameService.CBWantNewSongsCompletedEX += ClientWantNewSongs;
@@ -160,6 +161,45 @@ public class AvatarInfoMgr : MonoBehaviour
             // The flag is raised even when result is not "0", so Update still rebuilds the buttons
             // from whatever PlayerStageInfo_New holds.
             iamflag_ClientGetPreParingRandomPlayGameInfo = 1;
+        }
+    }
+    #endregion
+
+    #region CBGetSectionData
+    public void CBGetSectionData()
+    {
+        WebServices.Instance.mGameService.CBGetSectionDataAsyncEX(
+            Singleton<Avatar>.instance().strSessionKey,
+            Singleton<Avatar>.instance().strOTP,
+            null);
+    }
+    #endregion
+
+    #region ClientGetSectionData [取得玩家各關卡的資料]
+    static int iamflag_ClientGetSectionData = 0;
+    /// <summary>
+    /// SectionData is a JSON string of rows: section, stage, played, won (the stage is open) and
+    /// stars. They replace PlayerStageInfo.
+    /// </summary>
+    static void ClientGetSectionData(Int32 errCode, object result, object userObject)
+    {
+        if (errCode == WebServiceErrDefine.Err_Success)
+        {
+            List<List<int>> r = new List<List<int>>();
+            Dictionary<string, object> jsonObject = MiniJSON.Json.Deserialize(result.ToString()) as Dictionary<string, object>;
+            if (jsonObject["result"].ToString() == "0")
+            {
+                List<object> StageList = MiniJSON.Json.Deserialize(jsonObject["SectionData"].ToString()) as List<object>;
+                foreach (object Stage in StageList)
+                {
+                    List<int> Row = new List<int>();
+                    foreach (object Item in (Stage as List<object>))
+                        Row.Add(System.Convert.ToInt32(Item));
+                    r.Add(Row);
+                }
+                Singleton<Avatar>.instance().PlayerStageInfo = r;
+            }
+            iamflag_ClientGetSectionData = 1;
         }
     }
     #endregion
@@ -1738,6 +1778,14 @@ public class AvatarInfoMgr : MonoBehaviour
             Panel_easy_UIGrid = GameObject.Find("Panel_easy_UIGrid");
             CreateRandomButton = Panel_easy_UIGrid.GetComponent<CreateRandomButtonMgr>();
             CreateRandomButton.CreateButtons();
+        }
+        #endregion
+
+        #region << 舊的關卡清單，玩家各關卡的資料回來之後創見button >>
+        if (iamflag_ClientGetSectionData == 1)
+        {
+            iamflag_ClientGetSectionData = 0;
+            GameObject.FindGameObjectWithTag("Panel_easy_UIGrid").GetComponent<ButtonMainController>().CreateButtons();
         }
         #endregion
 

@@ -286,7 +286,7 @@ public class ButtonController : MonoBehaviour {
         if (MainPanel == null) {
 			print("################################################# ButtonController : NO Panel_easy_UIGrid"); 
 		}
-		CreateRandomButtonMgr Button_Updown = MainPanel.GetComponent<CreateRandomButtonMgr>();
+		ButtonMainController Button_Updown = MainPanel.GetComponent<ButtonMainController>();
 		
 		// Only an unlocked stage opens the start and rank panels; for a locked one, only the shine
 		// is turned off.
@@ -299,7 +299,7 @@ public class ButtonController : MonoBehaviour {
 			Tween_Child_UIUP.delay = 0.1f;
 			Tween_Child_UIUP.Play(true);			
 			
-			Button_Updown.CloseButton(ButtonInfo[0]);
+			Button_Updown.CloseButton();
 			
 			Button_Updown.Panel_play.SetActive(true);
 			Button_Updown.Panel_Start.SetActive(true);

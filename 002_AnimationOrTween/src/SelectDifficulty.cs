@@ -5,7 +5,7 @@ public class SelectDifficulty : MonoBehaviour {
 	private GameObject Particle_2;
 	private GameObject Particle_3;
 	private GameObject Button_Enable;
-	private CreateRandomButtonMgr ButtonMainControll;
+	private ButtonMainController ButtonMainControll;
 	
 	private LoadMenuData mainctl;  
 	
@@ -18,7 +18,7 @@ public class SelectDifficulty : MonoBehaviour {
 			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
 			if(Button_Enable==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();
+			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
 			mainctl=Button_Enable.GetComponent<LoadMenuData>(); 
 			
 			
@@ -28,7 +28,7 @@ public class SelectDifficulty : MonoBehaviour {
 			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
 			if(Button_Enable==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();
+			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
 			mainctl=Button_Enable.GetComponent<LoadMenuData>(); 
 			
 			GameObject Sprite_ui03009_SelectBtnLock_Obj=GameObject.Find("Sprite_ui03009_SelectBtnLock_02");
@@ -47,21 +47,21 @@ public class SelectDifficulty : MonoBehaviour {
 			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
 			if(Button_Enable==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();
+			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
 			ButtonMainControll.OpenButton(0);
 		}else if (this.gameObject.name=="ImageButton_ui03022"){
 			
 			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
 			if(Button_Enable==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();
+			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
 			ButtonMainControll.OpenButton(1);
 		}else if(this.gameObject.name=="ImageButton_ui03023"){
 			
 			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
 			if(Button_Enable==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();
+			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
 			ButtonMainControll.OpenButton(2);
 		}
 	}

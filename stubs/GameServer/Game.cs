@@ -110,6 +110,9 @@ namespace GameServer
 		public const int NewPlayerMoney = 100;
 		public const string AppVersion = "1.0";
 
+		/// <summary>The stages of each section of the older stage list, as the game's Stage table has them.</summary>
+		public static readonly int[] SectionStages = { 2, 1, 0 };
+
 		public int PowerLimit = 10;
 		public int PowerRecoverSeconds = 300;
 

@@ -83,7 +83,6 @@ namespace GameServer
 					case "CBGetAppleVersion":
 						return Game.AppVersion;
 					case "BBToGetFriend":
-					case "CBGetSectionData":
 					case "TestFriend":
 					case "TestBBGetMuseicSDKRetrieveInventory":
 					case "Test":
@@ -143,6 +142,8 @@ namespace GameServer
 						return PreparePlay(p, c.Str("InputJSONStr"), 2, now);
 					case "CBSetFinalGameData":
 						return FinalGameData(p, c);
+					case "CBGetSectionData":
+						return SectionData(p);
 					case "CBSetCloseUnknownFriendFlag":
 						p.CloseUnknownFriend = c.Bool("ischeck");
 						return "0";
@@ -331,6 +332,23 @@ namespace GameServer
 				return "0";
 			}
 			return "1";
+		}
+
+		/// <summary>A row [section, stage, played, won, stars] for each stage of the older stage list: played once a
+		/// result came; won (the stage is open) when cleared (a star or more), the first of its section, or after a cleared one.</summary>
+		string SectionData(Player p)
+		{
+			List<Json> rows = new List<Json>();
+			for (int section = 0; section < Game.SectionStages.Length; section++)
+			{
+				for (int stage = 0; stage < Game.SectionStages[section]; stage++)
+				{
+					Record r = p.RecordOf(section, stage), before = p.RecordOf(section, stage - 1);
+					bool won = stage == 0 || (r != null && r.Star > 0) || (before != null && before.Star > 0);
+					rows.Add(Json.Arr(new int[] { section, stage, r == null ? 0 : 1, won ? 1 : 0, r == null ? 0 : r.Star }));
+				}
+			}
+			return Json.Obj("result", "0", "SectionData", Json.Arr(rows).ToString()).ToString();
 		}
 
 		string InviteFBFriend(Player p, string fbid, DateTime now)

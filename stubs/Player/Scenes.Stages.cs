@@ -3,29 +3,6 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	// The parts of one stage button of the stage list (ButtonController renames them after its stage).
-	static string[] StageButton(string button)
-	{
-		return new string[] {
-			button + "=BoxCollider",
-			button + "/Label_StageName=UILabel",
-			button + "/Label_StageNum=UILabel",
-			button + "/Label_SoungName=UILabel",
-			button + "/Label_Num=UILabel",
-			button + "/Child_ui03038=UISprite",
-			button + "/Child_Sprite_UI_BaseMap_05=Change_Songs,BoxCollider",
-			button + "/StageFriendIcon=ClickLookUpMyFriends,BoxCollider",
-			button + "/ThisStageFriends=CloseLookUpMyFriends,BoxCollider",
-			button + "/Texture_Icon_Object_Album=UITexture",
-			button + "/Sprite_UI_Object_02=UISprite",
-			button + "/Sprite_UI_BaseMap_07=UISprite",
-			button + "/Sprite_UI_BaseMap_07/Sprite_ui03028_0=UISprite",
-			button + "/Sprite_UI_BaseMap_07/Sprite_ui03028_1=UISprite",
-			button + "/Sprite_UI_BaseMap_07/Sprite_ui03028_2=UISprite",
-			button + "/ButtonClick_ChoiceStage=ParticleSystem",
-		};
-	}
-
 	// the icon shop in the lobby
 	static string[] StageSelect()
 	{
@@ -42,17 +19,41 @@ public static partial class Scenes
 	}
 
 	// the older stage path's stage list: the lobby as it was before the random songs ("sc003_stages"); its
-	// stage buttons' parts bear the names that the random song rows look up, so the two lists are not in one scene
+	// stage buttons' parts bear the names that the random song rows look up, so the two lists are not in one scene;
+	// registers the prefabs it instantiates
 	static string[] StageList()
 	{
-		return Join(StageButton("Button_item_00_00"), StageButton("Button_item_00_01"), new string[] {
-			// section buttons, the finished/total count, the picture carousels and their arrows
+		// a stage button (ButtonMainController builds one a stage; ButtonController renames its parts after its stage)
+		Host.AddPrefab("Prefabs/UI/Button_item", "=ButtonController,BoxCollider",
+			"Label_StageName=UILabel",
+			"Label_StageNum=UILabel",
+			"Label_SoungName=UILabel",
+			"Label_Num=UILabel",
+			"Child_ui03038=UISprite",
+			"Child_Sprite_UI_BaseMap_05=Change_Songs,BoxCollider",
+			"StageFriendIcon=ClickLookUpMyFriends,BoxCollider",
+			"ThisStageFriends=CloseLookUpMyFriends,BoxCollider",
+			"Texture_Icon_Object_Album=UITexture",
+			"Sprite_UI_Object_02=UISprite",
+			"Sprite_UI_BaseMap_07=UISprite",
+			"Sprite_UI_BaseMap_07/Sprite_ui03028_0=UISprite",
+			"Sprite_UI_BaseMap_07/Sprite_ui03028_1=UISprite",
+			"Sprite_UI_BaseMap_07/Sprite_ui03028_2=UISprite",
+			"ButtonClick_ChoiceStage=ParticleSystem");
+		return new string[] {
+			// the stage list's builder on the lobby's list grid, section buttons, the finished/total counts (the builder
+			// gives each its section), the picture carousels and their arrows
+			"Panel_Stage/Diff_Panel_Main/Panel_easy_view/Panel_easy_UIGrid=ButtonMainController",
+			"Panel_Stage/Diff_Panel_Main/Panel_easy_view/Panel_easy_UIGrid:ButtonMainController.Panel_play=Panel_Play",
+			"Panel_Stage/Diff_Panel_Main/Panel_easy_view/Panel_easy_UIGrid:ButtonMainController.Panel_Start=Panel_Start",
 			"ImageButton_ui03021=SelectDifficulty,BoxCollider",
 			"ImageButton_ui03022=SelectDifficulty,BoxCollider",
 			"ImageButton_ui03023=SelectDifficulty,BoxCollider",
 			"Sprite_ui03009_SelectBtnLock_01=UISprite",
 			"Sprite_ui03009_SelectBtnLock_02=UISprite",
-			"Label_OverStage_0=UILabel,Section_GetOverStage_Num",
+			"Label_OverStage_0=UILabel",
+			"Label_OverStage_1=UILabel",
+			"Label_OverStage_2=UILabel",
 			"Select_Button_Grid=Move_Select_Button",
 			"Select_Button_Grid/ButtonShow0=TweenPosition",
 			"Select_Button_Grid/ButtonShow0/Select_Button0=UISprite",
@@ -77,7 +78,7 @@ public static partial class Scenes
 			"UI_DoubleCheck/Button_DoubleCheck_Cancel=DoubleCheck_Cancel,BoxCollider",
 			"DoubleCheck:DoubleCheckMgr.UI_DoubleCheck=UI_DoubleCheck",
 			"UI_DoubleCheck/Button_DoubleCheck_Cancel:DoubleCheck_Cancel.UI_DoubleCheck_Cancel=UI_DoubleCheck",
-		});
+		};
 	}
 
 	// the older stage path's objects in the song scene: its objects and scripts; registers the prefabs it instantiates
