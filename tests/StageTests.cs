@@ -67,6 +67,75 @@ public class StageTests
 	}
 
 	[Fact]
+	public void StageButtonsShowTheirStageSongLockBadgeAndStars()
+	{
+		string account = NewPlayer();
+		SetRecord(account, 1, 0, 2);
+		Stages(account);
+		Game.Run("click ImageButton_ui03021", "wait 0.1");
+		Assert.Equal("01", Game.Label("Label_StageNum_0_0"));
+		Assert.Equal("Morning Song", Game.Label("Label_SoungName_0_0"));
+		Assert.Equal("1/2", Game.Label("label_num_0_0"));
+		Assert.NotNull(Game.Obj("Texture_Icon_Object_Album_0_0").GetComponent<UITexture>().mainTexture);
+		// The first stage is open and unplayed: the new badge; the second is locked: the lock, no badge.
+		Assert.True(Game.Shown("Child_ui03038_0_0"));
+		Assert.False(Game.Shown("Sprite_ui03009_a_0_0") || Game.Shown("Sprite_ui03032_0_0"));
+		Assert.True(Game.Shown("Sprite_ui03009_a_0_1"));
+		Assert.False(Game.Shown("Child_ui03038_0_1"));
+		// Clicking the locked stage opens nothing.
+		Game.Run("click Button_item_00_01", "wait 0.7");
+		Assert.False(Game.Shown("Panel_Play"));
+		// The arrow cycles the stage's songs within their dates (song 3 is past its date).
+		Game.Run("click Change_Songs_Button_0_0");
+		Assert.Equal("Evening Song", Game.Label("Label_SoungName_0_0"));
+		Assert.Equal("2/2", Game.Label("label_num_0_0"));
+		Game.Run("click Change_Songs_Button_0_0");
+		Assert.Equal("Morning Song", Game.Label("Label_SoungName_0_0"));
+		// The second section's stage was cleared with 2 stars.
+		Game.Run("click ImageButton_ui03022", "wait 0.1");
+		Assert.True(Game.Shown("Sprite_ui03028_1_1_0"));
+		Assert.False(Game.Shown("Sprite_ui03028_2_1_0") || Game.Shown("Child_ui03038_1_0"));
+	}
+
+	[Fact]
+	public void ASongClearedInTheLobbyShowsOnTheStageList()
+	{
+		string account = NewPlayer();
+		Game.EnterLobby(account);
+		// The random list's song of stage index 0 (the random flow's section is 0); new songs until it comes.
+		Game.Run("click 0_ImageButton_ui09000");
+		Game.Until(() => Game.Obj("Button_RandomSong_2") != null, 10);
+		while (Me.PlayerStageInfo_New.FindIndex(s => s["Index"].ToString() == "0") < 0) {
+			List<Dictionary<string, object>> before = Me.PlayerStageInfo_New;
+			Game.Run("wait 0.6", "click Button_RandomSong_WantNewSongs");
+			Game.Until(() => Game.Shown("Button_OK"), 10);
+			Game.Run("click Button_OK");
+			Game.Until(() => Me.PlayerStageInfo_New != before, 10);
+			Game.Run("wait 0.1");
+		}
+		Game.Run("wait 0.6", "click Button_RandomSong_" + Me.PlayerStageInfo_New.FindIndex(s => s["Index"].ToString() == "0"), "wait 0.8");
+		Assert.Equal(0, Me.NowStage);
+		// Cleared with 3 stars (SongTests play a song): the results scene sends its section and stage.
+		Me.AvatarStageInfo["StarLevel"] = 3;
+		Me.AvatarStageInfo["Score"] = 45678;
+		Me.AvatarStageInfo["Max_Combo"] = 120;
+		Me.AvatarStageInfo["Perfect"] = 90;
+		Me.AvatarStageInfo["Good"] = 30;
+		Me.AvatarStageInfo["Bad"] = 4;
+		Me.AvatarStageInfo["Miss"] = 2;
+		Me.NewRecord = "";
+		Game.Run("load sc005");
+		Game.Until(() => Me.NewRecord != "", 10);
+		Reload();
+		Assert.Equal("2/2", Game.Label("Label_OverStage_0"));
+		Game.Run("click ImageButton_ui03021", "wait 0.1");
+		Assert.True(Game.Shown("Sprite_ui03028_2_0_0"));
+		Assert.False(Game.Shown("Child_ui03038_0_0"));
+		Assert.True(Game.Shown("Child_ui03038_0_1"));
+		Assert.False(Game.Shown("Sprite_ui03009_a_0_1"));
+	}
+
+	[Fact]
 	public void ShopPageCyclesTheHitIconsBothWays()
 	{
 		Game.EnterLobby("player");

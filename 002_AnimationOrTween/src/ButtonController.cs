@@ -52,7 +52,7 @@ public class ButtonController : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		Button_New = GameObject.Find("Child_ui03038");
+		Button_New = GameObject.Find("Child_ui03038_"+ButtonInfo[0].ToString()+"_"+ButtonInfo[1].ToString());
         if (Button_New == null) {
 			print("################################################# ButtonController : NO Button_New"); 
 		}
@@ -116,6 +116,7 @@ public class ButtonController : MonoBehaviour {
 			print("################################################# ButtonController : NO Label_StageNum"); 
 		}	
 		Label_StageNum.name = "Label_StageNum_"+section.ToString()+"_"+change_text.ToString();
+		GameObject.Find("Child_ui03038").name = "Child_ui03038_"+section.ToString()+"_"+change_text.ToString();
 		
 		UILabel Label_StageMum_UsedToController = Label_StageNum.GetComponent<UILabel>();
 		// Shows a two-digit stage number from the zero-based index, e.g. change_text 4 shows "05"
