@@ -98,6 +98,40 @@ public class StageTests
 	}
 
 	[Fact]
+	public void PickOpensTheStartAndRankPanelsAndFriendsOpenFromTheList()
+	{
+		Stages("player");
+		Game.Run("click ImageButton_ui03021");
+		int from = Host.Log.Count;
+		// Play is in the start panel: before a pick there is none.
+		Game.Run("click ImageButton_Play");
+		Assert.True(Game.Logged("no active object ImageButton_Play", from));
+		// The friend icon opens the stage's ranking from the list; another stage's close leaves it, its own removes it.
+		string amy = Game.Server.FindPlayer("amy").AccNum.ToString();
+		Game.Run("click StageFriendIcon_0_0");
+		Game.Until(() => Me.ThisStageFriendsRankList.Exists(r => r["ID"].ToString() == amy), 10);
+		Game.Run("wait 0.1");
+		string row = "Button_FriendsRank_SendPower_" + Convert.ToInt32(Me.ThisStageFriendsRankList.Find(r => r["ID"].ToString() == amy)["Rank"]).ToString("00000") + "_" + amy;
+		Assert.True(Game.Shown(row));
+		Assert.Equal(20000, Singleton<ErrorFlagSingleton>.instance().errorFlag);
+		Game.Run("click ThisStageFriends_0_1");
+		Assert.True(Game.Shown(row));
+		Game.Run("click ThisStageFriends_0_0");
+		Assert.False(Game.Shown(row));
+		Assert.False(Game.Shown("Panel_Play"));
+		// A pick opens the start and rank panels with its stage's ranking.
+		Game.Run("click Button_item_00_00", "wait 0.7");
+		Assert.Equal("Morning Song", Game.Label("Label_SongName"));
+		Assert.Equal("01", Game.Label("Label_StageNo"));
+		Game.Until(() => Game.Shown(row), 10);
+		// Play slides the rank title away and closes the start panel.
+		TweenPosition title = GameObject.Find("Panel_Friend_Rank_Title").GetComponent<TweenPosition>();
+		Game.Run("click ImageButton_Play", "wait 0.5");
+		Assert.Equal(1200f, title.to.y);
+		Assert.False(Game.Shown("Panel_Play"));
+	}
+
+	[Fact]
 	public void ASongClearedInTheLobbyShowsOnTheStageList()
 	{
 		string account = NewPlayer();

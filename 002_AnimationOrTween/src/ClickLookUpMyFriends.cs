@@ -22,6 +22,9 @@ public class ClickLookUpMyFriends : MonoBehaviour {
 		Singleton<Avatar>.instance().NowSection = Section;
 		Singleton<Avatar>.instance().NowStage = Stage;
 
+		// The rows go into Panel_Rank_Grid, so its panel shows first, as a picked stage's does.
+		GameObject.FindGameObjectWithTag("Panel_easy_UIGrid").GetComponent<ButtonMainController>().Panel_play.SetActive(true);
+
 		GameObject AvatarInfo_DDO = GameObject.Find("AvatarInfo_DDO");
 		AvatarInfoMgr AvatarInfoMgrController = AvatarInfo_DDO.GetComponent<AvatarInfoMgr>();
 		AvatarInfoMgrController.CBGetStageFriendBillBoardList();

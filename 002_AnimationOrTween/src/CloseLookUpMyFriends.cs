@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// "ThisStageFriends_section_stage" on a stage button: a click closes the friend list that
-/// ClickLookUpMyFriends opened for that stage, removing its rows as Press_Play_Button.ClosePage does.
+/// ClickLookUpMyFriends opened for that stage, removing its rows as Press_Play_Button.ClosePage does, and
+/// hides the rank panel again.
 /// </summary>
 public class CloseLookUpMyFriends : MonoBehaviour {
 
@@ -32,5 +33,6 @@ public class CloseLookUpMyFriends : MonoBehaviour {
 			}
 		}
 		Singleton<Avatar>.instance().ThisStageFriendsRankList.Clear();
+		GameObject.FindGameObjectWithTag("Panel_easy_UIGrid").GetComponent<ButtonMainController>().Panel_play.SetActive(false);
 	}
 }

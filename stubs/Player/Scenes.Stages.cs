@@ -69,9 +69,9 @@ public static partial class Scenes
 			"Select_Picture_Left=Select_Picture_Left,BoxCollider",
 			"Select_To_Left=Select_To_Left,BoxCollider",
 			"Select_To_Right=Select_To_Right,BoxCollider",
-			// the older play button and the old confirm dialog
-			"ImageButton_Play=Press_Play_Button,BoxCollider",
-			"ImageButton_Play/ButtonClick_wave1_yellow_03036=ParticleSystem",
+			// the older play button in the start panel with its own effect, and the old confirm dialog
+			"Panel_Play/ImageButton_StartPanel_AtBottom/ImageButton_Play=Press_Play_Button,BoxCollider",
+			"Panel_Play/ImageButton_StartPanel_AtBottom/ImageButton_Play/ButtonClick_wave1_yellow_03036=ParticleSystem",
 			"Panel_Start=Panel_Start_Controller",
 			"Panel_Stage/Diff_Panel_Main/Panel_easy_view/Panel_easy_UIGrid:CreateRandomButtonMgr.Panel_Start=Panel_Start",
 			"DoubleCheck=DoubleCheckMgr",
