@@ -170,6 +170,38 @@ public class StageTests
 	}
 
 	[Fact]
+	public void StageGoalsShowAndAnIconOnAPadIsTakenByATap()
+	{
+		Stages(NewPlayer());
+		// The stage's pick gives the goals; the song starts from the lobby's list.
+		Game.Run("click ImageButton_ui03021", "click Button_item_00_00", "wait 0.7", "load sc003", "click 0_ImageButton_ui09000");
+		Game.Until(() => Game.Obj("Button_RandomSong_0") != null, 10);
+		Game.Run("wait 0.6", "click Button_RandomSong_0", "wait 0.8", "click ImageButton_Start");
+		Game.Until(() => Game.Shown("Panel_open"), 20);
+		// StageController is handed the pads and their icons, as its caller does.
+		Game.Run("add MainCtrl StageController", "send MainCtrl AdvanceArrayCache " + string.Join(",", Enumerable.Range(0, 9).Select(i => "TouchBtn" + i + "_Advance").ToArray()));
+		for (int i = 0; i < 9; i++) Game.Run("send MainCtrl CacheButtonIconObject TouchBtn" + i + " TouchBtn" + i + "_Icon " + i);
+		Game.Run("wait 0.1");
+		// Goal 1 is the score (target x1000), goal 2 collects 3 stars.
+		Assert.Equal("50000", Game.Label("Condition_Label_0"));
+		Assert.Equal("0/3", Game.Label("Condition_Label_1"));
+		Game.Run("send MainCtrl ChangeStageLable 2 1", "send MainCtrl StartCreateRandomIcon", "send Panel_open StartPlayMusic");
+		Assert.Equal("1/3", Game.Label("Condition_Label_1"));
+		// A star comes on a pad at a random time in the song; a tap on that pad takes it.
+		Game.Until(() => {
+			for (int i = 0; i < 9; i++)
+				foreach (Transform icon in Game.Obj("TouchBtn" + i).transform)
+					if (icon.name == "Icon_Star(Clone)" && icon.gameObject.activeInHierarchy) Game.Run("press TouchBtn" + i);
+			return Game.Label("Condition_Label_1") == "2/3";
+		}, 20);
+		StageController stage = GameObject.Find("MainCtrl").GetComponent<StageController>();
+		Assert.False(stage.IsStageFinish());
+		Game.Run("send MainCtrl ChangeStageLable 2 3", "send MainCtrl ChangeStageLable 1 50000");
+		Assert.True(stage.IsStageFinish());
+		Assert.Equal("1", Me.StageLimitInfoDict["Condition2"]["Success"]);
+	}
+
+	[Fact]
 	public void ShopPageCyclesTheHitIconsBothWays()
 	{
 		Game.EnterLobby("player");
