@@ -260,7 +260,8 @@ public class LobbyTests
 	public void PowerEarnedWhileAway(int power, double minutesLate, string shown, string countdown)
 	{
 		Game.EnterLobby(NewPlayer("Ava", power, 100));
-		Game.Run("focus off");
+		// the replies of the lobby's entry land first (they set the due time from the server's)
+		Game.Run("wait 1", "focus off");
 		Avatar.instance().RepairPowerOfHeartTime = DateTime.Now.AddMinutes(-minutesLate).ToString();
 		Game.Run("focus on", "wait 0.1");
 		Assert.Equal(shown, Game.Label("Label_Power"));

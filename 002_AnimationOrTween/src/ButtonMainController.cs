@@ -61,12 +61,8 @@ public class ButtonMainController : MonoBehaviour {
 
 	/// <summary>
 	/// Shows section n's stage buttons and hides the others'; the stage's server calls send section n.
-	/// Before the buttons are built nothing opens.
 	/// </summary>
 	public void OpenButton(int n) {
-		if (n >= ButtonArray.Count) {
-			return;
-		}
 		CloseButton();
 		Singleton<Avatar>.instance().NowSection = n;
 		for (int i = 0; i < ButtonArray[n].Count; i++) {
