@@ -289,10 +289,15 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in all.ToArray())
 				if (InScene(go) && go.activeInHierarchy) go.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
-			List<GameObject> roots = all.FindAll(delegate(GameObject go) { return InScene(go) && go.transform.parentT == null; });
-			foreach (GameObject go in roots) TellDestroy(go);
+			DestroyAtOnce(all.FindAll(delegate(GameObject go) { return InScene(go) && go.transform.parentT == null; }));
+		}
+
+		// The objects go at once: all their scripts hear OnDestroy before any of them is gone.
+		static void DestroyAtOnce(List<GameObject> roots)
+		{
+			foreach (GameObject go in roots) if (!go.destroyed) TellDestroy(go);
 			told = true;
-			foreach (GameObject go in roots) DestroyTree(go);
+			foreach (GameObject go in roots) if (!go.destroyed) DestroyTree(go);
 			told = false;
 		}
 
@@ -685,11 +690,7 @@ namespace UnityEngine
 			foreach (GameObject go in all)
 				if (go.transform.parentT == null && !go.keepOnLoad) roots.Add(go);
 			foreach (GameObject go in roots) if (!go.destroyed && go.activeInHierarchy) Deactivated(go);
-			// The scene goes at once: all its scripts hear OnDestroy before any of its objects is gone.
-			foreach (GameObject go in roots) if (!go.destroyed) TellDestroy(go);
-			told = true;
-			foreach (GameObject go in roots) if (!go.destroyed) DestroyTree(go);
-			told = false;
+			DestroyAtOnce(roots);
 			unloading = false;
 			doomed.RemoveAll(delegate(Object o) { return o.destroyed; });
 
