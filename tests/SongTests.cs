@@ -89,7 +89,7 @@ public class SongTests : IDisposable
 	public void PlayTheNotesAndClearTheSong()
 	{
 		int from = Host.Log.Count;
-		EnterSong(0);
+		Dictionary<string, object> song = EnterSong(0);
 		StartMusic();
 		// The chart's notes (the same times in every song): tap 5 s, swipe up 6.5 s, hold 8 s, drag up 10 s, tap 12 s.
 		// Tap: press each lit pad as its note arrives.
@@ -111,11 +111,12 @@ public class SongTests : IDisposable
 		Assert.True(Game.Shown("Sprite_ui04011_Perfect_4"), "hold");
 		UntilAudio(8.9f);
 		Game.Run("release Press_Point(Clone)");
-		// Drag: follow the note along its path (up 150).
+		// Drag: follow the note along its path (up 150; in cw1 up 150, then right 300).
 		UntilAudio(10f);
-		Game.Run("swipe 321 481 321 631 1.2", "wait 1.4");
+		FollowDrag(song["ID"].ToString() == "1" ? "320 630 620 630" : "320 630");
+		Game.Until(() => Game.Obj("Drag_Point(Clone)") == null, 5);
 		Assert.True(Game.Shown("Sprite_ui04011_Perfect_7") || Game.Logged("Sound: Hit_Blue", from), "drag");
-		Assert.Equal(0, (int)typeof(MainCtrl).GetField("Miss_Count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameObject.Find("MainCtrl").GetComponent<MainCtrl>()));
+		Assert.Equal(0, Misses(GameObject.Find("MainCtrl").GetComponent<MainCtrl>()));
 		// The last notes pass: misses, the HP bar goes down.
 		float fill = GameObject.Find("FilledSprite_UI_Object_08").GetComponent<UIFilledSprite>().fillAmount;
 		Game.Until(() => Game.Shown("Sprite_ui04024_miss_4"), 10);
@@ -176,6 +177,45 @@ public class SongTests : IDisposable
 		Assert.Equal(0, Me.AvatarStageInfo["Score"]);
 		Assert.Equal(1f, Time.timeScale);
 		Game.Until(() => Me.PlayerStageInfo_New.Count > 0, 10);
+	}
+
+	// Waits until the drag button leaves the pad, then swipes from the pad (the screen centre) through the
+	// points, a leg in the time of one hop of the button.
+	static void FollowDrag(string points)
+	{
+		Game.Until(() => Game.Obj("Drag_Point(Clone)") != null, 10);
+		TweenPosition hop = Game.Obj("Drag_Point(Clone)").GetComponent<TweenPosition>();
+		Game.Until(() => hop.tweenFactor > 0f, 10);
+		int legs = points.Split(' ').Length / 2;
+		Game.Run("swipe 320 480 " + points + " " + (legs * hop.duration).ToString(System.Globalization.CultureInfo.InvariantCulture));
+	}
+
+	static int Misses(MainCtrl main)
+	{
+		return (int)typeof(MainCtrl).GetField("Miss_Count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+	}
+
+	// A drag on a path of several points (path 102: up 150, then right 300): the button hops on to each next
+	// point; a finger that follows it to the end keeps the hit and the combo, one that stays at the turn misses.
+	[Fact]
+	public void PathDragFollowedToItsEndHoldsAndStoppingAtTheTurnMisses()
+	{
+		MainCtrl main = LoadedSong();
+		System.Reflection.MethodInfo open = typeof(MainCtrl).GetMethod("ProcessEffectPoint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		open.Invoke(main, new object[] { "5|102|7", "1", 0f, 0, 0f, 0 });
+		FollowDrag("320 630 620 630");
+		float hop = Game.Obj("Drag_Point(Clone)").GetComponent<TweenPosition>().duration;
+		Game.Run("wait " + (hop * 1.5f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+		Vector3 at = Game.Obj("Drag_Point(Clone)").transform.localPosition;
+		Assert.True(at.x > 100f && at.y == 150f, "on the second leg: " + at);
+		Game.Until(() => Game.Obj("Drag_Point(Clone)") == null, 5);
+		Assert.Equal(0, Misses(main));
+		Assert.Equal(1, main.getComboNum);
+		open.Invoke(main, new object[] { "5|102|7", "1", 0f, 0, 0f, 0 });
+		FollowDrag("320 630 320 630");
+		Game.Until(() => Game.Obj("Drag_Point(Clone)") == null, 5);
+		Assert.Equal(1, Misses(main));
+		Assert.Equal(0, main.getComboNum);
 	}
 
 	// ---- the rules the jobs rest on ----

@@ -15,6 +15,13 @@ public abstract class UITweener : MonoBehaviour
 	/// </summary>
 	public float duration = 1f;
 
+	/// <summary>
+	/// When the tween reaches its end, callWhenFinished is sent to this object by name (none: nothing is sent).
+	/// </summary>
+	public GameObject eventReceiver;
+
+	public string callWhenFinished;
+
 	float mFactor = 0f;
 	Direction mDirection = Direction.Forward;
 	bool mStarted = false;
@@ -66,7 +73,11 @@ public abstract class UITweener : MonoBehaviour
 		if (mFactor > 1f) mFactor = 1f;
 
 		Sample(mFactor, finished);
-		if (finished) enabled = false;
+		if (!finished) return;
+		enabled = false;
+		// The receiver may play the tween again from here.
+		if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
+			eventReceiver.SendMessage(callWhenFinished, SendMessageOptions.DontRequireReceiver);
 	}
 
 	/// <summary>

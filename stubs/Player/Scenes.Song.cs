@@ -8,7 +8,9 @@ public static partial class Scenes
 	{
 		// A note's icon and button (the prefab roots' scale is the sprite's size in UI pixels).
 		Host.AddPrefab("Prefabs/UI/Fly_Button", "=UISprite,Animation", ":Transform.localScale='172,172,1'");
-		Host.AddPrefab("Prefabs/Drag_Point", "=DragHit,GraphicPath,UISprite,TweenPosition,BoxCollider", ":BoxCollider.size='128,128,1'");
+		// The drag button's tween, at the end of each hop, has the root's GraphicPath move it on to the next point.
+		Host.AddPrefab("Prefabs/Drag_Point", "=DragHit,GraphicPath,UISprite,TweenPosition,BoxCollider", ":BoxCollider.size='128,128,1'",
+			":TweenPosition.eventReceiver=", ":TweenPosition.callWhenFinished='ChangePointTween'");
 		Host.AddPrefab("Prefabs/Press_Point", "=PressHit,GraphicPath,UISprite,TweenPosition,BoxCollider", ":BoxCollider.size='128,128,1'");
 		Host.AddPrefab("Prefabs/Point_Change", "=UISprite,TweenPosition");
 		Host.AddPrefab("Prefabs/Drag_Line", "=UISprite,TweenScale");

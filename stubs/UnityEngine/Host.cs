@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static bool QuitRequested;
 		static string resourcesRoot;
 
-		const string Usage = "commands: click NAME | press NAME | release NAME | touch X Y | swipe X1 Y1 X2 Y2 [SECONDS] | key KEYCODE | anykey"
+		const string Usage = "commands: click NAME | press NAME | release NAME | touch X Y | swipe X1 Y1 X2 Y2 [X3 Y3 ...] [SECONDS] | key KEYCODE | anykey"
 			+ " | type NAME TEXT | wait SECONDS | show | inspect NAME | add NAME TYPE | set NAME TYPE FIELD VALUE | send NAME METHOD [ARG...] | load SCENE"
 			+ " | focus off|on | quit (CMD ; CMD: in one frame)";
 
@@ -54,7 +54,7 @@ namespace UnityEngine
 		}
 
 		// Entries as for AddScene, under the prefab's root; "=ScriptA,ScriptB" puts scripts on the root itself,
-		// ":Script.member=Path" wires the root's script; "^" makes its instances DontDestroyOnLoad.
+		// ":Script.member=Path" wires the root's script (an empty Path names the root itself); "^" makes its instances DontDestroyOnLoad.
 		public static void AddPrefab(string resourcePath, params string[] objects)
 		{
 			string path = resourcePath.Replace('\\', '/').Trim('/');
@@ -157,7 +157,7 @@ namespace UnityEngine
 					case "press": Click(rest, true, false); break;
 					case "release": Click(rest, false, true); break;
 					case "touch": Touch(F(a, 1), F(a, 2)); break;
-					case "swipe": Swipe(F(a, 1), F(a, 2), F(a, 3), F(a, 4), a.Count > 5 ? F(a, 5) : 0f); break;
+					case "swipe": Swipe(a); break;
 					case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true)); break;
 					case "anykey": AnyKey(); break;
 					case "type": TypeText(a[1], AfterFirst(rest)); break;
@@ -232,15 +232,22 @@ namespace UnityEngine
 			Input.Queue(Input.TouchFrame(TouchPhase.Ended, p, Vector2.zero));
 		}
 
-		// Over 12 frames, or over the given seconds at about 60 frames a second.
-		static void Swipe(float x1, float y1, float x2, float y2, float seconds)
+		// Through the X Y points, each leg in an equal share of the time: over 12 frames, or over the
+		// seconds (an odd count of numbers ends with them) at about 60 frames a second.
+		static void Swipe(List<string> a)
 		{
+			List<Vector2> path = new List<Vector2>();
+			for (int i = 1; i + 1 < a.Count; i += 2) path.Add(new Vector2(F(a, i), F(a, i + 1)));
+			if (path.Count < 2) throw new ArgumentException("a swipe needs two points");
+			float seconds = a.Count % 2 == 0 ? F(a, a.Count - 1) : 0f;
 			int steps = seconds > 0f ? Math.Max(2, (int)(seconds * 60f)) : 12;
-			Vector2 from = new Vector2(x1, y1), to = new Vector2(x2, y2), last = from;
-			Input.Queue(Input.TouchFrame(TouchPhase.Began, from, Vector2.zero));
+			Vector2 last = path[0], to = path[path.Count - 1];
+			Input.Queue(Input.TouchFrame(TouchPhase.Began, last, Vector2.zero));
 			for (int i = 1; i < steps - 1; i++)
 			{
-				Vector2 p = Vector2.Lerp(from, to, (float)i / (steps - 1));
+				float f = (float)i / (steps - 1) * (path.Count - 1);
+				int leg = Math.Min(path.Count - 2, (int)f);
+				Vector2 p = Vector2.Lerp(path[leg], path[leg + 1], f - leg);
 				Input.Queue(Input.TouchFrame(TouchPhase.Moved, p, p - last));
 				last = p;
 			}
