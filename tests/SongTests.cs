@@ -180,14 +180,15 @@ public class SongTests : IDisposable
 	}
 
 	// Waits until the drag button leaves the pad, then swipes from the pad (the screen centre) through the
-	// points, a leg in the time of one hop of the button.
-	static void FollowDrag(string points)
+	// points, a leg in the time of one hop of the button; returns that time.
+	static float FollowDrag(string points)
 	{
 		Game.Until(() => Game.Obj("Drag_Point(Clone)") != null, 10);
 		TweenPosition hop = Game.Obj("Drag_Point(Clone)").GetComponent<TweenPosition>();
 		Game.Until(() => hop.tweenFactor > 0f, 10);
 		int legs = points.Split(' ').Length / 2;
 		Game.Run("swipe 320 480 " + points + " " + (legs * hop.duration).ToString(System.Globalization.CultureInfo.InvariantCulture));
+		return hop.duration;
 	}
 
 	static int Misses(MainCtrl main)
@@ -203,8 +204,7 @@ public class SongTests : IDisposable
 		MainCtrl main = LoadedSong();
 		System.Reflection.MethodInfo open = typeof(MainCtrl).GetMethod("ProcessEffectPoint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 		open.Invoke(main, new object[] { "5|102|7", "1", 0f, 0, 0f, 0 });
-		FollowDrag("320 630 620 630");
-		float hop = Game.Obj("Drag_Point(Clone)").GetComponent<TweenPosition>().duration;
+		float hop = FollowDrag("320 630 620 630");
 		Game.Run("wait " + (hop * 1.5f).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		Vector3 at = Game.Obj("Drag_Point(Clone)").transform.localPosition;
 		Assert.True(at.x > 100f && at.y == 150f, "on the second leg: " + at);
