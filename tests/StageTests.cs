@@ -95,6 +95,10 @@ public class StageTests
 		Game.Run("click ImageButton_ui03022", "wait 0.1");
 		Assert.True(Game.Shown("Sprite_ui03028_1_1_0"));
 		Assert.False(Game.Shown("Sprite_ui03028_2_1_0") || Game.Shown("Child_ui03038_1_0"));
+		// A pick takes its own button's shown song, though another button's arrow was clicked after it.
+		Game.Run("click Change_Songs_Button_1_0", "click ImageButton_ui03021", "click Change_Songs_Button_0_0", "click ImageButton_ui03022", "click Button_item_01_00", "wait 0.7");
+		Assert.Equal("Morning Song", Game.Label("Label_SongName"));
+		Assert.Equal(1, Me.NowSongSerialNum);
 	}
 
 	[Fact]
@@ -129,6 +133,9 @@ public class StageTests
 		Game.Run("click ImageButton_Play", "wait 0.5");
 		Assert.Equal(1200f, title.to.y);
 		Assert.False(Game.Shown("Panel_Play"));
+		// A second pick moves the bottom bar with its one tween.
+		Game.Run("click ImageButton_ui03021", "click Button_item_00_00", "wait 0.7");
+		Assert.Single(GameObject.Find("ImageButtonAtBottom").GetComponents<TweenPosition>());
 	}
 
 	[Fact]
@@ -215,6 +222,9 @@ public class StageTests
 		Game.Run("click Select_Left", "click Select_Left");
 		Assert.Equal("Bell", Avatar.instance().ButtonFlowerYoung);
 		Assert.Equal("Flower", GameObject.Find("ShopIcon_0").GetComponent<UISprite>().spriteName);
+		// The older shop buttons' script fills its slots at its start too.
+		Game.Run("add Old_Shop Shopping_Button", "wait 0.1", "send Old_Shop OnPress_RightButton");
+		Assert.Equal("Drum", Avatar.instance().ButtonFlowerYoung);
 	}
 
 	[Fact]

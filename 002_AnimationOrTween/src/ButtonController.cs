@@ -271,8 +271,8 @@ public class ButtonController : MonoBehaviour {
 		
 		
 		
-		// The global current song follows the shown song at once, so a later click uses it without
-		// rereading index 0.
+		// The global current song follows the shown song at once; a click sets it again from this
+		// button's shown song.
 		Avatar.instance().NowSongSerialNum = int.Parse(SongInfoArray[NowThisButton_SongSerialNum][0]);
 		Avatar.instance().NowSongAbility = int.Parse(SongInfoArray[NowThisButton_SongSerialNum][4]);
 		Avatar.instance().NowSongBPM = int.Parse(SongInfoArray[NowThisButton_SongSerialNum][3]);
@@ -317,9 +317,8 @@ public class ButtonController : MonoBehaviour {
 					print("################################################# ImageButtonAtBottom : NO ImageButtonAtBottom"); 
 				}
 				
-				// A new TweenPosition is added every time this runs, so repeated stage selections
-				// stack several tweens on the same object.
-				AddButtomAndRank = Sprite_ImageButton_AtBottom.AddComponent<TweenPosition>();
+				// The object's one TweenPosition is found or added and started again on each selection.
+				AddButtomAndRank = UITweener.Begin<TweenPosition>(Sprite_ImageButton_AtBottom, 0.2f);
 				AddButtomAndRank.from = new Vector3(0, 0, -500);
 				AddButtomAndRank.to = new Vector3(0, -200, -500);
 				AddButtomAndRank.duration = 0.2f;
@@ -448,6 +447,10 @@ public class ButtonController : MonoBehaviour {
 			Avatar.instance().NowPlayingStage_InfoList = SongInfoArray[0];
 			
 		} else {
+			Avatar.instance().NowSongSerialNum = int.Parse(SongInfoArray[NowThisButton_SongSerialNum][0]);
+			Avatar.instance().NowSongAbility = int.Parse(SongInfoArray[NowThisButton_SongSerialNum][4]);
+			Avatar.instance().NowSongBPM = int.Parse(SongInfoArray[NowThisButton_SongSerialNum][3]);
+			Avatar.instance().NowPlayingStage_InfoList = SongInfoArray[NowThisButton_SongSerialNum];
         }
 		
 		Avatar.instance().NowStage = ButtonInfo[1];

@@ -91,9 +91,8 @@ public class Press_Exit_Button : MonoBehaviour {
 		
 		
 		GameObject ImageButtonAtBottom = GameObject.Find("ImageButtonAtBottom");
-		// Adds another TweenPosition, the reverse of the one added when the stage was chosen, so
-		// each open and close adds components.
-		TweenPosition tween_14 = ImageButtonAtBottom.AddComponent<TweenPosition>();
+		// Plays the object's one TweenPosition back, the reverse of the stage choice's.
+		TweenPosition tween_14 = UITweener.Begin<TweenPosition>(ImageButtonAtBottom, 0.2f);
 		tween_14.from = new Vector3(0f,-200f,-500f);
 		tween_14.to = new Vector3(0f,0f,-500f);
 		tween_14.duration = 0.2f;

@@ -50,6 +50,7 @@ public class Press_Play_Button : MonoBehaviour {
         particle.Clear();
         particle.Play(true);
 
+        CancelInvoke("CloseUI");
         // The 0.35 s delay lets the click effect and sound play before the panels start moving.
         Invoke("CloseUI", 0.35f);
     }

@@ -26,6 +26,7 @@ public class Press_Play_Button_New : MonoBehaviour {
 		particleEffect.Clear();
 		// Clear before Play restarts the burst cleanly on repeated clicks.
 		particleEffect.Play(true);
+		CancelInvoke("CloseUI");
 		Invoke("CloseUI",0.35f);
 	}
 	

@@ -30,6 +30,7 @@ public class Press_Start_Button : MonoBehaviour {
         ParticleSystem particle = ButtonClick_wave1_yellow_03054.GetComponent<ParticleSystem>();
         particle.Clear();
         particle.Play(true);
+        CancelInvoke("ClosePage");
         // The 0.30 s delay lets the click effect show before the game request is sent.
         Invoke("ClosePage", 0.30f);
     }

@@ -172,6 +172,7 @@ public class RandomButtonController : MonoBehaviour {
 			MenuPic.assetBundle.Unload(false);
 		}else{
 			//接著嘗試連線外部位置
+			MenuPic.Dispose();
 			MenuPic = new WWW (Outside_IPstring + Platform + "/MenuPic/cw" + ID + "_Ps.assetbundle");
 			yield return MenuPic;
 			if(MenuPic.error == null){
@@ -183,6 +184,7 @@ public class RandomButtonController : MonoBehaviour {
 				Debug.Log ( "Load AssetBundle Faild!!!!" );
 			}
 		}
+		MenuPic.Dispose();
 	}
 	
 	
@@ -248,9 +250,8 @@ public class RandomButtonController : MonoBehaviour {
 		if(ImageButtonAtBottom == null){
 			print("################################################# ImageButtonAtBottom : NO ImageButtonAtBottom"); 
 		}
-		// A new TweenPosition is added on each click rather than reusing one, and it starts
-		// without a Play call.
-		TweenPosition tween_0 = ImageButtonAtBottom.AddComponent<TweenPosition>();
+		// The object's one TweenPosition is found or added and started again, without a Play call.
+		TweenPosition tween_0 = UITweener.Begin<TweenPosition>(ImageButtonAtBottom, 0.2f);
 		tween_0.from = new Vector3(0f,0f,-500f);
 		tween_0.to = new Vector3(0f,-200f,-500f);
 		tween_0.duration = 0.2f;

@@ -9,11 +9,20 @@ public class Shopping_Button : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		Icon_Type = Load_Icon_Table.Icon_Table.getHitIconInfo();
+		for(int i = 0 ; i < 3 ; ++i)
+		{
+			Icon_Obj_Array[i] =GameObject.Find("ShopIcon_"+i);
+			int Index = i -1;
+			if (Index == -1){Index = Icon_Type.Count-1;}
+			Icon_Obj_Array[i].GetComponent<UISprite>().atlas = Resources.Load("Atlas/"+Icon_Type[Index]["Atlas"],typeof(UIAtlas)) as UIAtlas;
+			Icon_Obj_Array[i].GetComponent<UISprite>().spriteName = Icon_Type[Index]["Sprite"];
+			IconKey.Add(Index);
+		}
 	}
 	
 	/// <summary>
-	/// IconKey and the slot array are never filled here, so the loop does nothing; slot 1 is still
-	/// read below.
+	/// Start fills IconKey and the slot array as the shop does; each press shifts every slot one icon.
 	/// </summary>
 	public void OnPress_RightButton()
 	{

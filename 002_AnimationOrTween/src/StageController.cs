@@ -383,7 +383,7 @@ public class StageController : MonoBehaviour {
 
 
 	/// <summary>
-	/// Returns [index, sprite, function, price, effect, scale, sound] from icon table columns 0 and
+	/// Returns [index, sprite, sound, function, price, effect, scale] from icon table columns 0 and
 	/// 2 to 7. The list is empty if no row matches. The table is loaded and parsed again on every
 	/// call.
 	/// </summary>
@@ -425,8 +425,8 @@ public class StageController : MonoBehaviour {
 
 
 	/// <summary>
-	/// Finds the row by sprite name only. Returns [index, effect, scale, column 3] from columns 0,
-	/// 4, 6 and 3, and callers use [3] as the sound and [2] as the effect name.
+	/// Finds the row by sprite name only. Returns [index, function, effect, sound] from columns 0,
+	/// 4, 6 and 3; callers use [3] as the sound and [2] as the effect name.
 	/// </summary>
 	List<string> getPressIconInfo(GameObject Obj)
 	{
