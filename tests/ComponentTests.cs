@@ -32,12 +32,56 @@ public class ComponentTests
 			"add Rain VerticalTextureScroller ; set Rain VerticalTextureScroller scrollSpeed 2",
 			"add Light Renderer ; set Light Renderer material \"" + shader + "\" ; add Light TiledSpecularTexMover ; set Light TiledSpecularTexMover endPositionUV 1,0 ; set Light TiledSpecularTexMover duration 4 ; set Light TiledSpecularTexMover repeatForever true",
 			"add Dull TiledSpecularTexMover ; set Dull TiledSpecularTexMover endPositionUV 1,0 ; set Dull TiledSpecularTexMover duration 4 ; set Dull TiledSpecularTexMover repeatForever true",
+			"add Once Renderer ; set Once Renderer material \"" + shader + "\" ; add Once TiledSpecularTexMover ; set Once TiledSpecularTexMover endPositionUV 1,0 ; set Once TiledSpecularTexMover duration 4",
 			"wait 1");
 		Assert.Matches(@"_MainTex_ST=\(-\d+\.\d, 0\.0\)", Inspect("Sky"));
 		Assert.Matches(@"_MainTex_ST=\(0\.0, -\d+\.\d\)", Inspect("Rain"));
 		// A quarter of the way after a second of four; a material of another shader is left alone.
 		Assert.Matches(@"_OffsetScale=\(0\.[1-4], 0\.0, 0\.5, 1\.0\)", Inspect("Light"));
 		Assert.Contains("_OffsetScale=(0.0, 0.0, 0.5, 1.0)", Inspect("Dull"));
+		// With no repeats the one pass sweeps too.
+		Assert.Matches(@"_OffsetScale=\(0\.[1-4], 0\.0, 0\.5, 1\.0\)", Inspect("Once"));
+	}
+
+	[Fact]
+	public void CarouselsMoveOneSlotAndShowTheirNeighbours()
+	{
+		Lobby();
+		// The old carousel: the first button jumps one slot on, where its own tween heads.
+		Game.Run("add Old Move_Select_Btn", "wait 0.1", "send Old MoveButton Right");
+		Assert.Equal(-200f, GameObject.Find("ButtonShow0").transform.localPosition.x);
+		Assert.Equal(-200f, Get<TweenPosition>("ButtonShow0").to.x);
+		// The newer one, hit icons Flower, Bell, Drum: a left move shows the left neighbour, past the midpoint of a short slide.
+		Game.Run("wait 1.2", "add Grid Move_Select_Button ; set ButtonShow0 TweenPosition duration 0.15", "wait 0.1", "send Grid MoveButton Left", "wait 0.4");
+		Assert.Equal("Drum", Get<UISprite>("Select_Button0").spriteName);
+		Assert.Equal("Flower", Get<UISprite>("Select_Button1").spriteName);
+	}
+
+	[Fact]
+	public void BackgroundFollowsItsRouteAndZoomsAgainAfterARestore()
+	{
+		Lobby();
+		Game.Run("add Texture_UI_BackGround TweenPosition ; add Texture_UI_BackGround TweenScale ; add BG BackGroundMove", "wait 0.1");
+		Avatar.instance().NowSongBPM = 120;
+		TextAsset routes = (TextAsset)System.Activator.CreateInstance(typeof(TextAsset), true);
+		typeof(TextAsset).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+			.SetValue(routes, System.Text.Encoding.UTF8.GetBytes("[[\"1002\", \"four points\", \"0|10;0|20;0|30;0|40\"]]"));
+		BackGroundMove move = Get<BackGroundMove>("BG");
+		Transform bg = GameObject.Find("Texture_UI_BackGround").transform;
+		// 2 s over four points: 20 to 30 from 0.5 s, then 30 to 40 from 1 s, at depth 1000.
+		move.MovePosition("1002", 15, 0, 0, 0, Vector3.zero, routes);
+		Game.Run("wait 0.8");
+		Assert.InRange(bg.localPosition.y, 20f, 30f);
+		Assert.Equal(1000f, bg.localPosition.z);
+		// A button move zooms in, a full restore scales back, and the next button move zooms in again.
+		Game.Run("wait 0.8");
+		move.MovePosition("0", 0, 0, 0, 0, new Vector3(100, 100, 0), routes);
+		Game.Run("wait 2.2");
+		move.MovePosition("1", 0, 3, 0.2f, 0, Vector3.zero, routes);
+		Game.Run("wait 1.6");
+		move.MovePosition("0", 0, 0, 0, 0, new Vector3(100, 100, 0), routes);
+		Game.Run("wait 0.4");
+		Assert.True(bg.localScale.x > 1000f);
 	}
 
 	[Fact]
@@ -81,6 +125,11 @@ public class ComponentTests
 		// A downward drag steps the bar on, 0.05 a moving frame.
 		Assert.Equal(0.2333f, Get<UIScrollBar>("Bar").barSize, 3);
 		Assert.True(Get<UIScrollBar>("Bar").scrollValue >= 0.05f);
+		// A quick flick steps it once more on release, up as down.
+		Game.Run("set Bar UIScrollBar scrollValue 0.5", "swipe 100 400 100 100 0.05", "wait 0.2");
+		float down = Get<UIScrollBar>("Bar").scrollValue - 0.5f;
+		Game.Run("set Bar UIScrollBar scrollValue 0.5", "swipe 100 100 100 400 0.05", "wait 0.2");
+		Assert.Equal(0.5f - down, Get<UIScrollBar>("Bar").scrollValue, 3);
 	}
 
 	[Fact]

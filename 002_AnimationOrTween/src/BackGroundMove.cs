@@ -113,6 +113,7 @@ public class BackGroundMove : MonoBehaviour
         // zoomed in.
         BackGround_Scale.from = new Vector3(1920, 2560, 1);
         BackGround_Scale.to = new Vector3(960f, 1280f, 1);
+        ScaleState = false;
         BackGround_Position.Reset();
         BackGround_Position.Play(true);
         BackGround_Scale.Reset();
@@ -135,14 +136,14 @@ public class BackGroundMove : MonoBehaviour
         // Route text is "x|y;x|y;..." offsets added to the button position, e.g. "10|20" from
         // button (100,50) gives (110,70).
         string[] GraphicMgr = Instruction.Split(';');
-        BackGround_Position.from = BtnPosition;
+        BackGround_Position.from = new Vector3(BtnPosition.x, BtnPosition.y, 1000);
         
         int IndexJ = 0;
         foreach (string InfoMgr in GraphicMgr)
         {
             float value1 = float.Parse(InfoMgr.Split('|')[0]) + initPos.x;
             float value2 = float.Parse(InfoMgr.Split('|')[1]) + initPos.y;
-            Vector2 GraphicPath = new Vector2(value1, value2);
+            Vector3 GraphicPath = new Vector3(value1, value2, 1000);
             // Each leg gets an equal share of the total time, e.g. 2 s over 4 points gives 0.5 s
             // per leg.
             BackGround_Position.duration = MoveSpeed / GraphicMgr.Length;
@@ -159,17 +160,16 @@ public class BackGroundMove : MonoBehaviour
 
                 float toValue1 = float.Parse(GraphicMgr[IndexJ + 1].Split('|')[0]) + initPos.x;
                 float toValue2 = float.Parse(GraphicMgr[IndexJ + 1].Split('|')[1]) + initPos.y;
-                Vector2 toGraphicPath = new Vector2(toValue1, toValue2);
-                // Every coroutine waits the same single leg duration, so legs after the first all
-                // fire together rather than one after another.
-                StartCoroutine(TransformTween(BackGround_Position.duration, GraphicPath, toGraphicPath));
+                Vector3 toGraphicPath = new Vector3(toValue1, toValue2, 1000);
+                // Leg IndexJ waits IndexJ leg durations, so the legs play one after another.
+                StartCoroutine(TransformTween(BackGround_Position.duration * IndexJ, GraphicPath, toGraphicPath));
             }
             IndexJ++;
         }
     }
 
 
-    IEnumerator TransformTween(float time, Vector2 fromPosition, Vector2 toPosition)
+    IEnumerator TransformTween(float time, Vector3 fromPosition, Vector3 toPosition)
     {
 
         yield return new WaitForSeconds(time);
@@ -235,8 +235,7 @@ public class BackGroundMove : MonoBehaviour
         else
             ScaleZoom(ZoomInTime);
 
-        // Set on the first button move and never cleared anywhere in this class, not even by a
-        // restore.
+        // Set on a button move; cleared when the background is scaled back down.
         ScaleState = true;
     }
 
@@ -252,6 +251,7 @@ public class BackGroundMove : MonoBehaviour
     /// <param name="ZoomInTime">Time.</param>
     void RevertScale(float ZoomInTime)
     {
+        ScaleState = false;
         BackGround_Scale.duration = ZoomInTime;
         BackGround_Scale.to = new Vector3(960f, 1280f, 1);
         BackGround_Scale.from = new Vector3(1920f, 2560f, 1);

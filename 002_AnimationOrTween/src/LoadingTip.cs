@@ -17,11 +17,11 @@ public class LoadingTip : MonoBehaviour {
         string JsonText = TextDesc.text;
         string tipDesc = "紅色點擊、綠色壓住、黃色滑行、藍色拖曳";
         List<object> TipList = MiniJSON.Json.Deserialize(JsonText) as List<object>;
+        // One number is drawn for the whole list. If no entry's index matches it, the default tip
+        // text above is kept.
+        int Index = Random.Range(0,TipList.Count);
         foreach(List<object> Tip in TipList)
         {
-            // A new number from 0 to 27 is drawn for each entry. If none match, the default tip
-            // text above is kept.
-            int Index = Random.Range(0,28);
             if(int.Parse(Tip[0] as string)==Index)
             {
                 tipDesc = Tip[1] as string;

@@ -15,7 +15,8 @@ public class Move_Select_Btn : MonoBehaviour
     TweenPosition ButtonTweenPositionTmp;
     TweenScale ButtonTweenScaleTmp;
     /// <summary>
-    /// Offset into Button_Pos; slot i goes to Button_Pos[(Flip_Button + i) % 5].
+    /// Offset into Button_Pos; button i (in ButtonTweenPosition's order, which is never rotated) goes to
+    /// Button_Pos[(Flip_Button + i) % 5].
     /// </summary>
     int Flip_Button = 0; //use Button_Pos index
 
@@ -72,9 +73,10 @@ public class Move_Select_Btn : MonoBehaviour
             ButtonShow[0] = ButtonShowTmp;
             for (int i = 0; i < 5; i++)
             {
-                // Jumps to the target first, then sets the tween target to the same point, so the
-                // tween moves between from and an already reached position.
-                ButtonShow[i].transform.localPosition = Button_Pos[(Flip_Button + i) % 5];
+                // ButtonShow is rotated with the moves, so ButtonShow[i] is the button headed for
+                // Button_Pos[i]. It jumps to the target first, and its tween is set to the same point,
+                // so the tween moves between from and an already reached position.
+                ButtonShow[i].transform.localPosition = Button_Pos[i];
                 ButtonTweenPosition[i].to = Button_Pos[(Flip_Button + i) % 5];
                 ButtonTweenPosition[i].Reset();
                 ButtonTweenPosition[i].Play(true);
@@ -99,7 +101,7 @@ public class Move_Select_Btn : MonoBehaviour
 
             for (int i = 0; i < 5; i++)
             {
-                ButtonShow[i].transform.localPosition = Button_Pos[(Flip_Button + i) % 5];
+                ButtonShow[i].transform.localPosition = Button_Pos[i];
                 ButtonTweenPosition[i].to = Button_Pos[(Flip_Button + i) % 5];
                 ButtonTweenPosition[i].Reset();
                 ButtonTweenPosition[i].Play(true);

@@ -29,6 +29,11 @@ public class Move_Select_Button : MonoBehaviour
     /// </summary>
     int FlipNum = 0;
 
+    /// <summary>
+    /// The FlipNum whose sprites are shown; the midpoint refresh runs once for each new value.
+    /// </summary>
+    int ShownFlipNum = 0;
+
 	// Use this for initialization
 	void Start () 
     {
@@ -81,10 +86,10 @@ public class Move_Select_Button : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
     {
-        // Matches only frames where the first tween is near its midpoint, rounded to two places,
-        // so the swap can happen zero or several times depending on frame timing.
-        if (Tw_ButtonShow01.tweenFactor.ToString("F2") == "0.49")
+        // Once the first tween passes its midpoint, the sprites are swapped once for the new step count.
+        if (Tw_ButtonShow01.tweenFactor >= 0.49f && ShownFlipNum != FlipNum)
         {
+            ShownFlipNum = FlipNum;
             for (int i = 0; i < 5; i++)
             {
                 Sprite_condition[i] = GameObject.Find("Select_Button" + i.ToString());
@@ -93,9 +98,8 @@ public class Move_Select_Button : MonoBehaviour
                     print("################################################# ButtonController : NO Sprite_condition[tmp]");
                 }
                 UISprite GetSprite = Sprite_condition[i].GetComponent<UISprite>();
-                // Abs keeps the index non-negative, but for negative FlipNum it mirrors the order:
-                // with i 0 and FlipNum -1 it gives 1, the same as FlipNum 1.
-                int index = Mathf.Abs(i + FlipNum) % 3;
+                // Wrapped into 0..2 for negative FlipNum too: with i 0 and FlipNum -1 it gives 2.
+                int index = ((i + FlipNum) % 3 + 3) % 3;
 
 
                 string[] Combine = ButtonLists[index][1].Split('/');

@@ -73,7 +73,7 @@ public class ScrollBarController : MonoBehaviour {
 				{   
 					con_value.scrollValue = con_value.scrollValue + 0.05f;
 				}   
-				else if(direction>0 && speed>0 && slideSpeed < 10)
+				else if(direction>0 && speed>0 && slideSpeed > 10)
 				{   
 					con_value.scrollValue = con_value.scrollValue - 0.05f;
 				}   

@@ -49,11 +49,13 @@ public class Setting : MonoBehaviour
             {
                 if (PlayerPrefs.GetInt("Vibrate") == 1)
                 {
+                    Singleton<Avatar>.instance().Vibrate = 1;
                     Vibrate_setting.GetComponent<UICheckbox>().isChecked = true;
                     PlayerPrefs.SetInt("Vibrate", 1);
                 }
                 else
                 {
+                    Singleton<Avatar>.instance().Vibrate = 0;
                     Vibrate_setting.GetComponent<UICheckbox>().isChecked = false;
                     PlayerPrefs.SetInt("Vibrate", 0);
                 }
@@ -67,12 +69,11 @@ public class Setting : MonoBehaviour
 
             PlayerPrefs.Save();
 
-            // These run after the branches above, so the vibrate checkbox always ends up checked
-            // and the friend checkbox unchecked on first login, whatever was stored.
+            // The checkboxes show the values just stored.
             Music_setting.GetComponent<UISlider>().sliderValue = 0.5f;
             Sound_setting.GetComponent<UISlider>().sliderValue = 0.5f;
-            Friend_setting.GetComponent<UICheckbox>().isChecked = false;
-            Vibrate_setting.GetComponent<UICheckbox>().isChecked = true;
+            Friend_setting.GetComponent<UICheckbox>().isChecked = Singleton<Avatar>.instance().CloseUnKnownFriend == 1;
+            Vibrate_setting.GetComponent<UICheckbox>().isChecked = PlayerPrefs.GetInt("Vibrate") == 1;
         }
         else
         {

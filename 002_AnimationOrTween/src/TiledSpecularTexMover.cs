@@ -118,7 +118,9 @@ public class TiledSpecularTexMover : MonoBehaviour
 
 		float alpha = t / duration;
 
-		if(loopCount < 1 && alpha > loopCount)
+		// Restart has already counted this pass off, so loopCount + 1 is what is left of the run:
+		// a fraction of a pass stops the last one part way.
+		if(loopCount < 0 && alpha > loopCount + 1)
 			return;
 
 		Vector2 controlUV = Vector2.Lerp(startPositionUV, endPositionUV, alpha);
