@@ -126,6 +126,11 @@ public class FriendTests : IDisposable
 		from = Host.Log.Count;
 		Game.Run("click Button_AskPower_1");
 		Assert.True(Game.Logged("its collider is disabled", from));
+
+		// seven friends, one gift and then two: the gifts are asked again
+		lock (Game.Server.Game) me.PowerFrom.Add(friends[2].AccNum);
+		Game.Run("click ImageButton_AskPower");
+		Game.Until(() => Me.MailBox_ReceiveFriendPowerList.Count == 2, 10);
 	}
 
 	[Fact]
@@ -314,6 +319,28 @@ public class FriendTests : IDisposable
 	}
 
 	[Fact]
+	public void GiveListGrowsIntoItsEmptyRowsAndEmptiesThem()
+	{
+		Player me = NewPlayer("grow", 0);
+		Player[] friends = new Player[4];
+		for (int i = 0; i < 3; i++) friends[i] = Friend(me, "grow" + i, 0);
+		EnterLobby("grow", false);
+		OpenFriendsPage();
+		Assert.Equal(3, RowsShown("Label_AskPower_FriendName_"));
+
+		// an hour on: four friends fill a row left empty, then none hide them all
+		friends[3] = Friend(me, "grow3", 0);
+		PlayerPrefs.SetString("GetCanGiveFDsPowerData_Time", DateTime.Now.AddHours(-1).ToString("yyMMddHH"));
+		PressFriendsAgain();
+		Assert.Contains("Label_AskPower_FriendName_3: GROW3", Show());
+		Assert.Equal(4, RowsShown("Label_AskPower_FriendName_"));
+		lock (Game.Server.Game) foreach (Player f in friends) Game.Server.Game.Unfriend(me, f);
+		PlayerPrefs.SetString("GetCanGiveFDsPowerData_Time", DateTime.Now.AddHours(-1).ToString("yyMMddHH"));
+		PressFriendsAgain();
+		Assert.Equal(0, RowsShown("Label_AskPower_FriendName_"));
+	}
+
+	[Fact]
 	public void RandomPlayersAreAskedOnceADay()
 	{
 		Player me = NewPlayer("day", 0);
@@ -363,6 +390,30 @@ public class FriendTests : IDisposable
 		Game.Run("click FriendSystem_PageUp");
 		Assert.Equal(1, Me.SystemFriendsButtonPages);
 		Assert.Contains("WRAP6", Show());
+	}
+
+	[Fact]
+	public void SystemFriendsShowOnePageOfThree()
+	{
+		Player me = NewPlayer("three", 0);
+		for (int i = 0; i < 7; i++) Friend(me, "three" + i, 0);
+		lock (Game.Server.Game)
+			for (int i = 0; i < 2; i++) me.Pending.Add(NewPlayer("threep" + i, 0).AccNum);
+		EnterLobby("three", false);
+		OpenFriendsPage();
+		// two requests, five random players and seven friends
+		Game.Run("click ImageButton_TmpFriends");
+		Game.Until(() => Flags.errorFlag == 20000 && Me.MyTmpFriends.Count == 7, 15);
+		Game.Run("click FriendSystem_PageDown");
+		Assert.Equal(6, RowsShown("Label_FriendName_"));
+		// the page is kept when the list is built again
+		Game.Run("click Button_BackForward", "click ImageButton_TmpFriends");
+		Game.Until(() => Flags.errorFlag == 20000, 15);
+		Assert.Equal(6, RowsShown("Label_FriendName_"));
+		Game.Run("click FriendSystem_PageUp", "click FriendSystem_PageUp");
+		Assert.Equal(2, Me.SystemFriendsButtonPages);
+		Game.Run("click FriendSystem_PageUp");
+		Assert.Equal(6, RowsShown("Label_FriendName_"));
 	}
 
 	[Fact]

@@ -101,9 +101,9 @@ public class AskFriendsPowerButton : MonoBehaviour
 			{
 				AskPowerBtn.GetButtonID(count, Singleton<Avatar>.instance().MailBox_AskFriendsPowerList[count]["FBID"].ToString() );//給getButtonId用的
 			}
-			// This read is not guarded by count < AskFriendsPowerCount like the ones above, so the
-			// caller must only pass rows that exist in the list.
-			if(Singleton<Avatar>.instance().MailBox_AskFriendsPowerList[count]["CanSend"].ToString()== "0")
+			// Guarded by count < AskFriendsPowerCount like the reads above, as the caller names the
+			// rows past the list too.
+			if(count < AskFriendsPowerCount && Singleton<Avatar>.instance().MailBox_AskFriendsPowerList[count]["CanSend"].ToString()== "0")
 			{
 				BoxCollider boxCollider = Button_AskPower.GetComponent<BoxCollider>();
 				boxCollider.enabled = false;

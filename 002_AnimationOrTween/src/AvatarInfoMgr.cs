@@ -1657,17 +1657,24 @@ public class AvatarInfoMgr : MonoBehaviour
             GameObject Button_AskPower = GameObject.Find("Button_AskPower_" + Singleton<Avatar>.instance().intActiveWithFriendIndex.ToString());
             if (Button_AskPower == null)
                 print("################################################# iamflag_ClientSendRankFriendPower_DeleteNum : NO iamflag_ClientSendRankFriendPower_DeleteNum");
-            BoxCollider Button_AskPower_Collider = Button_AskPower.GetComponent<BoxCollider>();
-            Button_AskPower_Collider.enabled = false;
+            else
+            {
+                BoxCollider Button_AskPower_Collider = Button_AskPower.GetComponent<BoxCollider>();
+                Button_AskPower_Collider.enabled = false;
+            }
             GameObject Button_AskPower_Arrow = GameObject.Find("Button_AskPower_Arrow_" + Singleton<Avatar>.instance().intActiveWithFriendIndex.ToString());
             if (Button_AskPower_Arrow == null)
                 print("################################################# CreateFriendsButtonMgr : NO Button_AskPower_Arrow");
-            Button_AskPower_Arrow.SetActive(false);
+            else
+                Button_AskPower_Arrow.SetActive(false);
             GameObject Button_AskPower_Background = GameObject.Find("Button_AskPower_Background_" + Singleton<Avatar>.instance().intActiveWithFriendIndex.ToString());
             if (Button_AskPower_Background == null)
                 print("################################################# CreateFriendsButtonMgr : NO Button_AskPower_Background");
-            UISlicedSprite Button_AskPower_BackgroundTmp = Button_AskPower_Background.GetComponent<UISlicedSprite>();
-            Button_AskPower_BackgroundTmp.spriteName = "UI_Button_28";
+            else
+            {
+                UISlicedSprite Button_AskPower_BackgroundTmp = Button_AskPower_Background.GetComponent<UISlicedSprite>();
+                Button_AskPower_BackgroundTmp.spriteName = "UI_Button_28";
+            }
 
             // The list index is page times page size plus on-page index. With page 2, five buttons
             // per page and index 3, this gives item 13. Its CanSend is set to 0 and the hourly
@@ -1735,17 +1742,24 @@ public class AvatarInfoMgr : MonoBehaviour
             GameObject Button_AskPower = GameObject.Find("Button_SendPower_" + iamflag_ClientSendRankFriendPower_DeleteNum);
             if (Button_AskPower == null)
                 print("################################################# iamflag_ClientSendRankFriendPower_DeleteNum : NO iamflag_ClientSendRankFriendPower_DeleteNum");
-            BoxCollider Button_AskPower_Collider = Button_AskPower.GetComponent<BoxCollider>();
-            Button_AskPower_Collider.enabled = false;
+            else
+            {
+                BoxCollider Button_AskPower_Collider = Button_AskPower.GetComponent<BoxCollider>();
+                Button_AskPower_Collider.enabled = false;
+            }
             GameObject Button_AskPower_Arrow = GameObject.Find("Button_SendPower_Arrow_" + iamflag_ClientSendRankFriendPower_DeleteNum);
             if (Button_AskPower_Arrow == null)
                 print("################################################# CreateFriendsButtonMgr : NO Button_SendPower_Arrow");
-            Button_AskPower_Arrow.SetActive(false);
+            else
+                Button_AskPower_Arrow.SetActive(false);
             GameObject Button_AskPower_Background = GameObject.Find("Button_SendPower_Background_" + iamflag_ClientSendRankFriendPower_DeleteNum);
             if (Button_AskPower_Background == null)
                 print("################################################# CreateFriendsButtonMgr : NO Button_SendPower_Background");
-            UISlicedSprite Button_AskPower_BackgroundTmp = Button_AskPower_Background.GetComponent<UISlicedSprite>();
-            Button_AskPower_BackgroundTmp.spriteName = "UI_Button_28";
+            else
+            {
+                UISlicedSprite Button_AskPower_BackgroundTmp = Button_AskPower_Background.GetComponent<UISlicedSprite>();
+                Button_AskPower_BackgroundTmp.spriteName = "UI_Button_28";
+            }
 
             iamflag_ClientSendRankFriendPower_DeleteNum = string.Empty;
         }

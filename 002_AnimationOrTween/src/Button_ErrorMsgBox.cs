@@ -100,23 +100,28 @@ public class Button_ErrorMsgBox : MonoBehaviour {
 				PlayerPrefs.SetString("GetInviteFBFriendsData", inviteFBFriendsData);
 				PlayerPrefs.Save();
 			    // The button and its background are found by name with the same
-			    // intCountOfInviteFBFriendsID suffix; the print only logs a missing object, and
-			    // the next line still calls GetComponent on it.
+			    // intCountOfInviteFBFriendsID suffix; a missing object is only logged and skipped.
 			    GameObject Button_inviteFB_n = GameObject.Find("Button_inviteFB_"+Singleton<Avatar>.instance().intCountOfInviteFBFriendsID.ToString());
 			    if (Button_inviteFB_n==null)
 			    {
 			      print("################################################# CreateFriendsButtonMgr : NO Button_inviteFB");
 			    }
+			    else
+			    {
 			    BoxCollider collider = Button_inviteFB_n.GetComponent<BoxCollider>();
 			    collider.enabled = false;
+			    }
 				
 				GameObject Button_inviteFB_Background_n = GameObject.Find("Button_inviteFB_Background_"+Singleton<Avatar>.instance().intCountOfInviteFBFriendsID.ToString());
 			    if (Button_inviteFB_Background_n==null)
 			    {
 			      print("################################################# CreateFriendsButtonMgr : NO Button_inviteFB_Background");
 			    }
+			    else
+			    {
 			    UISlicedSprite mySprite = Button_inviteFB_Background_n.GetComponent<UISlicedSprite>();
 			    mySprite.spriteName = "UI_Button_33";
+			    }
 				
 			} else if (Singleton<ErrorFlagSingleton>.instance().errorClickFlag==70) 
 			{

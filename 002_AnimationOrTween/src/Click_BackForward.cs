@@ -61,14 +61,21 @@ public class Click_BackForward : MonoBehaviour
 		// "5".
 		if(Singleton<Avatar>.instance().MailBox_SendDataList.Count+Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList.Count >0)
 		{			
-			// This branch does not null-check the badge objects, unlike the else branch.
-			UI_Button_22.SetActive(true);
-			Label_MailNumberCounter.SetActive(true);	
-			UI_Button_22Dark.SetActive(true);
-			UI_Button_22Light.SetActive(true);
+			// A missing badge part is skipped, as in the else branch.
+			if(UI_Button_22!=null)
+				UI_Button_22.SetActive(true);
+			if(Label_MailNumberCounter!=null)
+				Label_MailNumberCounter.SetActive(true);	
+			if(UI_Button_22Dark!=null)
+				UI_Button_22Dark.SetActive(true);
+			if(UI_Button_22Light!=null)
+				UI_Button_22Light.SetActive(true);
 			
+			if(Label_MailNumberCounter!=null)
+			{
 			UILabel Mail_Num = Label_MailNumberCounter.GetComponent<UILabel>();
 			Mail_Num.text = (Singleton<Avatar>.instance().MailBox_SendDataList.Count+Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList.Count).ToString();			
+			}
 		}	
 		else
 		{

@@ -19,9 +19,8 @@ public class Click_ImageButton_AskPower : MonoBehaviour
 		Panel_Friend_MC.Set_Panel_FriendSystem(false);
 		Panel_Friend_MC.Set_Panel_CheckMail(true);
 		Panel_Friend_MC.Set_Panel_InviteFriends(false);
-		// Drops as many entries from the receive list as there are in the ask list, counted from
-		// the start; RemoveRange throws if the receive list is shorter.
-		Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList.RemoveRange(0, Singleton<Avatar>.instance().MailBox_AskFriendsPowerList.Count);
+		// Drops every entry of the receive list, which the reply below fills again.
+		Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList.RemoveRange(0, Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList.Count);
 			
 		GameObject AvatarHandle = GameObject.Find("AvatarInfo_DDO");
 		AvatarInfoMgr AvatarInfo_MGR = AvatarHandle.GetComponent<AvatarInfoMgr>();

@@ -23,10 +23,14 @@ public class CreateAskFriendsPowerButtonMgr : MonoBehaviour
 	{
 		int AskFriendsPowerCount = Singleton<Avatar>.instance().MailBox_AskFriendsPowerList.Count;
 		
-		// With no requests only the placeholder is shown; an existing one is just moved back into
-		// place.
+		// With no requests only the placeholder is shown, rows built earlier are hidden; an existing
+		// placeholder is just moved back into place.
 		if (  AskFriendsPowerCount <= 0 )
 		{
+			for (int i = 0 ; i < Button_itemsList.Count; i++)
+			{
+				Button_itemsList[i].SetActive(false);
+			}
 			GameObject MailBox_view = GameObject.Find("MailBox_view");
 			GameObject NoAskFriendsPowerButtons = GameObject.Find("NoAskFriendsPowerButtons");
 			if(NoAskFriendsPowerButtons==null)
@@ -77,6 +81,8 @@ public class CreateAskFriendsPowerButtonMgr : MonoBehaviour
 					}
 					else
 					{
+						// A row past the list is named too, so a later refill finds its children.
+						obj.GetComponent<AskFriendsPowerButton>().GiveAskFriendsPowerButtonInfo(n,0);
 						obj.SetActive(false);
 					}
 				}

@@ -27,7 +27,7 @@ public void OnClickFrontPage()
 
 /// <summary>
 /// Buttons are deactivated before Destroy because Destroy only takes effect at the end of the
-/// frame. The list keeps its destroyed entries.
+/// frame. The list is emptied of them.
 /// </summary>
 public void DestroyAllReceiveFriendPoweBtn()
 {
@@ -35,6 +35,7 @@ public void DestroyAllReceiveFriendPoweBtn()
 		MailBoxButton_itemsList[i].SetActive(false);
 		Object.Destroy(MailBoxButton_itemsList[i]);
 	}
+	MailBoxButton_itemsList.Clear();
 }
 
 public void CreateMail()

@@ -76,7 +76,8 @@ public class FaceLoader : MonoBehaviour {
 		{
 			if (www.error == null)
 		    {
-		    	if(TextureRecordDict.Count >= TextureLimit)
+		    	// Only a url not yet cached makes room.
+		    	if(TextureRecordDict.Count >= TextureLimit && !TextureRecordDict.ContainsKey(url))
 		    	{
 		    		uint min = uint.MaxValue;
 		    		string minKey = "NotFound";
