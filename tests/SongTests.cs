@@ -17,7 +17,9 @@ public class SongTests : IDisposable
 	}
 
 	// Enters sc004 from the lobby: the first section, the song row, then the start panel's start button.
-	static Dictionary<string, object> EnterSong(int pick)
+	static Dictionary<string, object> EnterSong(int pick) { return EnterSong(pick, null); }
+
+	static Dictionary<string, object> EnterSong(int pick, Action beforeStart)
 	{
 		Game.Init();
 		Game.Server.FindPlayer("player").Power = 10;
@@ -26,6 +28,7 @@ public class SongTests : IDisposable
 		Game.Until(() => Game.Obj("Button_RandomSong_" + pick) != null, 10);
 		Game.Run("wait 0.6", "click Button_RandomSong_" + pick, "wait 0.8");
 		Dictionary<string, object> song = new Dictionary<string, object>(Me.NowPlayingStage_InfoDict);
+		if (beforeStart != null) beforeStart();
 		Game.Run("click ImageButton_Start");
 		Game.Until(() => Application.loadedLevelName == "sc004", 10);
 		return song;
@@ -321,5 +324,111 @@ public class SongTests : IDisposable
 		Assert.Equal("UI_Object_50", Game.Obj("TouchBtn2_Icon").GetComponent<UISprite>().spriteName);
 		Assert.Equal("UI_Object_46", Game.Obj("TouchBtn6_Icon").GetComponent<UISprite>().spriteName);
 		Assert.Equal("UI_Object_48", Game.Obj("TouchBtn8_Icon").GetComponent<UISprite>().spriteName);
+	}
+
+	const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+	// Chart speeds and formula tables are written with dot decimals and read the same under a comma culture.
+	[Fact]
+	public void DotDecimalsReadTheSameUnderACommaCulture()
+	{
+		System.Globalization.CultureInfo was = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try {
+			MainCtrl main = LoadedSong();
+			Assert.Equal(0.01f, (float)typeof(MainCtrl).GetField("ComboCoefficient", Private).GetValue(main));
+			TextAsset chart = new TextAsset();
+			typeof(TextAsset).GetField("data", Private).SetValue(chart, System.Text.Encoding.UTF8.GetBytes("[[\"1\",\"5000\",\"5|0\",\"5|0\",\"5|0\",\"1\",\"1.5\",\"0\",\"0.25\",\"0\"]]"));
+			LoadHitPoint.Load_Point.CacheAssetBundle_Point(chart);
+			Assert.Equal(1.5f, LoadHitPoint.Load_Point.PointDict[0]["BG_Speed"]);
+			Assert.Equal(0.25f, LoadHitPoint.Load_Point.PointDict[0]["BGZoom_Speed"]);
+		} finally {
+			System.Threading.Thread.CurrentThread.CurrentCulture = was;
+		}
+	}
+
+	static void Open(MainCtrl main, string notes)
+	{
+		typeof(MainCtrl).GetMethod("ProcessEffectPoint", Private).Invoke(main, new object[] { notes, "1", 0f, 0, 0f, 0 });
+	}
+
+	static void Touch(TouchPhase phase, float x, float y)
+	{
+		System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+		object frame = typeof(Input).GetMethod("TouchFrame", bf).Invoke(null, new object[] { phase, new Vector2(x, y), Vector2.zero });
+		typeof(Input).GetMethod("Queue", bf).Invoke(null, new object[] { frame });
+	}
+
+	// A swipe scores the pending note of its direction that is due first, whatever notes went before; a type
+	// outside the keypad (5) is an unrotated right swipe; a finger the system cancels can swipe again.
+	[Fact]
+	public void SwipesScoreTheNoteDueFirstAndACancelledTouchSwipesAgain()
+	{
+		MainCtrl main = LoadedSong();
+		Dictionary<GameObject, List<object>> pending = (Dictionary<GameObject, List<object>>)typeof(SwipeHit).GetField("IconHitTypeDict", Private).GetValue(main.GetComponent<SwipeHit>());
+		Open(main, "1|2;2|8");
+		Game.Run("wait 0.1", "swipe 320 700 320 480", "wait 0.4");
+		Open(main, "3|8");
+		Game.Run("swipe 320 480 320 700", "wait 0.4");
+		Assert.Equal("TouchBtn2_Icon", Assert.Single(pending.Keys).name);
+		Open(main, "4|5");
+		Assert.Equal(Quaternion.identity, Game.Obj("SwipeType(Clone)").transform.localRotation);
+		int swipes = 0;
+		SwipeCompleteCallback count = delegate(TouchDirection d, Vector3 from, Vector3 to) { swipes++; };
+		DeviceInputMgr.SetSwipeCompleteCallback(count);
+		Touch(TouchPhase.Began, 320, 480);
+		Touch(TouchPhase.Moved, 320, 700);
+		Touch(TouchPhase.Canceled, 320, 700);
+		Game.Run("wait 0.2", "swipe 320 480 320 700", "wait 0.4");
+		DeviceInputMgr.RemoveSwipeCompleteCallback(count);
+		Assert.Equal(2, swipes);
+	}
+
+	// A lane effect hit again before it closes stays its full time from the new hit; a first loss of HP plays
+	// no rise effect.
+	[Fact]
+	public void ARetriggeredEffectStaysItsTimeAndALossPlaysNoRise()
+	{
+		MainCtrl main = LoadedSong();
+		main.setMissCount();
+		Assert.False(Game.Shown("Sprite_UI_Object_39"));
+		GameObject red = (GameObject)((Dictionary<string, List<object>>)typeof(EffectMgr).GetField("EffectDict", Private).GetValue(EffectMgr.Effect))["Red3"][0];
+		EffectMgr.Effect.CreateRedEffect(3);
+		Game.Run("wait 0.3");
+		EffectMgr.Effect.CreateRedEffect(3);
+		Game.Run("wait 0.2");
+		Assert.True(red.activeSelf);
+		Game.Run("wait 0.3");
+		Assert.False(red.activeSelf);
+	}
+
+	// The first download host down: every download comes from the second. A song whose bundle no host has
+	// shows the error, and its retry shows it again.
+	[Fact]
+	public void DownloadsFallBackToTheSecondHostAndAFailedSongRetries()
+	{
+		int from = Host.Log.Count;
+		EnterSong(0, delegate { WebServices.Instance.DLUrl[0] = "http://127.0.0.1:1/"; });
+		Game.Until(() => !Game.Shown("UI_GameLoading"), 15);
+		EnterSong(0, delegate { Me.NowSongSerialNum = 99; });
+		Game.Until(() => Game.Shown("MessageBox"), 15);
+		Game.Run("click Button_OK");
+		Singleton<ErrorFlagSingleton>.instance().errorClickFlag = 0;
+		Game.Until(() => Singleton<ErrorFlagSingleton>.instance().errorClickFlag == 940, 15);
+		Assert.DoesNotContain(Host.Log.GetRange(from, Host.Log.Count - from), l => l.StartsWith("Exception"));
+		Singleton<ErrorFlagSingleton>.instance().errorFlag = 20000;
+		Game.Run("wait 0.1");
+	}
+
+	// A retry after the sound download failed downloads it again.
+	[Fact]
+	public void AFailedSoundDownloadRetries()
+	{
+		Game.EnterLobby("player");
+		LoadSoundAsset.SoundFile = new WWW("http://127.0.0.1:1/Sound.assetBundle");
+		Game.Until(() => LoadSoundAsset.SoundFile.isDone, 10);
+		GameObject.Find("LoadSoundAssetMgr").GetComponent<LoadSoundAsset>().Retry();
+		Game.Until(() => LoadSoundAsset.SoundFile.isDone, 10);
+		Assert.NotNull(LoadSoundAsset.SoundAssetBundle("17_Lobby_bg"));
 	}
 }

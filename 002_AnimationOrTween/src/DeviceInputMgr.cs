@@ -148,7 +148,7 @@ public class DeviceInputMgr : MonoBehaviour
                 }
             
                 // A finger completes at most one swipe until it lifts; the flag is cleared on
-                // Ended.
+                // Ended or Canceled.
                 if (!touchInfoArray[touch.fingerId].swipeComplete)
                 { 
                     // Diagonals need both axes past their lengths; otherwise the larger horizontal
@@ -193,7 +193,7 @@ public class DeviceInputMgr : MonoBehaviour
                     }
                 }
 
-                if (touch.phase == TouchPhase.Ended)
+                if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                 {
                     TriggerSwipeFinish(touch.position);
                     touchInfoArray[touch.fingerId].swipeComplete = false;

@@ -16,6 +16,7 @@ public class EffectMgr : MonoBehaviour {
     public GameObject Blue_Start, Blue_End, Green_Start, Green_End ,Red, Yellow;
     public bool EffectLoaded = false;
     private Dictionary<string, List<object>> EffectDict = new Dictionary<string, List<object>>();
+    private Dictionary<GameObject, int> CloseCount = new Dictionary<GameObject, int>();
     private string Platform = "Android";
     private int CreateID;
 
@@ -104,13 +105,16 @@ public class EffectMgr : MonoBehaviour {
     }
 
     /// <summary>
-    /// If the same effect is retriggered before this fires, the earlier coroutine still hides it
-    /// early.
+    /// If the same effect is retriggered before this fires, only the latest call hides it.
     /// </summary>
     IEnumerator CloseEffect(GameObject Effect, float time)
     {
+        int Count;
+        CloseCount.TryGetValue(Effect, out Count);
+        CloseCount[Effect] = ++Count;
         yield return new WaitForSeconds(time);
-        Effect.SetActive(false);
+        if (CloseCount[Effect] == Count)
+            Effect.SetActive(false);
     }
 
     public void CreateRedEffect(int TouchBtn)

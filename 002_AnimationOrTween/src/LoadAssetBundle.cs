@@ -120,7 +120,8 @@ public class LoadAssetBundle : MonoBehaviour {
         //If error,try to link old version(IP Address)
         else
         {
-            VersionText = new WWW(WebServices.Instance.DLUrl[0] + "Ver.txt");
+            VersionText.Dispose();
+            VersionText = new WWW(Outside_IPstring + "Ver.txt");
             yield return VersionText;
             if (VersionText.error == null)
             {
@@ -161,6 +162,7 @@ public class LoadAssetBundle : MonoBehaviour {
         else
         {
             //創造另外一個WWW物件去抓取外部IP資料
+            AssetFile.Dispose();
             AssetFile = WWW.LoadFromCacheOrDownload(Outside_IPstring + Platform + "/Song/cw" + Avatar.instance().NowSongSerialNum + ".assetbundle", Convert.ToInt32(Avatar.instance().NowPlayingStage_InfoDict["AlbumVersion"]));
             yield return AssetFile;
             //若沒有錯誤，則直接載入音樂與圖片
@@ -213,6 +215,7 @@ public class LoadAssetBundle : MonoBehaviour {
         //若錯誤改從IP資訊中取得
         else
         {
+            EffectBundle.Dispose();
 			EffectBundle = WWW.LoadFromCacheOrDownload(Outside_IPstring + Platform + "/Effect/Effect.assetbundle", 1);
 
             yield return EffectBundle;
@@ -249,10 +252,13 @@ public class LoadAssetBundle : MonoBehaviour {
             LoadHitPoint.Load_Point.CacheAssetBundle_Point(PointScore.assetBundle.Load("Json_cw" + Avatar.instance().NowSongSerialNum) as TextAsset);
             
             PointScore.assetBundle.Unload(false);
+            PointScore.Dispose();
+            PointScore = null;
             SongPoint = true;
         }
         else
         {
+            PointScore.Dispose();
 			PointScore = WWW.LoadFromCacheOrDownload(Outside_IPstring + Platform + "/Point/Json_cw" + Avatar.instance().NowSongSerialNum + ".assetbundle", Convert.ToInt32(Avatar.instance().NowPlayingStage_InfoDict["PointVersion"]));
 
             yield return PointScore;
@@ -298,6 +304,7 @@ public class LoadAssetBundle : MonoBehaviour {
         else
         {
 			//創造另外一個WWW物件去抓取外部IP資料
+            FormulaAsset.Dispose();
 			FormulaAsset = WWW.LoadFromCacheOrDownload(Outside_IPstring + Platform + "/Formula/Json_Formula.assetbundle", (FormulaVar));
 
             yield return FormulaAsset;
@@ -339,6 +346,7 @@ public class LoadAssetBundle : MonoBehaviour {
         }
         else
         {
+            PathAsset.Dispose();
             PathAsset = WWW.LoadFromCacheOrDownload(Outside_IPstring + Platform + "/Point/Json_path.assetbundle", (PathVar));
             yield return PathAsset;
             if (PathAsset.error == null)
@@ -490,7 +498,8 @@ public class LoadAssetBundle : MonoBehaviour {
         {
             if (AssetFile != null)
             {
-                AssetFile.assetBundle.Unload(false);
+                if (AssetFile.assetBundle != null)
+                    AssetFile.assetBundle.Unload(false);
                 AssetFile.Dispose();
                 AssetFile = null;
                 Resources.UnloadUnusedAssets();
@@ -523,7 +532,8 @@ public class LoadAssetBundle : MonoBehaviour {
         {
             if (EffectBundle != null)
             {
-                EffectBundle.assetBundle.Unload(false);
+                if (EffectBundle.assetBundle != null)
+                    EffectBundle.assetBundle.Unload(false);
                 EffectBundle.Dispose();
                 EffectBundle = null;
                 Resources.UnloadUnusedAssets();
@@ -561,7 +571,8 @@ public class LoadAssetBundle : MonoBehaviour {
         {
             if (PointScore != null)
             {
-                PointScore.assetBundle.Unload(false);
+                if (PointScore.assetBundle != null)
+                    PointScore.assetBundle.Unload(false);
                 PointScore.Dispose();
                 PointScore = null;
                 Resources.UnloadUnusedAssets();
@@ -590,7 +601,8 @@ public class LoadAssetBundle : MonoBehaviour {
         {
             if (FormulaAsset != null)
             {
-                FormulaAsset.assetBundle.Unload(false);
+                if (FormulaAsset.assetBundle != null)
+                    FormulaAsset.assetBundle.Unload(false);
                 FormulaAsset.Dispose();
                 FormulaAsset = null;
                 Resources.UnloadUnusedAssets();
@@ -624,7 +636,8 @@ public class LoadAssetBundle : MonoBehaviour {
         {
             if (PathAsset != null)
             {
-                PathAsset.assetBundle.Unload(false);
+                if (PathAsset.assetBundle != null)
+                    PathAsset.assetBundle.Unload(false);
                 PathAsset.Dispose();
                 PathAsset = null;
                 Resources.UnloadUnusedAssets();
@@ -639,6 +652,7 @@ public class LoadAssetBundle : MonoBehaviour {
                 PathLoaded = true;
                 PathAsset.assetBundle.Unload(false);
                 PathAsset.Dispose();
+                PathAsset = null;
                 Resources.UnloadUnusedAssets();
                 GC.Collect();
             }
@@ -698,10 +712,14 @@ public class LoadAssetBundle : MonoBehaviour {
     //Destroy for garbige
     public void UnloadAllBundle()
     {
-        AssetFile.assetBundle.Unload(true);
-        PointScore.assetBundle.Unload(true);
-        PathAsset.assetBundle.Unload(true);
-        EffectBundle.assetBundle.Unload(true);
+        if (AssetFile != null)
+            AssetFile.assetBundle.Unload(true);
+        if (PointScore != null)
+            PointScore.assetBundle.Unload(true);
+        if (PathAsset != null)
+            PathAsset.assetBundle.Unload(true);
+        if (EffectBundle != null)
+            EffectBundle.assetBundle.Unload(true);
         Resources.UnloadUnusedAssets();
         System.GC.Collect();
     }

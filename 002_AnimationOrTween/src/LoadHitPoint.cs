@@ -31,15 +31,16 @@ public class LoadHitPoint : MonoBehaviour {
 
                 string Index = (obj[0] as string);
                 // Number fields are read as strings; a null string gives 0 with Convert.ToInt32,
-                // but float.Parse throws on null and uses the device culture.
+                // but float.Parse throws on null. Speeds are read with dot decimals whatever the
+                // device culture.
                 int PointTime = Convert.ToInt32(obj[1] as string);
                 string EasyPoint = (obj[2] as string);
                 string NormalPoint = (obj[3] as string);
                 string HardPoint = (obj[4] as string);
                 string BackGroundMove = (obj[5] as string);
-                float BG_Speed = float.Parse(obj[6] as string);
+                float BG_Speed = float.Parse(obj[6] as string, System.Globalization.CultureInfo.InvariantCulture);
                 int BackGroundZoom = Convert.ToInt32(obj[7] as string);
-                float BGZoom_Speed  = float.Parse(obj[8] as string);
+                float BGZoom_Speed  = float.Parse(obj[8] as string, System.Globalization.CultureInfo.InvariantCulture);
                 int PointInLocation = Convert.ToInt32(obj[9] as string);
 
                 MusicPointObj["Index"] = Index;

@@ -103,6 +103,7 @@ public class LoadSoundAsset : MonoBehaviour {
         }
         else
         {
+            SoundFile.Dispose();
             SoundFile = WWW.LoadFromCacheOrDownload(Outside_IPstring + Platform + "/Sound/Sound.assetBundle",100);
             yield return SoundFile;
             if (SoundFile.error == null)
@@ -143,7 +144,8 @@ public class LoadSoundAsset : MonoBehaviour {
         
         if (SoundFile != null)
         {
-            SoundFile.assetBundle.Unload(false);
+            if (SoundFile.assetBundle != null)
+                SoundFile.assetBundle.Unload(false);
             SoundFile.Dispose();
         }
 

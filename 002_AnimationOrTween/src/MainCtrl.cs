@@ -222,6 +222,7 @@ public class MainCtrl : MonoBehaviour
 		// maximum HP at 4 and BPM tolerance at 5.
 		ComboCoefficient = OtherTableList [0] [0];
 		HP = OtherTableList [0] [3];
+		Last_HP = HP;
 		HP_MAX = OtherTableList [0] [4];
 		BPM_Accurate = OtherTableList [0] [5];
 
@@ -997,50 +998,50 @@ public class MainCtrl : MonoBehaviour
 			{
 				case "Json_Arrow":
 					List<float> ArrowList = new List<float>();
-					ArrowList.Add(float.Parse(obj[0] as string));
-					ArrowList.Add(float.Parse(obj[1] as string));
-					ArrowList.Add(float.Parse(obj[2] as string));
-					ArrowList.Add(float.Parse(obj[3] as string));
-					ArrowList.Add(float.Parse(obj[4] as string));
+					ArrowList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
+					ArrowList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
+					ArrowList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
+					ArrowList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
+					ArrowList.Add(float.Parse(obj[4] as string, System.Globalization.CultureInfo.InvariantCulture));
 					EasyData.Add(ArrowList);
 				break;
 				case "Json_Judgement":
 					List<float> SideList = new List<float>();
-					SideList.Add(float.Parse(obj[0] as string));
-					SideList.Add(float.Parse(obj[1] as string));
-					SideList.Add(float.Parse(obj[2] as string));
-					SideList.Add(float.Parse(obj[3] as string));
-					SideList.Add(float.Parse(obj[4] as string));
+					SideList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
+					SideList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
+					SideList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
+					SideList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
+					SideList.Add(float.Parse(obj[4] as string, System.Globalization.CultureInfo.InvariantCulture));
 					EasyData.Add(SideList);
 				break;
 				case "Json_Blood":
 					List<float> BloodList = new List<float>();
-					BloodList.Add(float.Parse(obj[0] as string));
-					BloodList.Add(float.Parse(obj[1] as string));
-					BloodList.Add(float.Parse(obj[2] as string));
-					BloodList.Add(float.Parse(obj[3] as string));
+					BloodList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
+					BloodList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
+					BloodList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
+					BloodList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
 					EasyData.Add(BloodList);
 				break;
 				case "Json_OtherTable":
 					List<float> OtherList = new List<float>();
-					OtherList.Add(float.Parse(obj[0] as string));
-					OtherList.Add(float.Parse(obj[1] as string));
-					OtherList.Add(float.Parse(obj[2] as string));
-					OtherList.Add(float.Parse(obj[3] as string));
-					OtherList.Add(float.Parse(obj[4] as string));
-					OtherList.Add(float.Parse(obj[5] as string));
+					OtherList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
+					OtherList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
+					OtherList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
+					OtherList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
+					OtherList.Add(float.Parse(obj[4] as string, System.Globalization.CultureInfo.InvariantCulture));
+					OtherList.Add(float.Parse(obj[5] as string, System.Globalization.CultureInfo.InvariantCulture));
 					EasyData.Add(OtherList);
 				break;
 				case "Json_Complete":
 					List<float> CompleteList = new List<float>();
-					CompleteList.Add(float.Parse(obj[0] as string));
-					CompleteList.Add(float.Parse(obj[1] as string));
-					CompleteList.Add(float.Parse(obj[2] as string));
+					CompleteList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
+					CompleteList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
+					CompleteList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
 					EasyData.Add(CompleteList);
 				break;
 				case "Json_BPMTransform":
 				List<float> BPMTransformList = new List<float>();
-				BPMTransformList.Add(float.Parse(obj[0] as string));
+				BPMTransformList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
 				EasyData.Add(BPMTransformList);
 				break;
 					

@@ -35,7 +35,7 @@ public class SwipeHit : MonoBehaviour {
 		GameObject Ob = SwipeType.transform.FindChild("Sprite_UI_Object_34").gameObject;
 
 		// The slot order is fixed and read by index in SwipeDirection and HitIcon: 0 marker, 1-5
-		// direction and judgement icons, 6-7 extra directions, 8 effect index.
+		// direction and judgement icons, 6-7 extra directions, 8 effect index, 9 the time it is due.
 		List<object> MuilitItemList = new List<object>();
 		TouchDirection _Dir;
 		TouchDirection _Dir2 = TouchDirection.eNull;
@@ -91,7 +91,7 @@ public class SwipeHit : MonoBehaviour {
 			_Dir3 = TouchDirection.eUp;
 			break;
 		default:
-			SwipeType.transform.localRotation = new Quaternion(0,0,0,0);
+			SwipeType.transform.localRotation = Quaternion.identity;
 			EffectMgr.Effect.ChangeEffectRotation(BtnIndex,new Vector3(0,0,0));
 			_Dir = TouchDirection.eRight;
 			break;
@@ -105,6 +105,7 @@ public class SwipeHit : MonoBehaviour {
 		MuilitItemList.Add(_Dir2);
 		MuilitItemList.Add(_Dir3);
 		MuilitItemList.Add(BtnIndex);
+		MuilitItemList.Add(Time.time + EffectTime);
 
 
 		IconHitTypeDict[Icon] = MuilitItemList;
@@ -118,15 +119,21 @@ public class SwipeHit : MonoBehaviour {
 	void SwipeDirection(TouchDirection eDirection, Vector3 StartPosition, Vector3 EndPosition)
 	{
 
-		// Only the first matching note is scored per swipe. Breaking out right away also avoids
-		// iterating after HitIcon has removed that entry.
+		// Only the matching note due first is scored per swipe; the dictionary's order is not the
+		// notes' order once entries have been removed. It is scored after the loop, as HitIcon
+		// removes its entry.
+		KeyValuePair<GameObject, List<object>> First = new KeyValuePair<GameObject, List<object>>();
 		foreach(KeyValuePair<GameObject, List<object>> Icon in IconHitTypeDict)
 		{
-			if((TouchDirection)Icon.Value[1] == eDirection || (TouchDirection)Icon.Value[6] == eDirection || (TouchDirection)Icon.Value[7] == eDirection)
+			if(((TouchDirection)Icon.Value[1] == eDirection || (TouchDirection)Icon.Value[6] == eDirection || (TouchDirection)Icon.Value[7] == eDirection)
+			   && (First.Key == null || (float)Icon.Value[9] < (float)First.Value[9]))
 			{
-				ChackTouchRange(Icon.Key, (GameObject)Icon.Value[0], (GameObject)Icon.Value[2], (GameObject)Icon.Value[3], (GameObject)Icon.Value[4], (GameObject)Icon.Value[5]);
-				break;
+				First = Icon;
 			}
+		}
+		if (First.Key != null)
+		{
+			ChackTouchRange(First.Key, (GameObject)First.Value[0], (GameObject)First.Value[2], (GameObject)First.Value[3], (GameObject)First.Value[4], (GameObject)First.Value[5]);
 		}
 	}
 
