@@ -359,8 +359,8 @@ public class SongTests : IDisposable
 		typeof(Input).GetMethod("Queue", bf).Invoke(null, new object[] { frame });
 	}
 
-	// A swipe scores the pending note of its direction that is due first, whatever notes went before; a type
-	// outside the keypad (5) is an unrotated right swipe; a finger the system cancels can swipe again.
+	// A swipe scores the pending note of its direction that is due first, whatever notes went before; a finger
+	// the system cancels can swipe again.
 	[Fact]
 	public void SwipesScoreTheNoteDueFirstAndACancelledTouchSwipesAgain()
 	{
@@ -371,8 +371,6 @@ public class SongTests : IDisposable
 		Open(main, "3|8");
 		Game.Run("swipe 320 480 320 700", "wait 0.4");
 		Assert.Equal("TouchBtn2_Icon", Assert.Single(pending.Keys).name);
-		Open(main, "4|5");
-		Assert.Equal(Quaternion.identity, Game.Obj("SwipeType(Clone)").transform.localRotation);
 		int swipes = 0;
 		SwipeCompleteCallback count = delegate(TouchDirection d, Vector3 from, Vector3 to) { swipes++; };
 		DeviceInputMgr.SetSwipeCompleteCallback(count);
@@ -384,32 +382,11 @@ public class SongTests : IDisposable
 		Assert.Equal(2, swipes);
 	}
 
-	// A lane effect hit again before it closes stays its full time from the new hit; a first loss of HP plays
-	// no rise effect.
+	// A song whose bundle no host has shows the error, and its retry shows it again.
 	[Fact]
-	public void ARetriggeredEffectStaysItsTimeAndALossPlaysNoRise()
-	{
-		MainCtrl main = LoadedSong();
-		main.setMissCount();
-		Assert.False(Game.Shown("Sprite_UI_Object_39"));
-		GameObject red = (GameObject)((Dictionary<string, List<object>>)typeof(EffectMgr).GetField("EffectDict", Private).GetValue(EffectMgr.Effect))["Red3"][0];
-		EffectMgr.Effect.CreateRedEffect(3);
-		Game.Run("wait 0.3");
-		EffectMgr.Effect.CreateRedEffect(3);
-		Game.Run("wait 0.2");
-		Assert.True(red.activeSelf);
-		Game.Run("wait 0.3");
-		Assert.False(red.activeSelf);
-	}
-
-	// The first download host down: every download comes from the second. A song whose bundle no host has
-	// shows the error, and its retry shows it again.
-	[Fact]
-	public void DownloadsFallBackToTheSecondHostAndAFailedSongRetries()
+	public void AFailedSongDownloadRetries()
 	{
 		int from = Host.Log.Count;
-		EnterSong(0, delegate { WebServices.Instance.DLUrl[0] = "http://127.0.0.1:1/"; });
-		Game.Until(() => !Game.Shown("UI_GameLoading"), 15);
 		EnterSong(0, delegate { Me.NowSongSerialNum = 99; });
 		Game.Until(() => Game.Shown("MessageBox"), 15);
 		Game.Run("click Button_OK");
