@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -114,6 +116,62 @@ public class JobTests
 		Assert.Null(GameObject.Find("MessageBox"));
 		Game.Until(() => Game.Logged("Player", from) || Avatar.instance().name == "Player", 10);
 		Assert.Equal(0, Flags.errorClickFlag);
+		// the stamina is asked again with the profile, so the start goes on
+		Game.Until(() => Application.loadedLevelName == "sc003", 10);
+	}
+
+	[Fact]
+	public void TitleTapWhileTheServerIsDownIsRetriedIntoTheLobby()
+	{
+		Game.Boot("player");
+		Game.UntilTitleReady();
+		Game.Server.Stop();
+		try {
+			Game.Run("touch 320 480");
+			Game.Until(() => Flags.errorClickFlag == -1, 15);
+			Game.Run("wait 0.1");
+			// the wait message had hidden the close box; a retry shows it again
+			Assert.True(Game.Shown("Checkbox_X"));
+		} finally {
+			Game.Server.Start(Game.Server.Port);
+		}
+		Game.Run("click Button_OK");
+		Game.Until(() => Application.loadedLevelName == "sc003", 10);
+	}
+
+	[Fact]
+	public void FailedVersionRequestIsRetriedByTheBox()
+	{
+		Game.Boot("player");
+		Game.UntilTitleReady();
+		typeof(LoadMenu).GetField("iamflag_ClientGetAppleVersion", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+		Game.Server.Stop();
+		try {
+			WebServices.Instance.mGameService.CBGetAppleVersionAsyncEX(null);
+			Game.Until(() => Flags.errorClickFlag == -1, 15);
+		} finally {
+			Game.Server.Start(Game.Server.Port);
+		}
+		Game.Run("wait 0.1", "click Button_OK");
+		Game.Until(() => Game.LoadMenuFlag("iamflag_ClientGetAppleVersion") == 1, 10);
+	}
+
+	[Fact]
+	public void StaminaReplyBeforeTheProfileTakesTheProfilesRecoveryPeriod()
+	{
+		Game.Boot("player");
+		Game.UntilTitleReady();
+		lock (Game.Server.Game) Game.Server.Game.PowerRecoverSeconds = 600;
+		try {
+			WebServices.Instance.mGameService.CBGetAndUpdatePlayerPowerAsyncEX(Avatar.instance().strSessionKey, Avatar.instance().strOTP, null);
+			Game.Until(() => Game.LoadMenuFlag("iamflag_ClientGetAndUpdatePlayerPower") == 1, 10);
+			WebServices.Instance.mGameService.CBGetPlayerInfoAsyncEX(Avatar.instance().strSessionKey, Avatar.instance().strOTP, null);
+			Game.Until(() => Avatar.instance().POWER_RECOVER_TIME_LIMIT == 600, 10);
+			Assert.InRange((Convert.ToDateTime(Avatar.instance().RepairPowerOfHeartTime) - DateTime.Now).TotalSeconds, 590, 601);
+		} finally {
+			lock (Game.Server.Game) Game.Server.Game.PowerRecoverSeconds = 300;
+		}
+		Game.Until(() => Application.loadedLevelName == "sc003", 10);
 	}
 
 	[Fact]
@@ -148,6 +206,9 @@ public class JobTests
 		int from = Host.Log.Count;
 		Game.Run("touch 320 480");
 		Game.Until(() => Game.Logged("login result 1:0", from), 10);
+		// the retry did not add a second handler of the same login
+		Delegate[] handlers = ((Delegate)typeof(WebServices).GetField("LoginCompleted", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(WebServices.Instance)).GetInvocationList();
+		Assert.Equal(handlers.Length, handlers.Select(d => d.Target).Distinct().Count());
 	}
 
 	[Fact]

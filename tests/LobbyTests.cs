@@ -70,6 +70,17 @@ public class LobbyTests
 		Game.Run("focus on", "wait 0.1");
 		Assert.Equal("8/10", Game.Label("Label_Power"));
 		Assert.Matches("^0[23]:[0-5][0-9]$", Game.Label("Label_Time"));
+		// at a 10-minute interval, 12 minutes late gives 2 points and the next in 8 minutes (on return, and on focus alone)
+		Avatar.instance().POWER_RECOVER_TIME_LIMIT = 600;
+		foreach (string resume in new string[] { "focus on", "send Power OnApplicationFocus True" }) {
+			if (resume == "focus on") Game.Run("focus off");
+			Avatar.instance().PowerOfHeart = 4;
+			Avatar.instance().RepairPowerOfHeartTime = DateTime.Now.AddMinutes(-12).ToString();
+			Game.Run(resume, "wait 0.1");
+			Assert.Equal("6/10", Game.Label("Label_Power"));
+			Assert.Matches("^07:5[89]$", Game.Label("Label_Time"));
+		}
+		Avatar.instance().POWER_RECOVER_TIME_LIMIT = 300;
 	}
 
 	[Fact]

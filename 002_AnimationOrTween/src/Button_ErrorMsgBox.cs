@@ -201,9 +201,15 @@ public class Button_ErrorMsgBox : MonoBehaviour {
 			Singleton<ErrorFlagSingleton>.instance().errorClickFlag = 0;
 			if(messageBox!=null)
 				messageBox.SetActive(false);
-			if (Singleton<ErrorFlagSingleton>.instance().methodName.Equals("CBGetPlayerInfoAsyncEX")) 
+			// The start asks for the profile and the stamina together and waits for both, so either
+			// one's failure sends both again.
+			if (Singleton<ErrorFlagSingleton>.instance().methodName.Equals("CBGetPlayerInfoAsyncEX")||Singleton<ErrorFlagSingleton>.instance().methodName.Equals("CBGetAndUpdatePlayerPowerAsyncEX")) 
 			{
 				WebServices.Instance.mGameService.CBGetPlayerInfoAsyncEX(Singleton<Avatar>.instance().strSessionKey, Singleton<Avatar>.instance().strOTP, null);
+				WebServices.Instance.mGameService.CBGetAndUpdatePlayerPowerAsyncEX(Singleton<Avatar>.instance().strSessionKey, Singleton<Avatar>.instance().strOTP, null);
+			} else if(Singleton<ErrorFlagSingleton>.instance().methodName.Equals("CBGetAppleVersionAsyncEX"))
+			{
+				WebServices.Instance.mGameService.CBGetAppleVersionAsyncEX(null);
 			} else if(Singleton<ErrorFlagSingleton>.instance().methodName.Equals("CBSelectStageRandom3SongsAsyncEX"))
 			{
 				WebServices.Instance.mGameService.CBSelectStageRandom3SongsAsyncEX(Singleton<Avatar>.instance().strSessionKey, Singleton<Avatar>.instance().strOTP, null);

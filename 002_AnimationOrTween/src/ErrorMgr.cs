@@ -193,7 +193,8 @@ public class ErrorMgr : MonoBehaviour {
 			ErrorFlagSingleton.instance().errorClickFlag = ErrorFlagSingleton.instance().errorFlag;
            	ErrorFlagSingleton.instance().errorFlag = 0;
 			// A failed CBSetFinalGameDataAsyncEX hides the close box, so the result can only be
-			// retried.
+			// retried; any other call shows it again.
+			Checkbox_X.SetActive(true);
 			if (ErrorFlagSingleton.instance().methodName.Equals("CBSetFinalGameDataAsyncEX")) 
 		 	{
 		 		Checkbox_X.SetActive(false);

@@ -51,8 +51,9 @@ public class LoadMenu : MonoBehaviour
 
   public void StartGame(string LCCode, int appID)
   {
-    // Each call adds the handler again; after a retry one login result runs LoginCompleted once
-    // per earlier attempt.
+    // The handler of an earlier attempt is taken off first, so after a retry one login result
+    // runs LoginCompleted once.
+    WebServices.Instance.LoginCompleted -= new WebServices.networkCallback(LoginCompleted);
     WebServices.Instance.LoginCompleted += new WebServices.networkCallback(LoginCompleted);
 
     //最  後  參  數  用  來  識  別  是  哪  次  的  請  求
@@ -132,7 +133,11 @@ public class LoadMenu : MonoBehaviour
 		
 		// Special point:活動期間補體力的時間
 		if (JsonResult.ContainsKey("POWER_RECOVER_TIME_LIMIT")) {
-			Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT = System.Convert.ToInt32(JsonResult["POWER_RECOVER_TIME_LIMIT"]);
+			int period = System.Convert.ToInt32(JsonResult["POWER_RECOVER_TIME_LIMIT"]);
+			// A stamina reply that came first took the earlier period for the refill time.
+			if (iamflag_ClientGetAndUpdatePlayerPower == 1)
+				Singleton<Avatar>.instance().RepairPowerOfHeartTime = System.Convert.ToDateTime(Singleton<Avatar>.instance().RepairPowerOfHeartTime).AddSeconds(period - Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT).ToString();
+			Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT = period;
 		}
   		
         iamflag_ClientGetPlayerInfo = 1;
@@ -173,8 +178,8 @@ public class LoadMenu : MonoBehaviour
       {
         Singleton<Avatar>.instance().PowerOfHeart = System.Convert.ToInt32(JsonResult[0]);
         // Next refill time = now + recovery period - seconds already elapsed; for example, a
-        // period of 600 with 120 elapsed gives now + 480 s. This uses the recovery period already
-        // on Avatar, so it depends on the profile reply having set it first.
+        // period of 600 with 120 elapsed gives now + 480 s. A profile reply that comes after this
+        // moves it by its own recovery period.
         Singleton<Avatar>.instance().RepairPowerOfHeartTime = System.DateTime.Now.AddSeconds(Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT - System.Convert.ToInt32(JsonResult[1])).ToString();
       }
 

@@ -46,13 +46,13 @@ public class Power : MonoBehaviour {
                
                 Singleton<Avatar>.instance().PowerOfHeart += t2 + 1;
 
-                // The remainder uses a fixed 5 minutes, not the configured interval.
-                double t3 = t1 % 5;
+                // The remainder is taken of the same interval.
+                double t3 = t1 % (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60);
                 if (t3 > 0)
                 {
                     // The next point is due when the interval that began t3 minutes ago runs out.
                     Singleton<Avatar>.instance().RepairPowerOfHeartTime =
-                    System.DateTime.Now.AddMinutes(5 - t3).ToString();
+                    System.DateTime.Now.AddMinutes(Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60 - t3).ToString();
                 }
 
             }
@@ -89,17 +89,16 @@ public class Power : MonoBehaviour {
 
                 double watchDiffTotalMinute = time.TotalMinutes;
 
-                // This path uses a fixed 5-minute interval, e.g. 12 minutes late gives 2 + 1 = 3
-                // points.
-                int getAddPower = (int)(watchDiffTotalMinute / 5);
+                // The same interval in minutes, e.g. 12 minutes late at 5 gives 2 + 1 = 3 points.
+                int getAddPower = (int)(watchDiffTotalMinute / (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60));
 
                 Singleton<Avatar>.instance().PowerOfHeart += getAddPower + 1;
 
-                double t3 = watchDiffTotalMinute % 5;
+                double t3 = watchDiffTotalMinute % (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60);
                 if (t3 > 0)
                 {
                     Singleton<Avatar>.instance().RepairPowerOfHeartTime =
-                        System.DateTime.Now.AddMinutes(5 - t3).ToString();
+                        System.DateTime.Now.AddMinutes(Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60 - t3).ToString();
                 }
             }
 

@@ -65,9 +65,8 @@ public class PushToFB : MonoBehaviour
             case 8:
                 if (!FacebookAndroid.isSessionValid())
                 {
-                    // Counts frames, not time, so the limit of 5,000,000 frames is effectively
-                    // unbounded.
-                    if (LoginTrial < 5000000)
+                    // Counts frames: 3600 is a minute at the 60 frames a second APLogin sets.
+                    if (LoginTrial < 3600)
                     {
                         LoginTrial = LoginTrial + 1;
                     }
@@ -111,7 +110,7 @@ public class PushToFB : MonoBehaviour
                 if (!PublishNeeded)
                 {
                     PermissionTrail++;
-                    if (PermissionTrail > 5000000)
+                    if (PermissionTrail > 3600)
                     {
                         EtceteraAndroid.showAlert("貼文失敗", "請重試一次", "確定");
                         PostStep = 0;

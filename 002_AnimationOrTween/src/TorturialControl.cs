@@ -112,8 +112,7 @@ public class TorturialControl : MonoBehaviour
                 {
                     Faild = false;
                 }
-                // Set after the first image arrives, so swiping may reach list entries that are
-                // not loaded yet.
+                // Set after the first image arrives, so swiping may start while the rest load.
                 AssetLoaded = true;
                 Resources.UnloadUnusedAssets();
                 System.GC.Collect();
@@ -182,8 +181,8 @@ public class TorturialControl : MonoBehaviour
             }
             else if (eDirection == TouchDirection.eLeft)
             {
-                // Index 5 is the last of the six images.
-                if (SwipeIndex == 5)
+                // Stops at the last image loaded so far; index 5 is the last of the six images.
+                if (SwipeIndex >= TorturialList.Count - 1)
                     return;
 
                 SwipeIndex = SwipeIndex + 1;
