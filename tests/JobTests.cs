@@ -139,21 +139,26 @@ public class JobTests
 		Game.Until(() => Application.loadedLevelName == "sc003", 10);
 	}
 
-	[Fact]
-	public void FailedVersionRequestIsRetriedByTheBox()
+	// The version request, and the friend id asked once profile and stamina are in.
+	[Theory]
+	[InlineData("iamflag_ClientGetAppleVersion")]
+	[InlineData("iamflag_ClientGetPlayerFB")]
+	public void FailedStartRequestIsRetriedByTheBox(string flag)
 	{
 		Game.Boot("player");
 		Game.UntilTitleReady();
-		typeof(LoadMenu).GetField("iamflag_ClientGetAppleVersion", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+		typeof(LoadMenu).GetField(flag, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
 		Game.Server.Stop();
 		try {
-			WebServices.Instance.mGameService.CBGetAppleVersionAsyncEX(null);
+			if (flag.EndsWith("FB")) WebServices.Instance.mGameService.CBGetPlayerFBAsyncEX(Avatar.instance().strSessionKey, Avatar.instance().strOTP, null);
+			else WebServices.Instance.mGameService.CBGetAppleVersionAsyncEX(null);
 			Game.Until(() => Flags.errorClickFlag == -1, 15);
 		} finally {
 			Game.Server.Start(Game.Server.Port);
 		}
 		Game.Run("wait 0.1", "click Button_OK");
-		Game.Until(() => Game.LoadMenuFlag("iamflag_ClientGetAppleVersion") == 1, 10);
+		// the friend id's reply goes on to the lobby at once
+		Game.Until(() => flag.EndsWith("FB") ? Application.loadedLevelName == "sc003" : Game.LoadMenuFlag(flag) == 1, 10);
 	}
 
 	[Fact]

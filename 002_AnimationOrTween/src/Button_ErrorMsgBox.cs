@@ -210,6 +210,9 @@ public class Button_ErrorMsgBox : MonoBehaviour {
 			} else if(Singleton<ErrorFlagSingleton>.instance().methodName.Equals("CBGetAppleVersionAsyncEX"))
 			{
 				WebServices.Instance.mGameService.CBGetAppleVersionAsyncEX(null);
+			} else if(Singleton<ErrorFlagSingleton>.instance().methodName.Equals("CBGetPlayerFBAsyncEX"))
+			{
+				WebServices.Instance.mGameService.CBGetPlayerFBAsyncEX(Singleton<Avatar>.instance().strSessionKey, Singleton<Avatar>.instance().strOTP, null);
 			} else if(Singleton<ErrorFlagSingleton>.instance().methodName.Equals("CBSelectStageRandom3SongsAsyncEX"))
 			{
 				WebServices.Instance.mGameService.CBSelectStageRandom3SongsAsyncEX(Singleton<Avatar>.instance().strSessionKey, Singleton<Avatar>.instance().strOTP, null);
