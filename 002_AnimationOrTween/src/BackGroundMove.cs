@@ -141,8 +141,8 @@ public class BackGroundMove : MonoBehaviour
         int IndexJ = 0;
         foreach (string InfoMgr in GraphicMgr)
         {
-            float value1 = float.Parse(InfoMgr.Split('|')[0]) + initPos.x;
-            float value2 = float.Parse(InfoMgr.Split('|')[1]) + initPos.y;
+            float value1 = float.Parse(InfoMgr.Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) + initPos.x;
+            float value2 = float.Parse(InfoMgr.Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + initPos.y;
             Vector3 GraphicPath = new Vector3(value1, value2, 1000);
             // Each leg gets an equal share of the total time, e.g. 2 s over 4 points gives 0.5 s
             // per leg.
@@ -158,8 +158,8 @@ public class BackGroundMove : MonoBehaviour
                 if (IndexJ == GraphicMgr.Length - 1)
                     return;
 
-                float toValue1 = float.Parse(GraphicMgr[IndexJ + 1].Split('|')[0]) + initPos.x;
-                float toValue2 = float.Parse(GraphicMgr[IndexJ + 1].Split('|')[1]) + initPos.y;
+                float toValue1 = float.Parse(GraphicMgr[IndexJ + 1].Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) + initPos.x;
+                float toValue2 = float.Parse(GraphicMgr[IndexJ + 1].Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + initPos.y;
                 Vector3 toGraphicPath = new Vector3(toValue1, toValue2, 1000);
                 // Leg IndexJ waits IndexJ leg durations, so the legs play one after another.
                 StartCoroutine(TransformTween(BackGround_Position.duration * IndexJ, GraphicPath, toGraphicPath));

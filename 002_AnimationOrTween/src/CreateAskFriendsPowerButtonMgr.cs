@@ -89,6 +89,7 @@ public class CreateAskFriendsPowerButtonMgr : MonoBehaviour
 				// Reset after the loop, which reads it; the first build always starts at page
 				// zero.
 				Singleton<Avatar>.instance().AskFriendsPowerIndex = 0;				
+				Singleton<Avatar>.instance().AskFriendsPowerPages = 0;
 				UIGrid grid = this.gameObject.GetComponent<UIGrid>();
 				grid.Reposition();
 			}

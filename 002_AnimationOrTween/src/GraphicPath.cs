@@ -37,8 +37,8 @@ public class GraphicPath : MonoBehaviour {
         foreach (string target in Array)
         {
             // A point lacking '|' throws IndexOutOfRange and a non-number throws FormatException.
-            float X = float.Parse(target.Split('|')[0]) + StartPosition.x;      
-            float Y = float.Parse(target.Split('|')[1]) + StartPosition.y;
+            float X = float.Parse(target.Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) + StartPosition.x;      
+            float Y = float.Parse(target.Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + StartPosition.y;
             
             Vector2 CurrentPosition = new Vector2(X, Y);
 
@@ -133,8 +133,8 @@ public class GraphicPath : MonoBehaviour {
                 int y = DelayIndex - 1;
                 if (y >= 0)
                 {
-                    float preX = float.Parse(Array[y].ToString().Split('|')[0]) +  StartPosition.x;
-                    float preY = float.Parse(Array[y].ToString().Split('|')[1]) + StartPosition.y;
+                    float preX = float.Parse(Array[y].ToString().Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) +  StartPosition.x;
+                    float preY = float.Parse(Array[y].ToString().Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + StartPosition.y;
 
                     ChangeTween.to = new Vector3(preX, preY, 0f);
 
