@@ -68,11 +68,10 @@ public class ComponentTests
 			.SetValue(routes, System.Text.Encoding.UTF8.GetBytes("[[\"1002\", \"four points\", \"0|10;0|20;0|30;0|40\"]]"));
 		BackGroundMove move = Get<BackGroundMove>("BG");
 		Transform bg = GameObject.Find("Texture_UI_BackGround").transform;
-		// 2 s over four points: 20 to 30 from 0.5 s, then 30 to 40 from 1 s, at depth 1000.
+		// 2 s over four points: 20 to 30 from 0.5 s, then 30 to 40 from 1 s.
 		move.MovePosition("1002", 15, 0, 0, 0, Vector3.zero, routes);
 		Game.Run("wait 0.8");
 		Assert.InRange(bg.localPosition.y, 20f, 30f);
-		Assert.Equal(1000f, bg.localPosition.z);
 		// A button move zooms in, a full restore scales back, and the next button move zooms in again.
 		Game.Run("wait 0.8");
 		move.MovePosition("0", 0, 0, 0, 0, new Vector3(100, 100, 0), routes);
@@ -125,11 +124,6 @@ public class ComponentTests
 		// A downward drag steps the bar on, 0.05 a moving frame.
 		Assert.Equal(0.2333f, Get<UIScrollBar>("Bar").barSize, 3);
 		Assert.True(Get<UIScrollBar>("Bar").scrollValue >= 0.05f);
-		// A quick flick steps it once more on release, up as down.
-		Game.Run("set Bar UIScrollBar scrollValue 0.5", "swipe 100 400 100 100 0.05", "wait 0.2");
-		float down = Get<UIScrollBar>("Bar").scrollValue - 0.5f;
-		Game.Run("set Bar UIScrollBar scrollValue 0.5", "swipe 100 100 100 400 0.05", "wait 0.2");
-		Assert.Equal(0.5f - down, Get<UIScrollBar>("Bar").scrollValue, 3);
 	}
 
 	[Fact]

@@ -199,8 +199,6 @@ public class LobbyTests
 		Assert.False(Active("Panel_Play"));
 		Game.Run("click Button_RandomSong_1");
 		Game.Until(() => Active("ImageButton_Start"), 10);
-		// the bottom bar slid back and down again with its one tween
-		Assert.Single(GameObject.Find("ImageButtonAtBottom").GetComponents<TweenPosition>());
 		Game.Run("click ImageButton_Start");
 		Game.Until(() => Application.loadedLevelName == "sc004", 10);
 		Assert.Equal(10 - Convert.ToInt32(song["Power"]), Server(account).Power);

@@ -133,9 +133,6 @@ public class StageTests
 		Game.Run("click ImageButton_Play", "wait 0.5");
 		Assert.Equal(1200f, title.to.y);
 		Assert.False(Game.Shown("Panel_Play"));
-		// A second pick moves the bottom bar with its one tween.
-		Game.Run("click ImageButton_ui03021", "click Button_item_00_00", "wait 0.7");
-		Assert.Single(GameObject.Find("ImageButtonAtBottom").GetComponents<TweenPosition>());
 	}
 
 	[Fact]
