@@ -66,21 +66,32 @@ public class LobbyTests
 		Game.Until(() => Game.Label("Label_Power") == "5/10", 10);
 		// away for 12 minutes past the due time: one point and one per 5 minutes
 		Game.Run("focus off");
-		Avatar.instance().RepairPowerOfHeartTime = DateTime.Now.AddMinutes(-12).ToString();
+		DateTime due = DateTime.Now.AddMinutes(-12);
+		Avatar.instance().RepairPowerOfHeartTime = due.ToString();
 		Game.Run("focus on", "wait 0.1");
 		Assert.Equal("8/10", Game.Label("Label_Power"));
-		Assert.Matches("^0[23]:[0-5][0-9]$", Game.Label("Label_Time"));
+		CountsDownTo(due, 15);
 		// at a 10-minute interval, 12 minutes late gives 2 points and the next in 8 minutes (on return, and on focus alone)
 		Avatar.instance().POWER_RECOVER_TIME_LIMIT = 600;
 		foreach (string resume in new string[] { "focus on", "send Power OnApplicationFocus True" }) {
 			if (resume == "focus on") Game.Run("focus off");
 			Avatar.instance().PowerOfHeart = 4;
-			Avatar.instance().RepairPowerOfHeartTime = DateTime.Now.AddMinutes(-12).ToString();
+			due = DateTime.Now.AddMinutes(-12);
+			Avatar.instance().RepairPowerOfHeartTime = due.ToString();
 			Game.Run(resume, "wait 0.1");
 			Assert.Equal("6/10", Game.Label("Label_Power"));
-			Assert.Matches("^07:5[89]$", Game.Label("Label_Time"));
+			CountsDownTo(due, 20);
 		}
 		Avatar.instance().POWER_RECOVER_TIME_LIMIT = 300;
+	}
+
+	// The countdown shows what is left until that many minutes after the due time, read now: the stored
+	// times drop their fraction of a second, and a slow frame after the return counts too.
+	static void CountsDownTo(DateTime due, int minutes)
+	{
+		double left = (due.AddMinutes(minutes) - DateTime.Now).TotalSeconds;
+		string shown = Game.Label("Label_Time");
+		Assert.InRange(int.Parse(shown.Substring(0, 2)) * 60 + int.Parse(shown.Substring(3, 2)), left - 3, left + 2);
 	}
 
 	[Fact]
@@ -263,20 +274,22 @@ public class LobbyTests
 	}
 
 	// Catch-up on return: one point once due, one more per 5 minutes late, never past the limit; the
-	// countdown shows what is left of the running 5-minute interval.
+	// countdown shows what is left of the running 5-minute interval (that many minutes after the due time).
 	[Theory]
-	[InlineData(2, 0.5, "3/10", "^04:2[89]$")]
-	[InlineData(2, 5.1, "4/10", "^04:5[23]$")]
-	[InlineData(8, 12, "10/10", "^Full$")]
-	public void PowerEarnedWhileAway(int power, double minutesLate, string shown, string countdown)
+	[InlineData(2, 0.5, "3/10", 5)]
+	[InlineData(2, 5.1, "4/10", 10)]
+	[InlineData(8, 12, "10/10", 0)]
+	public void PowerEarnedWhileAway(int power, double minutesLate, string shown, int minutes)
 	{
 		Game.EnterLobby(NewPlayer("Ava", power, 100));
 		// the replies of the lobby's entry land first (they set the due time from the server's)
 		Game.Run("wait 1", "focus off");
-		Avatar.instance().RepairPowerOfHeartTime = DateTime.Now.AddMinutes(-minutesLate).ToString();
+		DateTime due = DateTime.Now.AddMinutes(-minutesLate);
+		Avatar.instance().RepairPowerOfHeartTime = due.ToString();
 		Game.Run("focus on", "wait 0.1");
 		Assert.Equal(shown, Game.Label("Label_Power"));
-		Assert.Matches(countdown, Game.Label("Label_Time"));
+		if (minutes == 0) Assert.Equal("Full", Game.Label("Label_Time"));
+		else CountsDownTo(due, minutes);
 	}
 
 	[Fact]
