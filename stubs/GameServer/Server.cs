@@ -316,6 +316,9 @@ namespace GameServer
 			res.StatusCode = status;
 			res.ContentType = contentType;
 			res.ContentLength64 = body.Length;
+			// Each reply closes its connection, so no client keeps one open to a server that is stopped and
+			// started again (as a test does for a server that is away).
+			res.KeepAlive = false;
 			if (ctx.Request.HttpMethod != "HEAD")
 			{
 				res.OutputStream.Write(body, 0, body.Length);
