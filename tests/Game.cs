@@ -38,6 +38,8 @@ static class Game
 		Environment.SetEnvironmentVariable("MUSE_ACCOUNT", account);
 		// The boot scene's objects of an earlier start go, as when the app starts anew.
 		foreach (string name in new string[] { "MuseControler", "LoadMenuScenes" }) UnityEngine.Object.Destroy(GameObject.Find(name));
+		// and the version reply of an earlier start is not this one's (a new start has none yet)
+		typeof(LoadMenu).GetField("iamflag_ClientGetAppleVersion", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0);
 		Run("load 0");
 		Until(() => Application.loadedLevelName == "sc002", 10);
 	}
