@@ -196,7 +196,7 @@ public class SongTests : IDisposable
 
 	static int Misses(MainCtrl main)
 	{
-		return (int)typeof(MainCtrl).GetField("Miss_Count", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+		return (int)typeof(MainCtrl).GetField("Miss_Count", Private).GetValue(main);
 	}
 
 	// A drag on a path of several points (path 102: up 150, then right 300): the button hops on to each next
@@ -205,8 +205,7 @@ public class SongTests : IDisposable
 	public void PathDragFollowedToItsEndHoldsAndStoppingAtTheTurnMisses()
 	{
 		MainCtrl main = LoadedSong();
-		System.Reflection.MethodInfo open = typeof(MainCtrl).GetMethod("ProcessEffectPoint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-		open.Invoke(main, new object[] { "5|102|7", "1", 0f, 0, 0f, 0 });
+		Open(main, "5|102|7");
 		float hop = FollowDrag("320 630 620 630");
 		Game.Run("wait " + (hop * 1.5f).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		Vector3 at = Game.Obj("Drag_Point(Clone)").transform.localPosition;
@@ -214,7 +213,7 @@ public class SongTests : IDisposable
 		Game.Until(() => Game.Obj("Drag_Point(Clone)") == null, 5);
 		Assert.Equal(0, Misses(main));
 		Assert.Equal(1, main.getComboNum);
-		open.Invoke(main, new object[] { "5|102|7", "1", 0f, 0, 0f, 0 });
+		Open(main, "5|102|7");
 		FollowDrag("320 630 320 630");
 		Game.Until(() => Game.Obj("Drag_Point(Clone)") == null, 5);
 		Assert.Equal(1, Misses(main));
@@ -222,6 +221,13 @@ public class SongTests : IDisposable
 	}
 
 	// ---- the rules the jobs rest on ----
+
+	const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+	static void Open(MainCtrl main, string notes)
+	{
+		typeof(MainCtrl).GetMethod("ProcessEffectPoint", Private).Invoke(main, new object[] { notes, "1", 0f, 0, 0f, 0 });
+	}
 
 	static MainCtrl LoadedSong()
 	{
@@ -311,10 +317,9 @@ public class SongTests : IDisposable
 	public void ChartStringsOpenEachNoteType()
 	{
 		MainCtrl main = LoadedSong();
-		System.Reflection.BindingFlags bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 		string notes = "1|0;3|8;7|101|3;9|501|3";
-		typeof(MainCtrl).GetMethod("ProcessPoint", bf).Invoke(main, new object[] { notes, "1" });
-		typeof(MainCtrl).GetMethod("ProcessEffectPoint", bf).Invoke(main, new object[] { notes, "1", 0f, 0, 0f, 0 });
+		typeof(MainCtrl).GetMethod("ProcessPoint", Private).Invoke(main, new object[] { notes, "1" });
+		Open(main, notes);
 		Assert.True(Game.Shown("TouchBtn0") && Game.Obj("TouchBtn0").GetComponent<SphereCollider>().enabled);
 		Assert.True(Game.Shown("TouchBtn2") && !Game.Obj("TouchBtn2").GetComponent<SphereCollider>().enabled);
 		Assert.True(Game.Shown("SwipeType(Clone)"));
@@ -325,8 +330,6 @@ public class SongTests : IDisposable
 		Assert.Equal("UI_Object_46", Game.Obj("TouchBtn6_Icon").GetComponent<UISprite>().spriteName);
 		Assert.Equal("UI_Object_48", Game.Obj("TouchBtn8_Icon").GetComponent<UISprite>().spriteName);
 	}
-
-	const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 
 	// Chart speeds and formula tables are written with dot decimals and read the same under a comma culture.
 	[Fact]
@@ -345,11 +348,6 @@ public class SongTests : IDisposable
 		} finally {
 			System.Threading.Thread.CurrentThread.CurrentCulture = was;
 		}
-	}
-
-	static void Open(MainCtrl main, string notes)
-	{
-		typeof(MainCtrl).GetMethod("ProcessEffectPoint", Private).Invoke(main, new object[] { notes, "1", 0f, 0, 0f, 0 });
 	}
 
 	static void Touch(TouchPhase phase, float x, float y)
