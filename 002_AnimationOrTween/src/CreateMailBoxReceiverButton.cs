@@ -116,6 +116,15 @@ public void CreateMail()
 	}
 
 
+	// Data IDs no longer in the mailbox are dropped with their buttons, as the gifts are above.
+	for (int d = Singleton<Avatar>.instance().SendDataList.Count - 1; d >= 0; d--) {
+		string dataID = Singleton<Avatar>.instance().SendDataList[d];
+		if (Singleton<Avatar>.instance().MailBox_SendDataList.Exists(data => data["id"].ToString() == dataID)) continue;
+		GameObject staleData = GameObject.Find("Button_DataSend_" + dataID);
+		if (staleData != null) { staleData.SetActive(false); Object.Destroy(staleData); }
+		Singleton<Avatar>.instance().SendDataList.RemoveAt(d);
+	}
+
 	// Create Data Send BTN
 	for (int k = 0, totalCount = Singleton<Avatar>.instance().MailBox_SendDataList.Count; k < totalCount; k ++) {
 

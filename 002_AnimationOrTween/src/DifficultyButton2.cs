@@ -51,6 +51,7 @@ public class DifficultyButton2 : MonoBehaviour {
 		Button_Enable = GameObject.FindGameObjectWithTag ("Panel_easy_UIGrid");
 		if(Button_Enable == null){
 			MonoBehaviour.print("################################################# DifficultyButton : NO Panel_easy_UIGrid");
+			return;
 		}
 		
 		ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();

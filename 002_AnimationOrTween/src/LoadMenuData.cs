@@ -173,6 +173,7 @@ public class LoadMenuData : MonoBehaviour
     if (target_OK == null)
     {
       print("############################################################## NO Button : Button_item_easy_" + now_button_num.ToString());
+      return;
     }
     //找出這個button裡的所有SongID集合
     string[] splitString = System.Convert.ToString(StringList_Stage[index + now_button_num][2]).Split('|');
@@ -202,8 +203,6 @@ public class LoadMenuData : MonoBehaviour
     List<string> StageElement = new List<string>();
     StageElement = StringList_FinishInfo[index + now_button_num];//一個單位
 
-    // If the button was not found, target_OK is null and this line throws after the message is
-    // printed.
     ButtonController btn = target_OK.GetComponent<ButtonController>();
 
     btn.GetButtonData(SongOK_List, StageElement);
