@@ -105,6 +105,8 @@ public class StageTests
 	public void PickOpensTheStartAndRankPanelsAndFriendsOpenFromTheList()
 	{
 		Stages("player");
+		// amy's result on the first stage (another test may have taken it from the shared server)
+		SetRecord("amy", 0, 0, 2);
 		Game.Run("click ImageButton_ui03021");
 		int from = Host.Log.Count;
 		// Play is in the start panel: before a pick there is none.
