@@ -2,9 +2,11 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public partial class HorizontalTextureScroller : MonoBehaviour
+public class HorizontalTextureScroller : MonoBehaviour
 {
-    public HorizontalTextureScroller() {}
+    // Texture widths per second; set in the inspector.
+    public float scrollSpeed;
+
     public void Start() {}
     public void Update() {
         float offset = Time.time * scrollSpeed;

@@ -2,9 +2,11 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public partial class VerticalTextureScroller : MonoBehaviour
+public class VerticalTextureScroller : MonoBehaviour
 {
-    public VerticalTextureScroller() {}
+    // Texture heights per second; set in the inspector.
+    public float scrollSpeed;
+
     public void Start() {}
     public void Update() {
         float offset = Time.time * scrollSpeed;

@@ -1,5 +1,0 @@
-public partial class HorizontalTextureScroller
-{
-	// Texture widths per second; set in the inspector.
-	public float scrollSpeed;
-}
