@@ -449,9 +449,6 @@ public class AvatarInfoMgr : MonoBehaviour
             Dictionary<string, object> jsonObject = MiniJSON.Json.Deserialize(result.ToString()) as Dictionary<string, object>;
             if (jsonObject["result"].ToString() == "0")
             {
-                List<int> TmpiList = new List<int>();
-                List<int> TmpStarLevelList = new List<int>();
-                List<string> TmpFBnameList = new List<string>();
                 List<Dictionary<string, object>> rankingList = new List<Dictionary<string, object>>();
                 //FBID、玩家名稱、積點紀錄
                 List<object> List_ID = MiniJSON.Json.Deserialize(jsonObject["ID"].ToString()) as List<object>;
@@ -500,7 +497,7 @@ public class AvatarInfoMgr : MonoBehaviour
         // yyMMdd read as an int grows from day to day within a century. A larger "today" value
         // means the cached random list is from an earlier day, so it is fetched once more and the
         // stamp is rewritten.
-        if (PlayerPrefs.GetString("GetTmpFDsData_Time").ToString() == string.Empty || int.Parse(System.DateTime.Now.ToString("yyMMdd")) > int.Parse(PlayerPrefs.GetString("GetTmpFDsData_Time").ToString()))
+        if (PlayerPrefs.GetString("GetTmpFDsData_Time") == string.Empty || int.Parse(System.DateTime.Now.ToString("yyMMdd")) > int.Parse(PlayerPrefs.GetString("GetTmpFDsData_Time")))
         {
             // The stamp is written before the request is answered, so a later call on the same day
             // uses the cache even if this request fails.
@@ -516,9 +513,9 @@ public class AvatarInfoMgr : MonoBehaviour
             // On the same day the random list comes from PlayerPrefs. An empty cache string gives
             // an empty list.
             List<Dictionary<string, object>> MyTmpSysFriendList = new List<Dictionary<string, object>>();
-            if (PlayerPrefs.GetString("GetTmpFDsData").ToString() != string.Empty)
+            if (PlayerPrefs.GetString("GetTmpFDsData") != string.Empty)
             {
-                string jsonString = PlayerPrefs.GetString("GetTmpFDsData").ToString();
+                string jsonString = PlayerPrefs.GetString("GetTmpFDsData");
 
                 List<object> MyTmpFriends = MiniJSON.Json.Deserialize(jsonString) as List<object>;
                 foreach (object TmpFriends in MyTmpFriends)
@@ -773,8 +770,8 @@ public class AvatarInfoMgr : MonoBehaviour
         // An FBID of "0" means no Facebook target, so no push is sent.
         if (Singleton<Avatar>.instance().SendPowerToThisFBID != "0")
         {
-            string map = "您的好友在唯舞獨尊9Tap贈送一點體力給您!";
-            string openPol = "2";
+            string message = "您的好友在唯舞獨尊9Tap贈送一點體力給您!";
+            string param = "2";
 
             //Android
             if (!FacebookAndroid.isSessionValid())
@@ -783,7 +780,7 @@ public class AvatarInfoMgr : MonoBehaviour
                 FacebookAndroid.login();
             }
 
-            FBCallMe.PushToFBID(Singleton<Avatar>.instance().SendPowerToThisFBID, map, openPol);
+            FBCallMe.PushToFBID(Singleton<Avatar>.instance().SendPowerToThisFBID, message, param);
         }
     }
     #endregion
@@ -808,8 +805,8 @@ public class AvatarInfoMgr : MonoBehaviour
         DeleteSendFreiendPowerBtn();
         if (Singleton<Avatar>.instance().SendPowerToThisFBID != "0")
         {
-            string map = "您的好友在唯舞獨尊9Tap贈送一點體力給您!";
-            string openPol = "2";
+            string message = "您的好友在唯舞獨尊9Tap贈送一點體力給您!";
+            string param = "2";
 
             //Android
             if (!FacebookAndroid.isSessionValid())
@@ -817,7 +814,7 @@ public class AvatarInfoMgr : MonoBehaviour
                 FacebookAndroid.logout();
                 FacebookAndroid.login();
             }
-            FBCallMe.PushToFBID(Singleton<Avatar>.instance().SendPowerToThisFBID, map, openPol);
+            FBCallMe.PushToFBID(Singleton<Avatar>.instance().SendPowerToThisFBID, message, param);
         }
     }
     #endregion
@@ -839,8 +836,8 @@ public class AvatarInfoMgr : MonoBehaviour
 
         if (Singleton<Avatar>.instance().SendPowerToThisFBID != "0")
         {
-            string map = "您的好友在唯舞獨尊9Tap贈送一點體力給您!";
-            string openPol = "2";
+            string message = "您的好友在唯舞獨尊9Tap贈送一點體力給您!";
+            string param = "2";
 
             //Android
             if (!FacebookAndroid.isSessionValid())
@@ -849,7 +846,7 @@ public class AvatarInfoMgr : MonoBehaviour
                 FacebookAndroid.login();
             }
 
-            FBCallMe.PushToFBID(Singleton<Avatar>.instance().SendPowerToThisFBID, map, openPol);
+            FBCallMe.PushToFBID(Singleton<Avatar>.instance().SendPowerToThisFBID, message, param);
         }
     }
     #endregion
@@ -964,7 +961,7 @@ public class AvatarInfoMgr : MonoBehaviour
 
         // yyMMddHH is an eight-digit value that still fits in an int, so the same int comparison
         // works per hour.
-        if (PlayerPrefs.GetString("GetCanGiveFDsPowerData_Time").ToString() == string.Empty || int.Parse(System.DateTime.Now.ToString("yyMMddHH")) > int.Parse(PlayerPrefs.GetString("GetCanGiveFDsPowerData_Time").ToString()))
+        if (PlayerPrefs.GetString("GetCanGiveFDsPowerData_Time") == string.Empty || int.Parse(System.DateTime.Now.ToString("yyMMddHH")) > int.Parse(PlayerPrefs.GetString("GetCanGiveFDsPowerData_Time")))
         {
             PlayerPrefs.SetString("GetCanGiveFDsPowerData_Time", System.DateTime.Now.ToString("yyMMddHH"));
             PlayerPrefs.Save();
@@ -979,9 +976,9 @@ public class AvatarInfoMgr : MonoBehaviour
             // Within the same hour the list is read from PlayerPrefs, and the cache flag stands in
             // for the server flag in Update.
             List<Dictionary<string, object>> MyAskFriendsPowerList = new List<Dictionary<string, object>>();
-            if (PlayerPrefs.GetString("GetCanGiveFDsPowerData").ToString() != string.Empty)
+            if (PlayerPrefs.GetString("GetCanGiveFDsPowerData") != string.Empty)
             {
-                string jsonString = PlayerPrefs.GetString("GetCanGiveFDsPowerData").ToString();
+                string jsonString = PlayerPrefs.GetString("GetCanGiveFDsPowerData");
                 List<object> AskFriendsPower = MiniJSON.Json.Deserialize(jsonString) as List<object>;
                 foreach (object AskFriends in AskFriendsPower)
                 {
@@ -1154,8 +1151,8 @@ public class AvatarInfoMgr : MonoBehaviour
     /// </summary>
     void DeleteInviteMeFreiendBtn()
     {
-        string DeleteThisFBFriendByThisID = "SysFriendButton_A_" + iamflag_ClientAuditFriend_DeleteNum;
-        GameObject findObject = GameObject.Find(DeleteThisFBFriendByThisID);
+        string buttonName = "SysFriendButton_A_" + iamflag_ClientAuditFriend_DeleteNum;
+        GameObject findObject = GameObject.Find(buttonName);
         findObject.SetActive(false);
         Destroy(findObject);
         //Panal
@@ -1170,11 +1167,11 @@ public class AvatarInfoMgr : MonoBehaviour
             GameObject NoSystemFriendsButton = GameObject.Find("NoSystemFriendsButtons");
             if (NoSystemFriendsButton == null)
             {
-                GameObject ApplyThisMethodPrefab = Instantiate(Resources.Load("Prefabs/UI/NoSystemFriendsButtons")) as GameObject;
-                ApplyThisMethodPrefab.name = "NoSystemFriendsButtons";
-                ApplyThisMethodPrefab.transform.parent = ScrollView_TmpFriend.transform;
-                ApplyThisMethodPrefab.transform.localPosition = new Vector3(0, -30, -100);
-                ApplyThisMethodPrefab.transform.localScale = new Vector3(50, 50, 1);
+                GameObject placeholder = Instantiate(Resources.Load("Prefabs/UI/NoSystemFriendsButtons")) as GameObject;
+                placeholder.name = "NoSystemFriendsButtons";
+                placeholder.transform.parent = ScrollView_TmpFriend.transform;
+                placeholder.transform.localPosition = new Vector3(0, -30, -100);
+                placeholder.transform.localScale = new Vector3(50, 50, 1);
             }
             else
             {
@@ -1182,7 +1179,7 @@ public class AvatarInfoMgr : MonoBehaviour
             }
         }
         FriendSystem_CreateBtn = FriendSystem_Grid.GetComponent<CreateSystemFriendsButtonMgr>();
-        FriendSystem_CreateBtn.updateButton_itemsList(DeleteThisFBFriendByThisID);
+        FriendSystem_CreateBtn.updateButton_itemsList(buttonName);
 
         // Clearing the ID stops Update from running this removal twice.
         iamflag_ClientAuditFriend_DeleteNum = string.Empty;
@@ -1195,8 +1192,8 @@ public class AvatarInfoMgr : MonoBehaviour
     /// </summary>
     void DeleteMakePairFreiendBtn()
     {
-        string DeleteThisFBFriendByThisID = "SysFriendButton_B_" + iamflag_ClientInvitetFriend_DeleteNum;
-        GameObject findObject = GameObject.Find(DeleteThisFBFriendByThisID);
+        string buttonName = "SysFriendButton_B_" + iamflag_ClientInvitetFriend_DeleteNum;
+        GameObject findObject = GameObject.Find(buttonName);
         findObject.SetActive(false);
         Destroy(findObject);
 
@@ -1224,11 +1221,11 @@ public class AvatarInfoMgr : MonoBehaviour
             GameObject NoSystemFriendsButton = GameObject.Find("NoSystemFriendsButtons");
             if (NoSystemFriendsButton == null)
             {
-                GameObject ApplyThisMethodPrefab = Instantiate(Resources.Load("Prefabs/UI/NoSystemFriendsButtons")) as GameObject;
-                ApplyThisMethodPrefab.name = "NoSystemFriendsButtons";
-                ApplyThisMethodPrefab.transform.parent = ScrollView_TmpFriend.transform;
-                ApplyThisMethodPrefab.transform.localPosition = new Vector3(0, -30, -100);
-                ApplyThisMethodPrefab.transform.localScale = new Vector3(50, 50, 1);
+                GameObject placeholder = Instantiate(Resources.Load("Prefabs/UI/NoSystemFriendsButtons")) as GameObject;
+                placeholder.name = "NoSystemFriendsButtons";
+                placeholder.transform.parent = ScrollView_TmpFriend.transform;
+                placeholder.transform.localPosition = new Vector3(0, -30, -100);
+                placeholder.transform.localScale = new Vector3(50, 50, 1);
             }
             else
             {
@@ -1237,7 +1234,7 @@ public class AvatarInfoMgr : MonoBehaviour
         }
 
         FriendSystem_CreateBtn = FriendSystem_Grid.GetComponent<CreateSystemFriendsButtonMgr>();
-        FriendSystem_CreateBtn.updateButton_itemsList(DeleteThisFBFriendByThisID);
+        FriendSystem_CreateBtn.updateButton_itemsList(buttonName);
 
         iamflag_ClientInvitetFriend_DeleteNum = string.Empty;
     }
@@ -1248,8 +1245,8 @@ public class AvatarInfoMgr : MonoBehaviour
     /// </summary>
     void DeleteSystemFriendBtn()
     {
-        string DeleteThisFBFriendByThisID = "SysFriendButton_C_" + iamflag_ClientDeleteSystemFriend_DeleteNum;
-        GameObject findObject = GameObject.Find(DeleteThisFBFriendByThisID);
+        string buttonName = "SysFriendButton_C_" + iamflag_ClientDeleteSystemFriend_DeleteNum;
+        GameObject findObject = GameObject.Find(buttonName);
         Singleton<Avatar>.instance().MyTmpFriends.Remove(iamflag_ClientDeleteSystemFriend_DeleteNum);
         findObject.SetActive(false);
         Destroy(findObject);
@@ -1262,11 +1259,11 @@ public class AvatarInfoMgr : MonoBehaviour
             GameObject NoSystemFriendsButton = GameObject.Find("NoSystemFriendsButtons");
             if (NoSystemFriendsButton == null)
             {
-                GameObject ApplyThisMethodPrefab = Instantiate(Resources.Load("Prefabs/UI/NoSystemFriendsButtons")) as GameObject;
-                ApplyThisMethodPrefab.name = "NoSystemFriendsButtons";
-                ApplyThisMethodPrefab.transform.parent = ScrollView_TmpFriend.transform;
-                ApplyThisMethodPrefab.transform.localPosition = new Vector3(0, -30, -100);
-                ApplyThisMethodPrefab.transform.localScale = new Vector3(50, 50, 1);
+                GameObject placeholder = Instantiate(Resources.Load("Prefabs/UI/NoSystemFriendsButtons")) as GameObject;
+                placeholder.name = "NoSystemFriendsButtons";
+                placeholder.transform.parent = ScrollView_TmpFriend.transform;
+                placeholder.transform.localPosition = new Vector3(0, -30, -100);
+                placeholder.transform.localScale = new Vector3(50, 50, 1);
             }
             else
             {
@@ -1278,7 +1275,7 @@ public class AvatarInfoMgr : MonoBehaviour
         FriendSystem_CreateBtn = FriendSystem_Grid.GetComponent<CreateSystemFriendsButtonMgr>();
         FriendSystem_CreateBtn.UpdateNonAPFriendListCount(count_MailBox_NonAPFriendList);
 
-        FriendSystem_CreateBtn.updateButton_itemsList(DeleteThisFBFriendByThisID);
+        FriendSystem_CreateBtn.updateButton_itemsList(buttonName);
 
         iamflag_ClientDeleteSystemFriend_DeleteNum = string.Empty;
     }
@@ -1289,8 +1286,8 @@ public class AvatarInfoMgr : MonoBehaviour
     /// </summary>
     void DeleteSendFreiendPowerBtn()
     {
-        string DeleteThisFBFriendByThisID = "Button_FriendList_" + iamflag_ClientSendFriendPower_DeleteNum;
-        GameObject findObject = GameObject.Find(DeleteThisFBFriendByThisID);
+        string buttonName = "Button_FriendList_" + iamflag_ClientSendFriendPower_DeleteNum;
+        GameObject findObject = GameObject.Find(buttonName);
         Singleton<Avatar>.instance().MyReceivePowerFriendsList.Remove(iamflag_ClientSendFriendPower_DeleteNum);
         int HowMany = Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList.Count;
         int FindWho = -1;
@@ -1314,11 +1311,11 @@ public class AvatarInfoMgr : MonoBehaviour
             GameObject NomailBoxButton = GameObject.Find("NoMailBoxReceiverButtons");
             if (NomailBoxButton == null)
             {
-                GameObject ApplyThisMethodPrefab = Instantiate(Resources.Load("Prefabs/UI/NoMailBoxReceiverButtons")) as GameObject;
-                ApplyThisMethodPrefab.name = "NoMailBoxReceiverButtons";
-                ApplyThisMethodPrefab.transform.parent = ScrollView_MailBox.transform;
-                ApplyThisMethodPrefab.transform.localPosition = new Vector3(0, -30, -100);
-                ApplyThisMethodPrefab.transform.localScale = new Vector3(50, 50, 1);
+                GameObject placeholder = Instantiate(Resources.Load("Prefabs/UI/NoMailBoxReceiverButtons")) as GameObject;
+                placeholder.name = "NoMailBoxReceiverButtons";
+                placeholder.transform.parent = ScrollView_MailBox.transform;
+                placeholder.transform.localPosition = new Vector3(0, -30, -100);
+                placeholder.transform.localScale = new Vector3(50, 50, 1);
             }
             else
             {
@@ -1333,8 +1330,8 @@ public class AvatarInfoMgr : MonoBehaviour
         // Every lookup below reads the item at indexSendData, so it has to run before RemoveAt.
         // indexSendData is reset to -1 only afterwards.
         Singleton<Avatar>.instance().SendDataList.Remove(Singleton<Avatar>.instance().MailBox_SendDataList[Singleton<Avatar>.instance().indexSendData]["id"].ToString());
-        string DeleteThisFBDataByThisID = "Button_DataSend_" + Singleton<Avatar>.instance().MailBox_SendDataList[Singleton<Avatar>.instance().indexSendData]["id"].ToString();
-        GameObject findObject = GameObject.Find(DeleteThisFBDataByThisID);
+        string buttonName = "Button_DataSend_" + Singleton<Avatar>.instance().MailBox_SendDataList[Singleton<Avatar>.instance().indexSendData]["id"].ToString();
+        GameObject findObject = GameObject.Find(buttonName);
         int HowMany = Singleton<Avatar>.instance().MailBox_SendDataList.Count;
         int FindWho = -1;
         for (int i = 0; i < HowMany; i++)
@@ -1358,11 +1355,11 @@ public class AvatarInfoMgr : MonoBehaviour
             GameObject NomailBoxButton = GameObject.Find("NoMailBoxReceiverButtons");
             if (NomailBoxButton == null)
             {
-                GameObject ApplyThisMethodPrefab = Instantiate(Resources.Load("Prefabs/UI/NoMailBoxReceiverButtons")) as GameObject;
-                ApplyThisMethodPrefab.name = "NoMailBoxReceiverButtons";
-                ApplyThisMethodPrefab.transform.parent = ScrollView_MailBox.transform;
-                ApplyThisMethodPrefab.transform.localPosition = new Vector3(0, -30, -100);
-                ApplyThisMethodPrefab.transform.localScale = new Vector3(50, 50, 1);
+                GameObject placeholder = Instantiate(Resources.Load("Prefabs/UI/NoMailBoxReceiverButtons")) as GameObject;
+                placeholder.name = "NoMailBoxReceiverButtons";
+                placeholder.transform.parent = ScrollView_MailBox.transform;
+                placeholder.transform.localPosition = new Vector3(0, -30, -100);
+                placeholder.transform.localScale = new Vector3(50, 50, 1);
             }
             else
             {
@@ -1483,9 +1480,9 @@ public class AvatarInfoMgr : MonoBehaviour
                 Singleton<Avatar>.instance().OpenScrollDownArrowFlag = 0;
                 Application.LoadLevel("sc003");
                 Singleton<Avatar>.instance().iamflag_GameExitWhenPlayingManGame = 0;
-                GameObject Avatar_tmp = GameObject.Find("AvatarInfo_DDO");
-                AvatarInfoMgr Avatar_Skin = Avatar_tmp.GetComponent<AvatarInfoMgr>();
-                Avatar_Skin.CBGetPreParingRandomPlayGameInfo();
+                GameObject avatarInfo = GameObject.Find("AvatarInfo_DDO");
+                AvatarInfoMgr avatarInfoMgr = avatarInfo.GetComponent<AvatarInfoMgr>();
+                avatarInfoMgr.CBGetPreParingRandomPlayGameInfo();
             }
             else
             {
@@ -1739,26 +1736,26 @@ public class AvatarInfoMgr : MonoBehaviour
         {
             iamflag_ClientSendRankFriendPower = 0;
 
-            GameObject Button_AskPower = GameObject.Find("Button_SendPower_" + iamflag_ClientSendRankFriendPower_DeleteNum);
-            if (Button_AskPower == null)
+            GameObject Button_SendPower = GameObject.Find("Button_SendPower_" + iamflag_ClientSendRankFriendPower_DeleteNum);
+            if (Button_SendPower == null)
                 print("################################################# iamflag_ClientSendRankFriendPower_DeleteNum : NO iamflag_ClientSendRankFriendPower_DeleteNum");
             else
             {
-                BoxCollider Button_AskPower_Collider = Button_AskPower.GetComponent<BoxCollider>();
-                Button_AskPower_Collider.enabled = false;
+                BoxCollider Button_SendPower_Collider = Button_SendPower.GetComponent<BoxCollider>();
+                Button_SendPower_Collider.enabled = false;
             }
-            GameObject Button_AskPower_Arrow = GameObject.Find("Button_SendPower_Arrow_" + iamflag_ClientSendRankFriendPower_DeleteNum);
-            if (Button_AskPower_Arrow == null)
+            GameObject Button_SendPower_Arrow = GameObject.Find("Button_SendPower_Arrow_" + iamflag_ClientSendRankFriendPower_DeleteNum);
+            if (Button_SendPower_Arrow == null)
                 print("################################################# CreateFriendsButtonMgr : NO Button_SendPower_Arrow");
             else
-                Button_AskPower_Arrow.SetActive(false);
-            GameObject Button_AskPower_Background = GameObject.Find("Button_SendPower_Background_" + iamflag_ClientSendRankFriendPower_DeleteNum);
-            if (Button_AskPower_Background == null)
+                Button_SendPower_Arrow.SetActive(false);
+            GameObject Button_SendPower_Background = GameObject.Find("Button_SendPower_Background_" + iamflag_ClientSendRankFriendPower_DeleteNum);
+            if (Button_SendPower_Background == null)
                 print("################################################# CreateFriendsButtonMgr : NO Button_SendPower_Background");
             else
             {
-                UISlicedSprite Button_AskPower_BackgroundTmp = Button_AskPower_Background.GetComponent<UISlicedSprite>();
-                Button_AskPower_BackgroundTmp.spriteName = "UI_Button_28";
+                UISlicedSprite Button_SendPower_BackgroundTmp = Button_SendPower_Background.GetComponent<UISlicedSprite>();
+                Button_SendPower_BackgroundTmp.spriteName = "UI_Button_28";
             }
 
             iamflag_ClientSendRankFriendPower_DeleteNum = string.Empty;
@@ -1769,10 +1766,10 @@ public class AvatarInfoMgr : MonoBehaviour
             iamflag_ClientReceiveFriendPower = 0;
 
             // After receiving power, the friend's button changes from receive to send.
-            GameObject HislackMickey = GameObject.Find("Button_FriendList_" + iamflag_ClientReceiveFriendPower_DeleteNum);
-            PowerFriendsButton HislackMickeyslave = HislackMickey.GetComponent<PowerFriendsButton>();
-            HislackMickeyslave.Set_Button_ReceivePower(false);
-            HislackMickeyslave.Set_Button_SendPower(true);
+            GameObject Button_FriendList = GameObject.Find("Button_FriendList_" + iamflag_ClientReceiveFriendPower_DeleteNum);
+            PowerFriendsButton Button_FriendList_Control = Button_FriendList.GetComponent<PowerFriendsButton>();
+            Button_FriendList_Control.Set_Button_ReceivePower(false);
+            Button_FriendList_Control.Set_Button_SendPower(true);
 
             iamflag_ClientReceiveFriendPower_DeleteNum = string.Empty;
         }
@@ -1857,7 +1854,6 @@ public class AvatarInfoMgr : MonoBehaviour
         if (Singleton<Avatar>.instance().iamflag_FBFriendsList == 1)
         {
             Singleton<Avatar>.instance().iamflag_FBFriendsList = 0;
-            string jsonString = MiniJSON.Json.Serialize(Singleton<Avatar>.instance().MailBox_InviteMyFBFriends);
             InviteFriends_Grid = GameObject.Find("InviteFriends_Grid");
             CreateFriendsButton = InviteFriends_Grid.GetComponent<CreateFriendsButtonMgr>();
             CreateFriendsButton.CreateInviteFBFriendsButton();

@@ -185,11 +185,11 @@ public class BottomButtonController : MonoBehaviour {
                 Button2_particleEffect.Clear();
                 Button2_particleEffect.Play(true);
 
-                GameObject CheckOutMail = GameObject.Find("AvatarInfo_DDO");
-                AvatarInfoMgr CheckMailController = CheckOutMail.GetComponent<AvatarInfoMgr>();
+                GameObject avatarInfo = GameObject.Find("AvatarInfo_DDO");
+                AvatarInfoMgr avatarInfoMgr = avatarInfo.GetComponent<AvatarInfoMgr>();
                 // The wait message and flag 10000 are set right after the mail check is requested,
                 // so the waiting state is shown while it is pending.
-                CheckMailController.CBCheckOutMail();
+                avatarInfoMgr.CBCheckOutMail();
                 ErrorFlagSingleton.instance().errorMessage = "\n網路通訊中，請稍候...";
                 ErrorFlagSingleton.instance().errorFlag = 10000;
 

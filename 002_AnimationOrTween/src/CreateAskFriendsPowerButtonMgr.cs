@@ -123,7 +123,7 @@ public class CreateAskFriendsPowerButtonMgr : MonoBehaviour
 		
 		// Dates compared as yyMMdd numbers, e.g. 240102 > 240101, so the import prompt shows at
 		// most once a day.
-		if(!PlayerPrefs.HasKey("ImportFacebookFriendsTime") || int.Parse(System.DateTime.Now.ToString("yyMMdd"))>int.Parse(PlayerPrefs.GetString("ImportFacebookFriendsTime").ToString()))
+		if(!PlayerPrefs.HasKey("ImportFacebookFriendsTime") || int.Parse(System.DateTime.Now.ToString("yyMMdd"))>int.Parse(PlayerPrefs.GetString("ImportFacebookFriendsTime")))
 		{
 			PlayerPrefs.SetString("ImportFacebookFriendsTime",System.DateTime.Now.ToString("yyMMdd"));
 			PlayerPrefs.Save();

@@ -61,8 +61,8 @@ public class DifficultyButton2 : MonoBehaviour {
 		if(Singleton<Avatar>.instance().PlayerStageInfo_New.Count == 0){
 			// The 0.4 s delay lets the particle effect play before the effect object is hidden.
 			base.Invoke ("OpenButtonShineing", 0.4f);
-			GameObject AvatarInfoMgr = GameObject.Find("AvatarInfo_DDO");
-			AvatarInfoMgr AvatarInfoMgrControll = AvatarInfoMgr.GetComponent<AvatarInfoMgr>();
+			GameObject avatarInfo = GameObject.Find("AvatarInfo_DDO");
+			AvatarInfoMgr AvatarInfoMgrControll = avatarInfo.GetComponent<AvatarInfoMgr>();
 			AvatarInfoMgrControll.CBGetPreParingRandomPlayGameInfo();
 			Singleton<ErrorFlagSingleton>.instance().errorMessage = "\n網路通訊中，請稍候...";
 			Singleton<ErrorFlagSingleton>.instance().errorFlag = 10000;

@@ -24,11 +24,11 @@ public class GameExit : MonoBehaviour {
             Singleton<Avatar>.instance().iamflag_ReturnToMenu = 1;
 
             // 緩衝
-            GameObject gogo_CBSetFinalGameData = GameObject.Find("AvatarInfo_DDO");
-            AvatarInfoMgr objPlatform = gogo_CBSetFinalGameData.GetComponent<AvatarInfoMgr>();
+            GameObject avatarInfo = GameObject.Find("AvatarInfo_DDO");
+            AvatarInfoMgr avatarInfoMgr = avatarInfo.GetComponent<AvatarInfoMgr>();
             // Sends the reset stage data; the error flag below then shows a waiting message while
             // the request runs.
-            objPlatform.CBSetFinalGameData();
+            avatarInfoMgr.CBSetFinalGameData();
 
             Singleton<ErrorFlagSingleton>.instance().errorMessage = "\n網路通訊中，請稍候...";
             Singleton<ErrorFlagSingleton>.instance().errorFlag = 10000;

@@ -43,13 +43,13 @@ public class PowerFriendsButton : MonoBehaviour {
 			FaceManager.instance.ShowFromFBID(Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList[count]["FBID"].ToString(), Texture_Power_tmp.name);
 		}
 		
-		GameObject Panel_FriendsMain_tmp = GameObject.Find ("Label_FriendName");
-		if(Panel_FriendsMain_tmp == null){
+		GameObject Label_FriendName = GameObject.Find ("Label_FriendName");
+		if(Label_FriendName == null){
 			MonoBehaviour.print("################################################# CreateFriendsButtonMgr : NO Label_FriendName");
 		}
-		Panel_FriendsMain_tmp.name = "Label_FriendName_" + Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList[count]["ID"].ToString();
-		UILabel Label_PowerPlus = Panel_FriendsMain_tmp.GetComponent<UILabel>();
-		Label_PowerPlus.text = Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList[count]["Name"].ToString() ;
+		Label_FriendName.name = "Label_FriendName_" + Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList[count]["ID"].ToString();
+		UILabel Label_FriendName_text = Label_FriendName.GetComponent<UILabel>();
+		Label_FriendName_text.text = Singleton<Avatar>.instance().MailBox_ReceiveFriendPowerList[count]["Name"].ToString() ;
 		
 		Button_ReceivePower = GameObject.Find("Button_ReceivePower");
 		if(Button_ReceivePower == null){

@@ -35,8 +35,8 @@ public class Press_Play_Button_New : MonoBehaviour {
 	/// </summary>
 	void CloseUI(){
 		ButtonClick_wave1_yellow_03036.SetActive(false);
-		GameObject AvatarInfoMgr = GameObject.Find("AvatarInfo_DDO");
-		AvatarInfoMgr AvatarInfoMgrControll = AvatarInfoMgr.GetComponent<AvatarInfoMgr>();
+		GameObject avatarInfo = GameObject.Find("AvatarInfo_DDO");
+		AvatarInfoMgr AvatarInfoMgrControll = avatarInfo.GetComponent<AvatarInfoMgr>();
 		AvatarInfoMgrControll.CBSendPreParingPlayGameInfo();
 		Singleton<ErrorFlagSingleton>.instance().errorMessage = "\n網路通訊中，請稍候...";
 		Singleton<ErrorFlagSingleton>.instance().errorFlag = 10000;

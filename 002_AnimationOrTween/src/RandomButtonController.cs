@@ -316,9 +316,9 @@ public class RandomButtonController : MonoBehaviour {
 			// rebuild.
 			Singleton<Avatar>.instance().NowStage = int.Parse(ButtonInfo ["Index"].ToString ());
 			
-			GameObject lQueryScript = GameObject.Find("AvatarInfo_DDO");		
-			AvatarInfoMgr lFriendPageRankingMgr = lQueryScript.GetComponent<AvatarInfoMgr>();
-			lFriendPageRankingMgr.CBGetStageFriendBillBoardList();
+			GameObject avatarInfo = GameObject.Find("AvatarInfo_DDO");		
+			AvatarInfoMgr avatarInfoMgr = avatarInfo.GetComponent<AvatarInfoMgr>();
+			avatarInfoMgr.CBGetStageFriendBillBoardList();
 			
 			Singleton <ErrorFlagSingleton>.instance().errorMessage = "\n網路通訊中，請稍候...";
 			// Flag 10000 with this message shows a waiting notice while the ranking loads.

@@ -23,13 +23,13 @@ public class RandomFriendsButtom : MonoBehaviour {
 		
 		FriendsAccNum = ID;
 		
-		GameObject Panel_FriendsMain_tmp = GameObject.Find ("Label_FriendName");
-		if(Panel_FriendsMain_tmp == null){
+		GameObject Label_FriendName = GameObject.Find ("Label_FriendName");
+		if(Label_FriendName == null){
 			MonoBehaviour.print("################################################# CreateFriendsButtonMgr : NO Label_FriendName");
 		}
-		Panel_FriendsMain_tmp.name = "Label_FriendName_" + Singleton<Avatar>.instance().MailBox_RandomFriendList[count]["ID"].ToString();
-		UILabel Label_PowerPlus = Panel_FriendsMain_tmp.GetComponent<UILabel>();
-		Label_PowerPlus.text = Singleton<Avatar>.instance().MailBox_RandomFriendList[count]["Name"].ToString() ;
+		Label_FriendName.name = "Label_FriendName_" + Singleton<Avatar>.instance().MailBox_RandomFriendList[count]["ID"].ToString();
+		UILabel Label_FriendName_text = Label_FriendName.GetComponent<UILabel>();
+		Label_FriendName_text.text = Singleton<Avatar>.instance().MailBox_RandomFriendList[count]["Name"].ToString() ;
 		
 		//=============
 		
@@ -41,8 +41,8 @@ public class RandomFriendsButtom : MonoBehaviour {
 			// The button is renamed Button_Add_ID, not Button_invite_ID, so lookups by name must
 			// use that prefix.
 			Button_invite.name = "Button_Add_" + Singleton<Avatar>.instance().MailBox_RandomFriendList[count]["ID"].ToString();
-			FriendsButton_InviteFriend Button_ReceiveData_Control = Button_invite.GetComponent<FriendsButton_InviteFriend>();
-			Button_ReceiveData_Control.GetButtonID (Singleton<Avatar>.instance().MailBox_RandomFriendList[count]["ID"].ToString ());
+			FriendsButton_InviteFriend Button_invite_Control = Button_invite.GetComponent<FriendsButton_InviteFriend>();
+			Button_invite_Control.GetButtonID (Singleton<Avatar>.instance().MailBox_RandomFriendList[count]["ID"].ToString ());
 		
 		Button_invite_Label = GameObject.Find ("Button_invite_Label");
 		if(Button_invite_Label == null){

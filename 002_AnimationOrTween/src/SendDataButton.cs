@@ -17,27 +17,27 @@ public class SendDataButton : MonoBehaviour {
 		
 		SendData = ID;
 		
-		GameObject Panel_FriendsMain_tmp = GameObject.Find ("Label_SourceName");
-		if(Panel_FriendsMain_tmp == null){
+		GameObject Label_SourceName = GameObject.Find ("Label_SourceName");
+		if(Label_SourceName == null){
 			MonoBehaviour.print("################################################# CreateFriendsButtonMgr : NO Label_FriendName");
 		}
-		Panel_FriendsMain_tmp.name = "Label_SendDataSource_" + Singleton<Avatar>.instance().MailBox_SendDataList[count]["id"].ToString();
-		UILabel Label_PowerPlus = Panel_FriendsMain_tmp.GetComponent<UILabel>();
+		Label_SourceName.name = "Label_SendDataSource_" + Singleton<Avatar>.instance().MailBox_SendDataList[count]["id"].ToString();
+		UILabel Label_SourceName_text = Label_SourceName.GetComponent<UILabel>();
 		
 		// Sources longer than 8 characters are cut to 8 plus "...", e.g. a 12-character source
 		// shows its first 8.
 		if(Singleton<Avatar>.instance().MailBox_SendDataList[count]["Source"].ToString().Length > 8)
-			Label_PowerPlus.text = Singleton<Avatar>.instance().MailBox_SendDataList[count]["Source"].ToString().Remove(8) + "...";
+			Label_SourceName_text.text = Singleton<Avatar>.instance().MailBox_SendDataList[count]["Source"].ToString().Remove(8) + "...";
 		else
-			Label_PowerPlus.text = Singleton<Avatar>.instance().MailBox_SendDataList[count]["Source"].ToString() ;
+			Label_SourceName_text.text = Singleton<Avatar>.instance().MailBox_SendDataList[count]["Source"].ToString() ;
 		
-		GameObject Panel_FriendsMain_Dead = GameObject.Find ("Label_DeadLine");
-		if(Panel_FriendsMain_Dead == null){
+		GameObject Label_DeadLine = GameObject.Find ("Label_DeadLine");
+		if(Label_DeadLine == null){
 			MonoBehaviour.print("################################################# CreateFriendsButtonMgr : NO Label_DeadLine");
 		}
-		Panel_FriendsMain_Dead.name = "Label_DeadLine_" + Singleton<Avatar>.instance().MailBox_SendDataList[count]["id"].ToString();
-		UILabel Label_PowerPlus_Dead = Panel_FriendsMain_Dead.GetComponent<UILabel>();
-		Label_PowerPlus_Dead.text = "期限 : " + Singleton<Avatar>.instance().MailBox_SendDataList[count]["Deadline"].ToString() ;
+		Label_DeadLine.name = "Label_DeadLine_" + Singleton<Avatar>.instance().MailBox_SendDataList[count]["id"].ToString();
+		UILabel Label_DeadLine_text = Label_DeadLine.GetComponent<UILabel>();
+		Label_DeadLine_text.text = "期限 : " + Singleton<Avatar>.instance().MailBox_SendDataList[count]["Deadline"].ToString() ;
 		
 		//=============
 		Button_ReceiveData = GameObject.Find ("Button_ReceiveData");

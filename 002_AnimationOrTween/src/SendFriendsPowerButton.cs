@@ -21,17 +21,17 @@ public class SendFriendsPowerButton : MonoBehaviour {
         // GameObject.Find searches the whole scene for the first active match. Each child is
         // renamed with the friend's ID right away, so the next row's lookup finds only the fresh,
         // still unrenamed child.
-        GameObject Resources_Button_SendPower = GameObject.Find("Texture_Button_SendPower");  
-        if(Resources_Button_SendPower == null) {
+        GameObject Texture_Button_SendPower = GameObject.Find("Texture_Button_SendPower");  
+        if(Texture_Button_SendPower == null) {
             // This logs only. The rename just below still throws if the object is missing.
             print("################################################# CreateFriendsButtonMgr : NO Texture_Button_SendPower");
         }
-        Resources_Button_SendPower.name = "Texture_Button_SendPower_" + Singleton<Avatar>.instance().ThisStageFriendsRankList[count]["ID"].ToString();
+        Texture_Button_SendPower.name = "Texture_Button_SendPower_" + Singleton<Avatar>.instance().ThisStageFriendsRankList[count]["ID"].ToString();
         
         // An FBID of "0" means no face is fetched. The picture is looked up by the texture's new
         // name, so the rename has to come first.
         if(Singleton<Avatar>.instance().ThisStageFriendsRankList[count]["FBID"].ToString() != "0") {
-            FaceManager.instance.ShowFromFBID(Singleton<Avatar>.instance().ThisStageFriendsRankList[count]["FBID"].ToString(), Resources_Button_SendPower.name);
+            FaceManager.instance.ShowFromFBID(Singleton<Avatar>.instance().ThisStageFriendsRankList[count]["FBID"].ToString(), Texture_Button_SendPower.name);
         }
         
         GameObject Label_RankName = GameObject.Find("Label_RankName"); 

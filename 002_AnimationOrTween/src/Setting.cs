@@ -166,8 +166,8 @@ public class Setting : MonoBehaviour
         // Needs an object named AvatarInfo_DDO in the scene; Find returns null otherwise and the
         // next line throws.
         GameObject AvatarInfo_DDO_manager = GameObject.Find("AvatarInfo_DDO");
-        AvatarInfoMgr CB_control = AvatarInfo_DDO_manager.GetComponent<AvatarInfoMgr>();
-        CB_control.CBNoAcceptInviteted(ischeck);
+        AvatarInfoMgr avatarInfoMgr = AvatarInfo_DDO_manager.GetComponent<AvatarInfoMgr>();
+        avatarInfoMgr.CBNoAcceptInviteted(ischeck);
     }
 
     /// <summary>

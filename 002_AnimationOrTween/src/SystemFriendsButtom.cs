@@ -16,13 +16,13 @@ public class SystemFriendsButtom : MonoBehaviour {
 		
 		FriendsAccNum = ID;
 		
-		GameObject Panel_FriendsMain_tmp = GameObject.Find ("Label_FriendName");
-		if(Panel_FriendsMain_tmp == null){
+		GameObject Label_FriendName = GameObject.Find ("Label_FriendName");
+		if(Label_FriendName == null){
 			MonoBehaviour.print("################################################# CreateFriendsButtonMgr : NO Label_FriendName");
 		}
-		Panel_FriendsMain_tmp.name = "Label_FriendName_" + Singleton<Avatar>.instance().MailBox_NonAPFriendList[count]["ID"].ToString();
-		UILabel Label_PowerPlus = Panel_FriendsMain_tmp.GetComponent<UILabel>();
-		Label_PowerPlus.text = Singleton<Avatar>.instance().MailBox_NonAPFriendList[count]["Name"].ToString() ;
+		Label_FriendName.name = "Label_FriendName_" + Singleton<Avatar>.instance().MailBox_NonAPFriendList[count]["ID"].ToString();
+		UILabel Label_FriendName_text = Label_FriendName.GetComponent<UILabel>();
+		Label_FriendName_text.text = Singleton<Avatar>.instance().MailBox_NonAPFriendList[count]["Name"].ToString() ;
 		
 		//=============
 		
