@@ -19,8 +19,8 @@ public class BottomButtonController : MonoBehaviour {
     public string Setting_Button_Name;
     GameObject Button3_particle;
 
-    GameObject Button_Enable;
-    CreateRandomButtonMgr ButtonMainControll;
+    GameObject Panel_easy_UIGrid;
+    CreateRandomButtonMgr CreateRandomButton;
     GameObject Diff_Panel_Main;
     TweenPosition AddTweenPos;
 
@@ -133,11 +133,11 @@ public class BottomButtonController : MonoBehaviour {
                 Tween_Child_UIUP.Play(true);
 
                 SencesMgr.ReturnMenuPage(1);
-                Button_Enable = GameObject.Find("Panel_easy_UIGrid");
-                if (Button_Enable == null) {
+                Panel_easy_UIGrid = GameObject.Find("Panel_easy_UIGrid");
+                if (Panel_easy_UIGrid == null) {
                     print("################################################# ButtonController : NO Panel_easy_UIGrid");
                 } else {
-                    ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();
+                    CreateRandomButton = Panel_easy_UIGrid.GetComponent<CreateRandomButtonMgr>();
                     Diff_Panel_Main = GameObject.FindGameObjectWithTag("Diff_Panel_Main");
 
                     // The tween is created on first use, then reused and restarted on later
@@ -155,7 +155,7 @@ public class BottomButtonController : MonoBehaviour {
                     AddTweenPos.Reset();
                     AddTweenPos.Play(true);
 
-                    ButtonMainControll.CloseButton(0);
+                    CreateRandomButton.CloseButton(0);
                     Avatar.instance().isMainHomePage = true;
                     
                     // Runs only when Panel_easy_UIGrid was found; otherwise no particle plays for

@@ -98,9 +98,9 @@ public class ButtonController : MonoBehaviour {
 	/// <summary>
 	/// 記錄按鈕資訊並重新命名子物件
 	/// </summary>
-	public void ChangeLabelNum( int section, int change_text, int isplayed, int iswin, int get_star ) {
+	public void ChangeLabelNum( int section, int stage, int isplayed, int iswin, int get_star ) {
 		ButtonInfo[0] = section;
-		ButtonInfo[1] = change_text;
+		ButtonInfo[1] = stage;
 		ButtonInfo[2] = isplayed;
 		ButtonInfo[3] = iswin;
 		ButtonInfo[4] = get_star;
@@ -109,96 +109,96 @@ public class ButtonController : MonoBehaviour {
         if (Label_StageName == null) {
 			print("################################################# ButtonController : NO Label_StageName"); 
 		}	
-		Label_StageName.name = "Label_StageName_"+section.ToString()+"_"+change_text.ToString();
+		Label_StageName.name = "Label_StageName_"+section.ToString()+"_"+stage.ToString();
 		
 		Label_StageNum = GameObject.Find("Label_StageNum");
         if (Label_StageNum == null) {
 			print("################################################# ButtonController : NO Label_StageNum"); 
 		}	
-		Label_StageNum.name = "Label_StageNum_"+section.ToString()+"_"+change_text.ToString();
-		GameObject.Find("Child_ui03038").name = "Child_ui03038_"+section.ToString()+"_"+change_text.ToString();
+		Label_StageNum.name = "Label_StageNum_"+section.ToString()+"_"+stage.ToString();
+		GameObject.Find("Child_ui03038").name = "Child_ui03038_"+section.ToString()+"_"+stage.ToString();
 		
 		UILabel Label_StageMum_UsedToController = Label_StageNum.GetComponent<UILabel>();
-		// Shows a two-digit stage number from the zero-based index, e.g. change_text 4 shows "05"
-		// and change_text 9 shows "10".
-		if ((change_text+1) < 10) {
-			Label_StageMum_UsedToController.text = "0"+(change_text+1).ToString();
+		// Shows a two-digit stage number from the zero-based index, e.g. stage 4 shows "05"
+		// and stage 9 shows "10".
+		if ((stage+1) < 10) {
+			Label_StageMum_UsedToController.text = "0"+(stage+1).ToString();
 		} else {
-			Label_StageMum_UsedToController.text = ""+(change_text+1).ToString();
+			Label_StageMum_UsedToController.text = ""+(stage+1).ToString();
 		}
 
         Change_Songs_Button = GameObject.Find("Child_Sprite_UI_BaseMap_05");
         if (Change_Songs_Button == null) {
             print("################################################# Change_Songs_Button : NO Change_Songs_Button");
         }
-        Change_Songs_Button.name = "Change_Songs_Button_" + section.ToString() + "_" + change_text.ToString();
+        Change_Songs_Button.name = "Change_Songs_Button_" + section.ToString() + "_" + stage.ToString();
         Change_Songs csbtn = Change_Songs_Button.GetComponent<Change_Songs>();
-        csbtn.GetSectionAndStageNum(section, change_text);
+        csbtn.GetSectionAndStageNum(section, stage);
 
 		StageFriendIcon = GameObject.Find("StageFriendIcon");
 		if (StageFriendIcon == null) {
 			print("################################################# Change_Songs_Button : NO Change_Songs_Button"); 
 		}
-		StageFriendIcon.name = "StageFriendIcon_"+section.ToString()+"_"+change_text.ToString();
+		StageFriendIcon.name = "StageFriendIcon_"+section.ToString()+"_"+stage.ToString();
 		ClickLookUpMyFriends StageFriendIconController = StageFriendIcon.GetComponent<ClickLookUpMyFriends>();
-		StageFriendIconController.GetSectionAndStageNum(section, change_text);
+		StageFriendIconController.GetSectionAndStageNum(section, stage);
 
 		ThisStageFriends = GameObject.Find("ThisStageFriends");
 		if (ThisStageFriends == null) {
 			print("################################################# Change_Songs_Button : NO Change_Songs_Button"); 
 		}
-		ThisStageFriends.name = "ThisStageFriends_"+section.ToString()+"_"+change_text.ToString();
+		ThisStageFriends.name = "ThisStageFriends_"+section.ToString()+"_"+stage.ToString();
 		CloseLookUpMyFriends CloseLookUpMyFriendsController = ThisStageFriends.GetComponent<CloseLookUpMyFriends>();
-		CloseLookUpMyFriendsController.GetSectionAndStageNum(section, change_text);
+		CloseLookUpMyFriendsController.GetSectionAndStageNum(section, stage);
 		
 		
 		Texture_Icon_Object_Album = GameObject.Find("Texture_Icon_Object_Album");
         if (Texture_Icon_Object_Album == null) {
 			print("################################################# Texture_Icon_Object_Album : NO Texture_Icon_Object_Album"); 
 		}		
-		Texture_Icon_Object_Album.name = "Texture_Icon_Object_Album_"+section.ToString()+"_"+change_text.ToString();
+		Texture_Icon_Object_Album.name = "Texture_Icon_Object_Album_"+section.ToString()+"_"+stage.ToString();
 		
 		
 		Button_Lock = GameObject.Find("Sprite_UI_Object_02");
         if (Button_Lock == null) {
 			print("################################################# ButtonController : NO Button_Lock"); 
 		}	
-		Button_Lock.name = "Sprite_ui03009_a_"+section.ToString()+"_"+change_text.ToString();
+		Button_Lock.name = "Sprite_ui03009_a_"+section.ToString()+"_"+stage.ToString();
 		
 		
 		Button_Star0 = GameObject.Find("Sprite_ui03028_0");
         if (Button_Star0 == null) {
 			print("################################################# ButtonController : NO Button_Star0"); 
 		}
-		Button_Star0.name = "Sprite_ui03028_0_"+section.ToString()+"_"+change_text.ToString();
+		Button_Star0.name = "Sprite_ui03028_0_"+section.ToString()+"_"+stage.ToString();
 		
 		
 		Button_Star1 = GameObject.Find("Sprite_ui03028_1");
         if (Button_Star1 == null) {
 			print("################################################# ButtonController : NO Button_Star1"); 
 		}
-		Button_Star1.name = "Sprite_ui03028_1_"+section.ToString()+"_"+change_text.ToString();
+		Button_Star1.name = "Sprite_ui03028_1_"+section.ToString()+"_"+stage.ToString();
 		
 		
 		Button_Star2 = GameObject.Find("Sprite_ui03028_2");
         if (Button_Star2 == null) {
 			print("################################################# ButtonController : NO Button_Star2"); 
 		}
-		Button_Star2.name = "Sprite_ui03028_2_"+section.ToString()+"_"+change_text.ToString();		
+		Button_Star2.name = "Sprite_ui03028_2_"+section.ToString()+"_"+stage.ToString();		
 		
 		
 		Button_StarBase = GameObject.Find("Sprite_UI_BaseMap_07");
         if (Button_StarBase == null) {
 			print("################################################# ButtonController : NO Button_StarBase"); 
 		}
-		Button_StarBase.name = "Sprite_ui03032_"+section.ToString()+"_"+change_text.ToString();	
+		Button_StarBase.name = "Sprite_ui03032_"+section.ToString()+"_"+stage.ToString();	
 				
 		
 		ButtonClick_ChoiceStage = GameObject.Find("ButtonClick_ChoiceStage");				 
         if (ButtonClick_ChoiceStage == null) {
 			print("################################################# ButtonClick_ChoiceStage : NO ButtonClick_ChoiceStage"); 
 		}
-		ButtonClick_ChoiceStage.name = "ButtonClick_ChoiceStage_"+section.ToString()+"_"+change_text.ToString();	
+		ButtonClick_ChoiceStage.name = "ButtonClick_ChoiceStage_"+section.ToString()+"_"+stage.ToString();	
 		
 		
 	}
@@ -287,7 +287,7 @@ public class ButtonController : MonoBehaviour {
         if (MainPanel == null) {
 			print("################################################# ButtonController : NO Panel_easy_UIGrid"); 
 		}
-		ButtonMainController Button_Updown = MainPanel.GetComponent<ButtonMainController>();
+		ButtonMainController buttonMainController = MainPanel.GetComponent<ButtonMainController>();
 		
 		// Only an unlocked stage opens the start and rank panels; for a locked one, only the shine
 		// is turned off.
@@ -300,10 +300,10 @@ public class ButtonController : MonoBehaviour {
 			Tween_Child_UIUP.delay = 0.1f;
 			Tween_Child_UIUP.Play(true);			
 			
-			Button_Updown.CloseButton();
+			buttonMainController.CloseButton();
 			
-			Button_Updown.Panel_play.SetActive(true);
-			Button_Updown.Panel_Start.SetActive(true);
+			buttonMainController.Panel_play.SetActive(true);
+			buttonMainController.Panel_Start.SetActive(true);
 
 			
 			

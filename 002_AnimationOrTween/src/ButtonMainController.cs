@@ -23,7 +23,7 @@ public class ButtonMainController : MonoBehaviour {
 	}
 
 	public void CreateButtons() {
-		LoadMenuData mainctl = gameObject.GetComponent<LoadMenuData>();
+		LoadMenuData loadMenuData = gameObject.GetComponent<LoadMenuData>();
 		for (int section = 0; section < Singleton<StageInfo>.instance().SectionNum; section++) {
 			List<GameObject> SectionButtonArray = new List<GameObject>();
 			for (int stage = 0; stage < Singleton<StageInfo>.instance().Evy_Section_Object_Num[section]; stage++) {
@@ -43,7 +43,7 @@ public class ButtonMainController : MonoBehaviour {
 					}
 				}
 				StageButton.GetComponent<ButtonController>().ChangeLabelNum(section, stage, Row[2], Row[3], Row[4]);
-				mainctl.GiveSongSerialNum(section, stage);
+				loadMenuData.GiveSongSerialNum(section, stage);
 
 				SectionButtonArray.Add(StageButton);
 			}

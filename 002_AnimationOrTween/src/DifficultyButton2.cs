@@ -6,10 +6,10 @@ using UnityEngine;
 /// </summary>
 public class DifficultyButton2 : MonoBehaviour {
 	
-	GameObject Button_Enable;
+	GameObject Panel_easy_UIGrid;
 	GameObject Button_SpecialShow,ButtonClick_ChoiceStage_Button_item_002,ButtonClick_ChoiceStage_Button_item_003;
-	CreateRandomButtonMgr ButtonMainControll;
-	LoadMenuData mainctl;
+	CreateRandomButtonMgr CreateRandomButton;
+	LoadMenuData loadMenuData;
 	ParticleSystem ButtonClick_ChoiceStage_Button_item_002_particleEffect,ButtonClick_ChoiceStage_Button_item_003_particleEffect;
 	BoxCollider BoxCollider_ImageButton_UI_Button_01;
 	GameObject Child_UIUP;
@@ -48,13 +48,13 @@ public class DifficultyButton2 : MonoBehaviour {
 		particleEffect.Clear();
 		particleEffect.Play();
 		
-		Button_Enable = GameObject.FindGameObjectWithTag ("Panel_easy_UIGrid");
-		if(Button_Enable == null){
+		Panel_easy_UIGrid = GameObject.FindGameObjectWithTag ("Panel_easy_UIGrid");
+		if(Panel_easy_UIGrid == null){
 			MonoBehaviour.print("################################################# DifficultyButton : NO Panel_easy_UIGrid");
 			return;
 		}
 		
-		ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();
+		CreateRandomButton = Panel_easy_UIGrid.GetComponent<CreateRandomButtonMgr>();
 		
 		// With no stage info yet, data is requested from the server and the wait prompt 10000 is
 		// shown; otherwise the panel moves after the effect.
@@ -76,7 +76,7 @@ public class DifficultyButton2 : MonoBehaviour {
 	void OpenButtonShineing() {
 		Button_SpecialShow.SetActive (false);
 		Singleton<Avatar>.instance().HintScrollDownArrowFlag = 1;
-		ButtonMainControll.CloseButtonShineing ();
+		CreateRandomButton.CloseButtonShineing ();
 	
 	}
 	/// <summary>
@@ -98,19 +98,19 @@ public class DifficultyButton2 : MonoBehaviour {
 		AddTweenPos.Reset();
 		AddTweenPos.Play(true);
 		
-		ButtonMainControll.OpenButton (0);
+		CreateRandomButton.OpenButton (0);
 		
 		GameObject segment00Info_Button_GameObj_01_Tmp = GameObject.Find ("UI_Button_01");
 		UISprite segment00Info_Button_GameObj_01 = segment00Info_Button_GameObj_01_Tmp.GetComponent<UISprite>();
 		segment00Info_Button_GameObj_01.spriteName = "UI_Button_01";
 		
-		GameObject Button33_tmp = GameObject.Find("ImageButton_UI_Button_01");
-		UIImageButton Button33 = Button33_tmp.GetComponent<UIImageButton>();
-		Button33.normalSprite = "UI_Button_01";
-		Button33.hoverSprite = "UI_Button_01";
-		Button33.pressedSprite = "UI_Button_01";
+		GameObject ImageButton_UI_Button_01_Tmp = GameObject.Find("ImageButton_UI_Button_01");
+		UIImageButton ImageButton_UI_Button_01 = ImageButton_UI_Button_01_Tmp.GetComponent<UIImageButton>();
+		ImageButton_UI_Button_01.normalSprite = "UI_Button_01";
+		ImageButton_UI_Button_01.hoverSprite = "UI_Button_01";
+		ImageButton_UI_Button_01.pressedSprite = "UI_Button_01";
 		
-		BoxCollider_ImageButton_UI_Button_01 = Button33_tmp.GetComponent<BoxCollider>();
+		BoxCollider_ImageButton_UI_Button_01 = ImageButton_UI_Button_01_Tmp.GetComponent<BoxCollider>();
 		BoxCollider_ImageButton_UI_Button_01.enabled = true;
 		
 		// A zero delay runs OpenButtonShineing on a later frame, after this method has finished.

@@ -34,16 +34,16 @@ public class Move_Select_Btn : MonoBehaviour
             ButtonTweenPosition[i] = ButtonShow[i].GetComponent<TweenPosition>();
         }
 
-        GameObject gameObject = GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
-        if (gameObject == null)
+        GameObject Panel_easy_UIGrid = GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
+        if (Panel_easy_UIGrid == null)
         {
             print("################################################# SelectDifficulty : NO Panel_easy_UIGrid");
         }
         else
         {
-            LoadMenuData SelectBtn = gameObject.GetComponent<LoadMenuData>();
+            LoadMenuData loadMenuData = Panel_easy_UIGrid.GetComponent<LoadMenuData>();
             // Stays an empty list when the tagged panel is missing.
-            ButtonLists = SelectBtn.GetSelectButtons();
+            ButtonLists = loadMenuData.GetSelectButtons();
         }
         foreach (List<string> list in ButtonLists)
         {

@@ -51,15 +51,15 @@ public class Move_Select_Button : MonoBehaviour
         Tw_ButtonShow04 = ButtonShow3.GetComponent<TweenPosition>();
         Tw_ButtonShow05 = ButtonShow4.GetComponent<TweenPosition>();
 
-        GameObject gameObject = GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
-        if (gameObject == null)
+        GameObject Panel_easy_UIGrid = GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
+        if (Panel_easy_UIGrid == null)
         {
             print("################################################# SelectDifficulty : NO Panel_easy_UIGrid");
         }
         // Runs even when the panel was not found, so a missing panel ends in a null reference
         // here.
-        LoadMenuData SelectBtn = gameObject.GetComponent<LoadMenuData>();
-        ButtonLists = SelectBtn.GetSelectButtons();
+        LoadMenuData loadMenuData = Panel_easy_UIGrid.GetComponent<LoadMenuData>();
+        ButtonLists = loadMenuData.GetSelectButtons();
 
         for (int i = 0; i < 5; i++)
         {

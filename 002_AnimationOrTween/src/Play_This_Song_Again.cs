@@ -29,9 +29,9 @@ public class Play_This_Song_Again : MonoBehaviour {
 		Singleton<Avatar>.instance().iChooseASongButton = false;
 		
 		ButtonClick_wave1_yellow_03036_Again.SetActive(true);
-		ParticleSystem NewButtonSystem = ButtonClick_wave1_yellow_03036_Again.GetComponent<ParticleSystem>();
-		NewButtonSystem.Clear();
-		NewButtonSystem.Play(true);
+		ParticleSystem particleEffect = ButtonClick_wave1_yellow_03036_Again.GetComponent<ParticleSystem>();
+		particleEffect.Clear();
+		particleEffect.Play(true);
 		// Waits 0.35 s so the particles show before the section reloads.
 		Invoke("CloseUI",0.35f);
 		

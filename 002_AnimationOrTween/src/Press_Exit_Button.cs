@@ -28,9 +28,9 @@ public class Press_Exit_Button : MonoBehaviour {
 		Singleton<Avatar>.instance ().iChooseASongButton = false;
 		ButtonClick_wave1_yellow_03064.SetActive(true);
 		
-		ParticleSystem NewButtonSystem = ButtonClick_wave1_yellow_03064.GetComponent<ParticleSystem>();
-		NewButtonSystem.Clear();
-		NewButtonSystem.Play(true);
+		ParticleSystem particleEffect = ButtonClick_wave1_yellow_03064.GetComponent<ParticleSystem>();
+		particleEffect.Clear();
+		particleEffect.Play(true);
 		
 		// Waits 0.3 s so the particles show before the panels move.
 		Invoke("ClosePage",0.3f);
@@ -40,37 +40,37 @@ public class Press_Exit_Button : MonoBehaviour {
 	void ClosePage(){
 		// This reverses the stage button's Close_Button_Shining: the start panel and ranking move
 		// up off screen while the top bar returns.
-		GameObject Panel_easy_UIGrid2 = GameObject.Find("ImageButton_StartPanel_AtBottom");
-		if(Panel_easy_UIGrid2 == null){
+		GameObject ImageButton_StartPanel_AtBottom = GameObject.Find("ImageButton_StartPanel_AtBottom");
+		if(ImageButton_StartPanel_AtBottom == null){
 			print("################################################# ButtonController : NO Panel_easy_UIGrid"); 
 		}
 		
-		TweenPosition tween_5 = Panel_easy_UIGrid2.GetComponent<TweenPosition>();
-		tween_5.from = new Vector3(0f,0f,-500f);
-		tween_5.to = new Vector3(0f,1500f,-500f);
-		tween_5.duration = 0.35f;
-		tween_5.Play(true);
+		TweenPosition Tween_StartPanel = ImageButton_StartPanel_AtBottom.GetComponent<TweenPosition>();
+		Tween_StartPanel.from = new Vector3(0f,0f,-500f);
+		Tween_StartPanel.to = new Vector3(0f,1500f,-500f);
+		Tween_StartPanel.duration = 0.35f;
+		Tween_StartPanel.Play(true);
 
 		GameObject Panel_Friend_Rank_Title = GameObject.Find("Panel_Friend_Rank_Title");
 		if(Panel_Friend_Rank_Title == null){
 			print("################################################# ButtonController : NO Panel_easy_UIGrid"); 
 		}
-		TweenPosition tween_10 = Panel_Friend_Rank_Title.GetComponent<TweenPosition>();
-		tween_10.from = new Vector3(0f,0f,0f);
-		tween_10.to = new Vector3(0f,1500f,0f);
-		tween_10.duration = 0.35f;
-		tween_10.Play(true);
+		TweenPosition Tween_Friend_Rank_Title = Panel_Friend_Rank_Title.GetComponent<TweenPosition>();
+		Tween_Friend_Rank_Title.from = new Vector3(0f,0f,0f);
+		Tween_Friend_Rank_Title.to = new Vector3(0f,1500f,0f);
+		Tween_Friend_Rank_Title.duration = 0.35f;
+		Tween_Friend_Rank_Title.Play(true);
 		
 		
 		GameObject Panel_Friend_Rank = GameObject.Find("Panel_Rank_view");
 		if(Panel_Friend_Rank == null){
 			print("################################################# ButtonController : NO Panel_Friend_Rank"); 
 		}
-		TweenPosition tween_11 = Panel_Friend_Rank.GetComponent<TweenPosition>();
-		tween_11.from = new Vector3(0f,0f,0f);
-		tween_11.to = new Vector3(0f,1500f,0f);
-		tween_11.duration = 0.35f;
-		tween_11.Play(true);
+		TweenPosition Tween_Friend_Rank = Panel_Friend_Rank.GetComponent<TweenPosition>();
+		Tween_Friend_Rank.from = new Vector3(0f,0f,0f);
+		Tween_Friend_Rank.to = new Vector3(0f,1500f,0f);
+		Tween_Friend_Rank.duration = 0.35f;
+		Tween_Friend_Rank.Play(true);
  
 		 
 		
@@ -83,20 +83,20 @@ public class Press_Exit_Button : MonoBehaviour {
 		if(Panel_easy_UIGrid == null){
 			print("################################################# ButtonController : NO Panel_easy_UIGrid"); 
 		}
-		CreateRandomButtonMgr ButtonMainControll = Panel_easy_UIGrid.GetComponent<CreateRandomButtonMgr>();
-		ButtonMainControll.OpenButton(0);
-		ButtonMainControll.Panel_play.SetActive(false);
+		CreateRandomButtonMgr CreateRandomButton = Panel_easy_UIGrid.GetComponent<CreateRandomButtonMgr>();
+		CreateRandomButton.OpenButton(0);
+		CreateRandomButton.Panel_play.SetActive(false);
 		
-		ButtonMainControll.CloseButtonShineing();	
+		CreateRandomButton.CloseButtonShineing();	
 		
 		
 		GameObject ImageButtonAtBottom = GameObject.Find("ImageButtonAtBottom");
 		// Plays the object's one TweenPosition back, the reverse of the stage choice's.
-		TweenPosition tween_14 = UITweener.Begin<TweenPosition>(ImageButtonAtBottom, 0.2f);
-		tween_14.from = new Vector3(0f,-200f,-500f);
-		tween_14.to = new Vector3(0f,0f,-500f);
-		tween_14.duration = 0.2f;
-		tween_14.Play(true);
+		TweenPosition Tween_ImageButtonAtBottom = UITweener.Begin<TweenPosition>(ImageButtonAtBottom, 0.2f);
+		Tween_ImageButtonAtBottom.from = new Vector3(0f,-200f,-500f);
+		Tween_ImageButtonAtBottom.to = new Vector3(0f,0f,-500f);
+		Tween_ImageButtonAtBottom.duration = 0.2f;
+		Tween_ImageButtonAtBottom.Play(true);
 		
 		ButtonClick_wave1_yellow_03064.SetActive(false);
 		

@@ -25,9 +25,9 @@ public class RandomButtonController : MonoBehaviour {
 	public GameObject ButtonClick_ChoiceStage;
 	private ParticleSystem ButtonClick_ChoiceStage_particleEffect;
 
-	private GameObject Button_Enable;
+	private GameObject Panel_easy_UIGrid;
 	
-	private CreateRandomButtonMgr ButtonMainControll;
+	private CreateRandomButtonMgr CreateRandomButton;
 	
 	private Dictionary<string,object> ButtonInfo = new Dictionary<string,object>();
 
@@ -42,15 +42,15 @@ public class RandomButtonController : MonoBehaviour {
 	/// index, so the next button built finds the unrenamed ones. Call this once per button, in
 	/// creation order, before another button is set up.
 	/// </summary>
-	public void SetBtnInfo(int change_text,int openSpec){
-		ButtonInfo = Singleton<Avatar>.instance ().PlayerStageInfo_New[change_text];
+	public void SetBtnInfo(int stage,int openSpec){
+		ButtonInfo = Singleton<Avatar>.instance ().PlayerStageInfo_New[stage];
 		
 		Sprite_UI_BaseMap = GameObject.Find("Sprite_UI_BaseMap_05");
 		if(Sprite_UI_BaseMap == null){
 			print("################################################# RandomButtonController : NO Sprite_UI_BaseMap");
 		}
 		// Renaming here is what stops a later Find from returning this button's sprite again.
-		Sprite_UI_BaseMap.name="Sprite_UI_BaseMap_" + change_text.ToString();
+		Sprite_UI_BaseMap.name="Sprite_UI_BaseMap_" + stage.ToString();
 
 		UISprite spt=Sprite_UI_BaseMap.GetComponent<UISprite>();
 
@@ -68,25 +68,25 @@ public class RandomButtonController : MonoBehaviour {
 		if(Button_StarBase == null){
 			print("################################################# ButtonController : NO Button_StarBase");
 		}
-		Button_StarBase.name="Sprite_ui03032_" + change_text.ToString();
+		Button_StarBase.name="Sprite_ui03032_" + stage.ToString();
 		
 		Button_Star0 = GameObject.Find("Sprite_ui03028_0");
 		if(Button_Star0 == null){
 			print("################################################# ButtonController : NO Button_Star0");
 		}
-		Button_Star0.name="Sprite_ui03028_0_" + change_text.ToString();
+		Button_Star0.name="Sprite_ui03028_0_" + stage.ToString();
 
 		Button_Star1 = GameObject.Find("Sprite_ui03028_1");
 		if(Button_Star1 == null){
 			print("################################################# ButtonController : NO Button_Star1");
 		}
-		Button_Star1.name="Sprite_ui03028_1_" + change_text.ToString();
+		Button_Star1.name="Sprite_ui03028_1_" + stage.ToString();
 
 		Button_Star2 = GameObject.Find("Sprite_ui03028_2");
 		if(Button_Star2 == null){
 			print("################################################# ButtonController : NO Button_Star2");
 		}
-		Button_Star2.name="Sprite_ui03028_2_" + change_text.ToString();
+		Button_Star2.name="Sprite_ui03028_2_" + stage.ToString();
 
 		// All three stars start active; a Star value of 0 to 2 hides the ones not earned, and any
 		// other value leaves all three shown.
@@ -111,55 +111,55 @@ public class RandomButtonController : MonoBehaviour {
 		if(Label_SoungName == null){
 			print("################################################# Label_SoungName : NO Label_SoungName");
 		}
-		Label_SoungName.name="Label_SoungName_" + change_text.ToString();
-		UILabel Label_string1 = Label_SoungName.GetComponent<UILabel>();
-		Label_string1.text = ButtonInfo["SongName"].ToString();
+		Label_SoungName.name="Label_SoungName_" + stage.ToString();
+		UILabel Label_SoungName_text = Label_SoungName.GetComponent<UILabel>();
+		Label_SoungName_text.text = ButtonInfo["SongName"].ToString();
 		
 		Label_NeedPower = GameObject.Find("Label_NeedPower");
 		if(Label_NeedPower == null){
 			print("################################################# Label_NeedPower : NO Label_NeedPower");
 		}
-		Label_NeedPower.name="Label_NeedPower_" + change_text.ToString();
-		UILabel Label_string2 = Label_NeedPower.GetComponent<UILabel>();
-		Label_string2.text = ButtonInfo["Power"].ToString();
+		Label_NeedPower.name="Label_NeedPower_" + stage.ToString();
+		UILabel Label_NeedPower_text = Label_NeedPower.GetComponent<UILabel>();
+		Label_NeedPower_text.text = ButtonInfo["Power"].ToString();
 		
 		Texture_Icon_Object_Album = GameObject.Find("Texture_Icon_Object_Album");
 		if(Texture_Icon_Object_Album == null){
 			print("################################################# Texture_Icon_Object_Album : NO Texture_Icon_Object_Album");
 		}
-		Texture_Icon_Object_Album.name="Texture_Icon_Object_Album_" + change_text.ToString();
-		UITexture Texture_string1 = Texture_Icon_Object_Album.GetComponent<UITexture>();
+		Texture_Icon_Object_Album.name="Texture_Icon_Object_Album_" + stage.ToString();
+		UITexture Texture_Icon_Object_Album_texture = Texture_Icon_Object_Album.GetComponent<UITexture>();
 		// A local placeholder is shown until the download coroutine replaces it, so the button is
 		// never blank while waiting.
-		Texture_string1.mainTexture =
+		Texture_Icon_Object_Album_texture.mainTexture =
 			Resources.Load( "data/Album/normal_Ps" ) as Texture2D;
 
 		Label_change = GameObject.Find("Label_change");
 		if(Label_change == null){
 			print("################################################# ButtonController : NO Label_change");
 		}
-		UILabel Label_change2 = Label_change.GetComponent<UILabel>();
-		Label_change.name="label_hard_" + change_text.ToString();
+		UILabel Label_change_text = Label_change.GetComponent<UILabel>();
+		Label_change.name="label_hard_" + stage.ToString();
 		if (ButtonInfo ["Diff"].ToString () == "0") {
-			Label_change2.text = "Normal";
+			Label_change_text.text = "Normal";
 		}else if (ButtonInfo ["Diff"].ToString () == "1") {
-			Label_change2.text = "Hard";
+			Label_change_text.text = "Hard";
 		}else if (ButtonInfo ["Diff"].ToString () == "2") {
-			Label_change2.text = "Expert";
+			Label_change_text.text = "Expert";
 		}
 
 
-		StartCoroutine(LoadSongPic(ButtonInfo["ID"].ToString(),Texture_string1,change_text));
+		StartCoroutine(LoadSongPic(ButtonInfo["ID"].ToString(),Texture_Icon_Object_Album_texture,stage));
 	}
 	
-	 IEnumerator LoadSongPic(string ID,UITexture UI_Texture_Icon_Object_Album,int change_text){
+	 IEnumerator LoadSongPic(string ID,UITexture UI_Texture_Icon_Object_Album,int stage){
 		string Outside_IPstring=WebServices.Instance.DLUrl[1];
 		string CDN_IPstring=WebServices.Instance.DLUrl[0];
 		
 		// The first try goes through the cache keyed by AlbumVersion, so raising that number
 		// forces a fresh download. The version is also put in the query so the URL changes with
 		// it.
-		WWW MenuPic = WWW.LoadFromCacheOrDownload( CDN_IPstring + Platform + "/MenuPic/cw" + ID + "_Ps.assetbundle?" + Singleton<Avatar>.instance().PlayerStageInfo_New[change_text]["AlbumVersion"],Convert.ToInt32 (Singleton<Avatar>.instance().PlayerStageInfo_New[change_text]["AlbumVersion"]));
+		WWW MenuPic = WWW.LoadFromCacheOrDownload( CDN_IPstring + Platform + "/MenuPic/cw" + ID + "_Ps.assetbundle?" + Singleton<Avatar>.instance().PlayerStageInfo_New[stage]["AlbumVersion"],Convert.ToInt32 (Singleton<Avatar>.instance().PlayerStageInfo_New[stage]["AlbumVersion"]));
 		
 		yield return MenuPic;
 		
@@ -226,24 +226,24 @@ public class RandomButtonController : MonoBehaviour {
 		
 		ButtonClick_ChoiceStage.SetActive(false);
 		
-		Button_Enable = GameObject.Find("Panel_easy_UIGrid");
-		if(Button_Enable == null){
+		Panel_easy_UIGrid = GameObject.Find("Panel_easy_UIGrid");
+		if(Panel_easy_UIGrid == null){
 			print("################################################# ButtonController : NO Panel_easy_UIGrid"); 
 		}else{
-			ButtonMainControll = Button_Enable.GetComponent<CreateRandomButtonMgr>();
-			ButtonMainControll.CloseButton(0);
+			CreateRandomButton = Panel_easy_UIGrid.GetComponent<CreateRandomButtonMgr>();
+			CreateRandomButton.CloseButton(0);
 		}
-		// This relies on ButtonMainControll having been set just above, so Panel_easy_UIGrid must
+		// This relies on CreateRandomButton having been set just above, so Panel_easy_UIGrid must
 		// exist.
-		ButtonMainControll.Panel_play.SetActive(true);
+		CreateRandomButton.Panel_play.SetActive(true);
 		
 		//Child_UIUP
 		GameObject Back = GameObject.Find("Child_UIUP");
-		TweenPosition tween_4 = Back.GetComponent<TweenPosition>();
-		tween_4.from = new Vector3(0f,0f,0f);
-		tween_4.to = new Vector3(1000f,0f,0f);
-		tween_4.delay =0.1f;
-		tween_4.Play(true);
+		TweenPosition Tween_Child_UIUP = Back.GetComponent<TweenPosition>();
+		Tween_Child_UIUP.from = new Vector3(0f,0f,0f);
+		Tween_Child_UIUP.to = new Vector3(1000f,0f,0f);
+		Tween_Child_UIUP.delay =0.1f;
+		Tween_Child_UIUP.Play(true);
 		
 		//ImageButtonAtBottom
 		GameObject ImageButtonAtBottom = GameObject.Find("ImageButtonAtBottom");
@@ -251,46 +251,46 @@ public class RandomButtonController : MonoBehaviour {
 			print("################################################# ImageButtonAtBottom : NO ImageButtonAtBottom"); 
 		}
 		// The object's one TweenPosition is found or added and started again, without a Play call.
-		TweenPosition tween_0 = UITweener.Begin<TweenPosition>(ImageButtonAtBottom, 0.2f);
-		tween_0.from = new Vector3(0f,0f,-500f);
-		tween_0.to = new Vector3(0f,-200f,-500f);
-		tween_0.duration = 0.2f;
+		TweenPosition Tween_ImageButtonAtBottom = UITweener.Begin<TweenPosition>(ImageButtonAtBottom, 0.2f);
+		Tween_ImageButtonAtBottom.from = new Vector3(0f,0f,-500f);
+		Tween_ImageButtonAtBottom.to = new Vector3(0f,-200f,-500f);
+		Tween_ImageButtonAtBottom.duration = 0.2f;
 		
 		//ImageButton_StartPanel_AtBottom
 		GameObject ImageButton_StartPanel_AtBottom = GameObject.Find("ImageButton_StartPanel_AtBottom");
 		if(ImageButton_StartPanel_AtBottom == null){
 			print("################################################# ButtonController : NO Panel_easy_UIGrid"); 
 		}
-		TweenPosition tween_1 = ImageButton_StartPanel_AtBottom.GetComponent<TweenPosition>();
-		tween_1.Reset();
-		tween_1.from = new Vector3(-800f,0f,-500f);
-		tween_1.to = new Vector3(0f,0f,-500f);
-		tween_1.duration = 0.2f;
-		tween_1.Play(true);
+		TweenPosition Tween_StartPanel = ImageButton_StartPanel_AtBottom.GetComponent<TweenPosition>();
+		Tween_StartPanel.Reset();
+		Tween_StartPanel.from = new Vector3(-800f,0f,-500f);
+		Tween_StartPanel.to = new Vector3(0f,0f,-500f);
+		Tween_StartPanel.duration = 0.2f;
+		Tween_StartPanel.Play(true);
 		
 		//Panel_Friend_Rank_Title
 		GameObject Panel_Friend_Rank_Title = GameObject.Find("Panel_Friend_Rank_Title");
 		if(Panel_Friend_Rank_Title == null){
 			print("################################################# ButtonController : NO Panel_easy_UIGrid"); 
 		}
-		TweenPosition tween_2 = Panel_Friend_Rank_Title.GetComponent<TweenPosition>();
-		tween_2.Reset();
-		tween_2.from = new Vector3(-800f,0f,0f);
-		tween_2.to = new Vector3(0f,0f,0f);
-		tween_2.duration = 0.2f;
-		tween_2.Play(true);
+		TweenPosition Tween_Friend_Rank_Title = Panel_Friend_Rank_Title.GetComponent<TweenPosition>();
+		Tween_Friend_Rank_Title.Reset();
+		Tween_Friend_Rank_Title.from = new Vector3(-800f,0f,0f);
+		Tween_Friend_Rank_Title.to = new Vector3(0f,0f,0f);
+		Tween_Friend_Rank_Title.duration = 0.2f;
+		Tween_Friend_Rank_Title.Play(true);
 		
 		//Panel_Rank_view
 		GameObject Panel_Friend_Rank = GameObject.Find("Panel_Rank_view");
 		if(Panel_Friend_Rank == null){
 			print("################################################# ButtonController : NO Panel_Friend_Rank"); 
 		}
-		TweenPosition tween_3 = Panel_Friend_Rank.GetComponent<TweenPosition>();
-		tween_3.Reset();
-		tween_3.from = new Vector3(-800f,-350f,0f);
-		tween_3.to = new Vector3(0f,-350f,0f);
-		tween_3.duration = 0.2f;
-		tween_3.Play(true);
+		TweenPosition Tween_Friend_Rank = Panel_Friend_Rank.GetComponent<TweenPosition>();
+		Tween_Friend_Rank.Reset();
+		Tween_Friend_Rank.from = new Vector3(-800f,-350f,0f);
+		Tween_Friend_Rank.to = new Vector3(0f,-350f,0f);
+		Tween_Friend_Rank.duration = 0.2f;
+		Tween_Friend_Rank.Play(true);
 		
 		
 		// The ranking is rebuilt only when a different stage is chosen; choosing the same stage
@@ -337,7 +337,7 @@ public class RandomButtonController : MonoBehaviour {
 			
 			GameObject Label_needPower = GameObject.Find("Label_Select11");
 			UILabel Label = Label_needPower.GetComponent<UILabel>();
-			Label.text = Singleton<Avatar>.instance().needPower.ToString();
+			Label.text = Singleton<Avatar>.instance().needPower;
 		
 
 	}

@@ -26,11 +26,11 @@ public class Section_GetOverStage_Num : MonoBehaviour {
 	}
 	void Start () {
 		GameObject Panel_easy_UIGrid=GameObject.Find("Panel_easy_UIGrid");
-		LoadMenuData DifficultyButtonScript=Panel_easy_UIGrid.GetComponent<LoadMenuData>();
+		LoadMenuData loadMenuData=Panel_easy_UIGrid.GetComponent<LoadMenuData>();
 		UILabel thislabel=gameObject.GetComponent<UILabel>();
 		// Shows finished/total, e.g. "3/8"; relies on Panel_easy_UIGrid existing with LoadMenuData
 		// attached.
-		thislabel.text = CountFinishStage(BtnSection).ToString()+"/"+ DifficultyButtonScript.CountItem(BtnSection).ToString();
+		thislabel.text = CountFinishStage(BtnSection).ToString()+"/"+ loadMenuData.CountItem(BtnSection).ToString();
 	}
 	
 

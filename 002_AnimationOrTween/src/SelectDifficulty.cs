@@ -4,10 +4,10 @@ public class SelectDifficulty : MonoBehaviour {
 	private GameObject Sprite_ui03011_1_1;
 	private GameObject Particle_2;
 	private GameObject Particle_3;
-	private GameObject Button_Enable;
+	private GameObject Panel_easy_UIGrid;
 	private ButtonMainController ButtonMainControll;
 	
-	private LoadMenuData mainctl;  
+	private LoadMenuData loadMenuData;  
 	
 	// Use this for initialization
 	void Start () {
@@ -15,21 +15,21 @@ public class SelectDifficulty : MonoBehaviour {
 		// first has none.
 		if (this.gameObject.name=="ImageButton_ui03022"){
 			
-			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
-			if(Button_Enable==null){print("#################################################" +
+			Panel_easy_UIGrid=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
+			if(Panel_easy_UIGrid==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
-			mainctl=Button_Enable.GetComponent<LoadMenuData>(); 
+			ButtonMainControll = Panel_easy_UIGrid.GetComponent<ButtonMainController>();
+			loadMenuData=Panel_easy_UIGrid.GetComponent<LoadMenuData>(); 
 			
 			
 			GameObject Sprite_ui03009_SelectBtnLock_Obj=GameObject.Find("Sprite_ui03009_SelectBtnLock_01");
 			Sprite_ui03009_SelectBtnLock_Obj.SetActive(false);
 		}else if(this.gameObject.name=="ImageButton_ui03023"){
-			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
-			if(Button_Enable==null){print("#################################################" +
+			Panel_easy_UIGrid=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
+			if(Panel_easy_UIGrid==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
-			mainctl=Button_Enable.GetComponent<LoadMenuData>(); 
+			ButtonMainControll = Panel_easy_UIGrid.GetComponent<ButtonMainController>();
+			loadMenuData=Panel_easy_UIGrid.GetComponent<LoadMenuData>(); 
 			
 			GameObject Sprite_ui03009_SelectBtnLock_Obj=GameObject.Find("Sprite_ui03009_SelectBtnLock_02");
 			Sprite_ui03009_SelectBtnLock_Obj.SetActive(false);
@@ -44,24 +44,24 @@ public class SelectDifficulty : MonoBehaviour {
 		if (this.gameObject.name=="ImageButton_ui03021")
 		{
 			
-			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
-			if(Button_Enable==null){print("#################################################" +
+			Panel_easy_UIGrid=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
+			if(Panel_easy_UIGrid==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
+			ButtonMainControll = Panel_easy_UIGrid.GetComponent<ButtonMainController>();
 			ButtonMainControll.OpenButton(0);
 		}else if (this.gameObject.name=="ImageButton_ui03022"){
 			
-			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
-			if(Button_Enable==null){print("#################################################" +
+			Panel_easy_UIGrid=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
+			if(Panel_easy_UIGrid==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
+			ButtonMainControll = Panel_easy_UIGrid.GetComponent<ButtonMainController>();
 			ButtonMainControll.OpenButton(1);
 		}else if(this.gameObject.name=="ImageButton_ui03023"){
 			
-			Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
-			if(Button_Enable==null){print("#################################################" +
+			Panel_easy_UIGrid=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
+			if(Panel_easy_UIGrid==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-			ButtonMainControll = Button_Enable.GetComponent<ButtonMainController>();
+			ButtonMainControll = Panel_easy_UIGrid.GetComponent<ButtonMainController>();
 			ButtonMainControll.OpenButton(2);
 		}
 	}

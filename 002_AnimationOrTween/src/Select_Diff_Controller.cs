@@ -32,12 +32,12 @@ public class Select_Diff_Controller : MonoBehaviour {
 		
 	}
 	void Start () {
-		GameObject Button_Enable=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
-		if(Button_Enable==null){print("#################################################" +
+		GameObject Panel_easy_UIGrid_Obj=GameObject.FindGameObjectWithTag("Panel_easy_UIGrid");
+		if(Panel_easy_UIGrid_Obj==null){print("#################################################" +
 					" SelectDifficulty : NO Panel_easy_UIGrid");}
-		LoadMenuData mainctl=Button_Enable.GetComponent<LoadMenuData>();
+		LoadMenuData loadMenuData=Panel_easy_UIGrid_Obj.GetComponent<LoadMenuData>();
 		
-		int Count =mainctl.CountSectionItemNum();
+		int Count =loadMenuData.CountSectionItemNum();
 		// With fewer sections than howManyButtonNeedTheBar, dragging is removed by destroying the
 		// draggable panel.
 		if(Count<howManyButtonNeedTheBar)//少於5個段落 把卷軸刪掉
@@ -62,14 +62,14 @@ public class Select_Diff_Controller : MonoBehaviour {
 			GameObject Label_Stage_Obj=GameObject.Find("Label_Stage_ui090");
 			Label_Stage_Obj.name="Label_Stage_ui090"+ObjName;
 			UILabel Label_Stage = Label_Stage_Obj.GetComponent<UILabel>();
-			Label_Stage.text = mainctl.GetDiffButtonName(i);
+			Label_Stage.text = loadMenuData.GetDiffButtonName(i);
 			
 			GameObject Sprite_Main_Obj=GameObject.Find("Sprite_Main_ui090");
 			Sprite_Main_Obj.name="Sprite_Main_ui090"+ObjName;
 			UISprite Sprite_ui090 = Sprite_Main_Obj.GetComponent<UISprite>();
 			
 			
-			string AtlasAndSprite=mainctl.GetDiffPictureName(i);
+			string AtlasAndSprite=loadMenuData.GetDiffPictureName(i);
 			string[] value ;
 			// The picture name has the form "atlas/sprite"; a name without a slash throws here.
 			value = AtlasAndSprite.Split('/');

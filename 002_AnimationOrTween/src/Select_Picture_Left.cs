@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Select_Picture_Left : MonoBehaviour {
-	GameObject Button_Enable;
+	GameObject Select_Button_Grid;
 	
 	
 	
@@ -16,11 +16,11 @@ public class Select_Picture_Left : MonoBehaviour {
 	}
 	void OnClick()
 	{
-		Button_Enable=GameObject.Find("Select_Button_Grid");
-		if(Button_Enable==null){print("#################################################" +
+		Select_Button_Grid=GameObject.Find("Select_Button_Grid");
+		if(Select_Button_Grid==null){print("#################################################" +
 				" SelectDifficulty : NO Select_Button_Grid");}
 		Vector3 a=new Vector3(0,0,0);
 		// Each click moves the grid 200 units left with no bound.
-		Button_Enable.transform.localPosition+=new Vector3(-200,0,0);
+		Select_Button_Grid.transform.localPosition+=new Vector3(-200,0,0);
 	}
 }
