@@ -135,36 +135,36 @@ public class BackGroundMove : MonoBehaviour
         Vector3 initPos = BtnPosition;
         // Route text is "x|y;x|y;..." offsets added to the button position, e.g. "10|20" from
         // button (100,50) gives (110,70).
-        string[] GraphicMgr = Instruction.Split(';');
+        string[] Points = Instruction.Split(';');
         BackGround_Position.from = new Vector3(BtnPosition.x, BtnPosition.y, 1000);
         
-        int IndexJ = 0;
-        foreach (string InfoMgr in GraphicMgr)
+        int PointIndex = 0;
+        foreach (string Point in Points)
         {
-            float value1 = float.Parse(InfoMgr.Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) + initPos.x;
-            float value2 = float.Parse(InfoMgr.Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + initPos.y;
-            Vector3 GraphicPath = new Vector3(value1, value2, 1000);
+            float value1 = float.Parse(Point.Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) + initPos.x;
+            float value2 = float.Parse(Point.Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + initPos.y;
+            Vector3 LegStart = new Vector3(value1, value2, 1000);
             // Each leg gets an equal share of the total time, e.g. 2 s over 4 points gives 0.5 s
             // per leg.
-            BackGround_Position.duration = MoveSpeed / GraphicMgr.Length;
+            BackGround_Position.duration = MoveSpeed / Points.Length;
 
             // The first point only sets the target of the tween already configured; nothing here
             // starts playing it.
-            if (IndexJ == 0)
-                BackGround_Position.to = GraphicPath;
+            if (PointIndex == 0)
+                BackGround_Position.to = LegStart;
             else
             {
                 // The last point has no following point to tween to, so the loop ends here.
-                if (IndexJ == GraphicMgr.Length - 1)
+                if (PointIndex == Points.Length - 1)
                     return;
 
-                float toValue1 = float.Parse(GraphicMgr[IndexJ + 1].Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) + initPos.x;
-                float toValue2 = float.Parse(GraphicMgr[IndexJ + 1].Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + initPos.y;
-                Vector3 toGraphicPath = new Vector3(toValue1, toValue2, 1000);
-                // Leg IndexJ waits IndexJ leg durations, so the legs play one after another.
-                StartCoroutine(TransformTween(BackGround_Position.duration * IndexJ, GraphicPath, toGraphicPath));
+                float toValue1 = float.Parse(Points[PointIndex + 1].Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) + initPos.x;
+                float toValue2 = float.Parse(Points[PointIndex + 1].Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + initPos.y;
+                Vector3 LegEnd = new Vector3(toValue1, toValue2, 1000);
+                // Leg PointIndex waits PointIndex leg durations, so the legs play one after another.
+                StartCoroutine(TransformTween(BackGround_Position.duration * PointIndex, LegStart, LegEnd));
             }
-            IndexJ++;
+            PointIndex++;
         }
     }
 
@@ -188,18 +188,17 @@ public class BackGroundMove : MonoBehaviour
         string Instruction = null;
         // Expects a JSON array of rows; column 0 is the order as a string and column 2 the route
         // text.
-        List<object> AllJsonMg = Json.Deserialize(jsonString) as List<object>;
+        List<object> Rows = Json.Deserialize(jsonString) as List<object>;
 
         // 每一行歌曲資料
-        foreach (List<object> UniqueMg in AllJsonMg)
+        foreach (List<object> Row in Rows)
         {
             // A column 0 that is not a string becomes null and converts to 0.
-            int UniqueMgOrder = System.Convert.ToInt32(UniqueMg[0] as string);
+            int RowOrder = System.Convert.ToInt32(Row[0] as string);
             // 比對輸入與該row的order是否相同
-            if (PathIndex == UniqueMgOrder)
+            if (PathIndex == RowOrder)
             {
-                Instruction = UniqueMg[2] as string;
-                return Instruction;
+                return Row[2] as string;
             }
         }
         return Instruction;

@@ -92,14 +92,14 @@ public class ButtonTouch : MonoBehaviour {
 		MainComp.ComboAdd();
 
 		// Seconds past the note's time; a centred hit later than Asobi_Time is only a Good.
-		float AsobiTime = MusicController.MusicMgr.getAudioTime() - Start_Time - Point_Time;
+		float LateTime = MusicController.MusicMgr.getAudioTime() - Start_Time - Point_Time;
 		GameObject Judge_Icon;
 		if (scale <= BadScaleLimit)
 		{
 			Judge_Icon = Bad_Icon;
 			MainComp.AddGoodCount();
 		}
-		else if (scale <= GreatScaleLimit || AsobiTime > Asobi_Time)
+		else if (scale <= GreatScaleLimit || LateTime > Asobi_Time)
 		{
 			Judge_Icon = Good_Icon;
 			MainComp.AddGreatConunt();

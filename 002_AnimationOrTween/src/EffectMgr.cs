@@ -202,12 +202,12 @@ public class EffectMgr : MonoBehaviour {
     }
 
     /// <summary>
-    /// Moves the Blue start effect, not Blue end, despite the local variable name.
+    /// Moves the Blue start effect.
     /// </summary>
     public void ChangePosition(int TouchBtn, Vector3 Position)
     {
-        GameObject BlueEffectEnd = (GameObject)EffectDict["Blue_S" + TouchBtn.ToString()][0];
-        BlueEffectEnd.transform.position = Position;
+        GameObject BlueEffectStart = (GameObject)EffectDict["Blue_S" + TouchBtn.ToString()][0];
+        BlueEffectStart.transform.position = Position;
     }
 
     void OnDestroy()

@@ -14,19 +14,17 @@ public class GraphicPath : MonoBehaviour {
 	}
     
 	/// <summary>
-	/// Builds one note path from the ';' list of "x|y" offsets relative to StartPosition. Type true
+	/// Builds one note path from the ';' list of "x|y" offsets relative to StartPosition. IsDrag true
 	/// draws a drag path, false a press path; each segment gets EffectTime / count seconds.
 	/// </summary>
 	public void DrawGraphPath(int PathIndex, float EffectTime ,GameObject DragObject, GameObject StartNodeObj ,
-                                    Vector3 StartPosition, float PointInTime ,bool Type, TextAsset Path)
+                                    Vector3 StartPosition, float PointInTime ,bool IsDrag, TextAsset Path)
     {
         string IconInfo = LoadIconInfo(PathIndex, Path);
-        string[] Array = IconInfo.Split(';');
+        string[] Points = IconInfo.Split(';');
 
-        int Position_index = 0;
         Vector3 PreX_Y = StartPosition;
         float Target_time = 0;
-        float start_time = PointInTime;
 
         StartNodeTween = StartNodeObj.GetComponent<TweenPosition>();
 
@@ -34,7 +32,7 @@ public class GraphicPath : MonoBehaviour {
         int RestNumber = 1;
         int DelayIndex = 0;
 
-        foreach (string target in Array)
+        foreach (string target in Points)
         {
             // A point lacking '|' throws IndexOutOfRange and a non-number throws FormatException.
             float X = float.Parse(target.Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) + StartPosition.x;      
@@ -43,18 +41,17 @@ public class GraphicPath : MonoBehaviour {
             Vector2 CurrentPosition = new Vector2(X, Y);
 
             //Drag
-            if (Type == true)
+            if (IsDrag == true)
             {
                 GameObject ChangePoint_Item = (GameObject)Instantiate(Resources.Load("Prefabs/Point_Change"));
                 GameObject ChangeLine_Item = (GameObject)Instantiate(Resources.Load("Prefabs/Drag_Line"));        
                 
                 Button_item_List.Add(ChangePoint_Item);
-                float Y_Position = 64f;
+                float LineThickness = 64f;
 
                 this.gameObject.GetComponent<DragHit>().CacheChangePointAndLine(ChangePoint_Item, ChangeLine_Item);
 
                 TweenScale LineTween = ChangeLine_Item.GetComponent<TweenScale>();
-                TweenPosition ChangeTween = ChangePoint_Item.GetComponent<TweenPosition>();
 
                 ChangeLine_Item.transform.parent = DragObject.transform;
                 ChangePoint_Item.transform.parent = DragObject.transform;
@@ -73,26 +70,26 @@ public class GraphicPath : MonoBehaviour {
                 ChangeLine_Item.transform.localPosition = CurrentPosition;
                 // Equals 30 - Distance; for Distance 100 the X scale is -70, flipping the line so
                 // it reaches back toward the previous point, 30 short.
-                Vector3 ScaleNormal = new Vector3(Distance - Distance * 2 + 30, Y_Position, 1f);
+                Vector3 ScaleNormal = new Vector3(Distance - Distance * 2 + 30, LineThickness, 1f);
 
                 ChangeLine_Item.transform.localScale = ScaleNormal;
                 ChangeLine_Item.transform.localRotation = Quaternion.Euler(0, 0, (float)Angle);
 
                 LineTween.from = ScaleNormal;
 
-                float Time = (float)EffectTime / Array.Length;
+                float SegmentTime = EffectTime / Points.Length;
 
-                LineTween.duration = Time;
-                StartNodeTween.duration = Time;
-                // Segment i starts at PointInTime + i*Time; with EffectTime 2 and 4 points, each
+                LineTween.duration = SegmentTime;
+                StartNodeTween.duration = SegmentTime;
+                // Segment i starts at PointInTime + i*SegmentTime; with EffectTime 2 and 4 points, each
                 // lasts 0.5 s and the third starts at PointInTime + 1.
-                LineTween.delay = PointInTime + DelayIndex * Time;
+                LineTween.delay = PointInTime + DelayIndex * SegmentTime;
 
                 // Only the first segment drives the start node; later hops are chained by
                 // ChangePointTween.
                 if (DelayIndex == 0)
                 {
-                    StartNodeTween.duration = Time;
+                    StartNodeTween.duration = SegmentTime;
                     StartNodeTween.from = PreX_Y;
                     StartNodeTween.to = CurrentPosition;
                     StartNodeTween.delay = PointInTime;
@@ -105,7 +102,7 @@ public class GraphicPath : MonoBehaviour {
             {
                 GameObject ChangePoint_Item = (GameObject)Instantiate(Resources.Load("Prefabs/Press_Change"));
                 GameObject ChangeLine_Item = (GameObject)Instantiate(Resources.Load("Prefabs/Press_Line"));
-                 float Y_Position = 47f;
+                 float LineThickness = 47f;
 
                 this.gameObject.GetComponent<PressHit>().CacheChangePointAndLine(ChangePoint_Item, ChangeLine_Item);
 
@@ -123,18 +120,18 @@ public class GraphicPath : MonoBehaviour {
                 double Angle = (System.Math.Atan2((ChangePoint_Item.transform.localPosition.y - PreX_Y.y),
                                                       (ChangePoint_Item.transform.localPosition.x - PreX_Y.x)) * 180 / System.Math.PI);
 
-                ChangeLine_Item.transform.localScale = new Vector3(Vector3.Distance(PreX_Y, ChangePoint_Item.transform.localPosition) - 30, Y_Position, 1f);
+                ChangeLine_Item.transform.localScale = new Vector3(Vector3.Distance(PreX_Y, ChangePoint_Item.transform.localPosition) - 30, LineThickness, 1f);
                 ChangeLine_Item.transform.localRotation = Quaternion.Euler(0, 0, (float)Angle);
                 ChangeLine_Item.transform.localPosition = PreX_Y;
 
-                LineTween.from = new Vector3(Vector3.Distance(PreX_Y, ChangePoint_Item.transform.localPosition) - 30, Y_Position, 1f);
+                LineTween.from = new Vector3(Vector3.Distance(PreX_Y, ChangePoint_Item.transform.localPosition) - 30, LineThickness, 1f);
                 ChangeTween.from = CurrentPosition;
 
-                int y = DelayIndex - 1;
-                if (y >= 0)
+                int PreIndex = DelayIndex - 1;
+                if (PreIndex >= 0)
                 {
-                    float preX = float.Parse(Array[y].ToString().Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) +  StartPosition.x;
-                    float preY = float.Parse(Array[y].ToString().Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + StartPosition.y;
+                    float preX = float.Parse(Points[PreIndex].Split('|')[0], System.Globalization.CultureInfo.InvariantCulture) +  StartPosition.x;
+                    float preY = float.Parse(Points[PreIndex].Split('|')[1], System.Globalization.CultureInfo.InvariantCulture) + StartPosition.y;
 
                     ChangeTween.to = new Vector3(preX, preY, 0f);
 
@@ -146,14 +143,14 @@ public class GraphicPath : MonoBehaviour {
 
                 }
 
-                ChangeTween.duration = ((float)EffectTime / Array.Length);
+                ChangeTween.duration = (EffectTime / Points.Length);
                 // Press segments play in reverse: the first point starts last. With 4 points and
                 // EffectTime 2, point 0 waits 1.5 s and point 3 waits 0 s.
-                ChangeTween.delay = PointInTime + ((float)EffectTime / Array.Length) * (Array.Length - RestNumber);
+                ChangeTween.delay = PointInTime + (EffectTime / Points.Length) * (Points.Length - RestNumber);
                           
-                LineTween.duration = ((float)EffectTime / Array.Length);
+                LineTween.duration = (EffectTime / Points.Length);
                 
-                Target_time = PointInTime + ((float)EffectTime / Array.Length) * (Array.Length - RestNumber);
+                Target_time = PointInTime + (EffectTime / Points.Length) * (Points.Length - RestNumber);
                 
                 LineTween.delay = Target_time;
                 
@@ -174,19 +171,16 @@ public class GraphicPath : MonoBehaviour {
     /// </summary>
     string LoadIconInfo(int PathIndex, TextAsset DataPath)
     {
-        string BuildingDataString = DataPath.text;
-
         string IconInfo = null;
-        List<object> searchListList = MiniJSON.Json.Deserialize(BuildingDataString) as List<object>;
+        List<object> Entries = MiniJSON.Json.Deserialize(DataPath.text) as List<object>;
 
-        foreach (List<object> oneIconInfo in searchListList)
+        foreach (List<object> oneIconInfo in Entries)
         {
-            int UnderlineID = System.Convert.ToInt32(oneIconInfo[0] as string);
+            int EntryID = System.Convert.ToInt32(oneIconInfo[0] as string);
 
-            if (PathIndex == UnderlineID)
+            if (PathIndex == EntryID)
             {
-                IconInfo = oneIconInfo[2] as string;
-                return IconInfo;
+                return oneIconInfo[2] as string;
             }
         }
 

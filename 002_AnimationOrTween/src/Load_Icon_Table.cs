@@ -25,8 +25,8 @@ public class Load_Icon_Table : MonoBehaviour {
 			if (Icon_Info[(int)Icon_Table_Attr.Function] == "HIT_ICON")
 			{
 				Dictionary<string, string> tmp = new Dictionary<string, string>();
-				tmp["Atlas"] = Icon_Info[1].Split('/')[0];
-				tmp["Sprite"] = Icon_Info[1].Split('/')[1];
+				tmp["Atlas"] = Icon_Info[(int)Icon_Table_Attr.PicName].Split('/')[0];
+				tmp["Sprite"] = Icon_Info[(int)Icon_Table_Attr.PicName].Split('/')[1];
 				tmp["Price"] = Icon_Info[(int)Icon_Table_Attr.Price];
 				HitIconList.Add(tmp);
 				++iconIndex;

@@ -435,12 +435,12 @@ public class MainCtrl : MonoBehaviour
 			// Update has already stored its own results with zero stars.
 			if (HP > 0)
 			{
-				float Note = Good_Count + Great_Count + Perfect_Count;
+				float HitCount = Good_Count + Great_Count + Perfect_Count;
 				float AllCount = Good_Count + Great_Count + Perfect_Count + Miss_Count;
 				// This is the share of judged notes that were not misses. For example, 90 hits and
 				// 10 misses give 90. The thresholds in CompleteList row 0 must be ascending for
 				// the else-if chain to rank correctly.
-				float Percent = (Note / AllCount) * 100;
+				float Percent = (HitCount / AllCount) * 100;
 				
 				if (CompleteList[0][0] > Percent)
 				{
@@ -884,7 +884,7 @@ public class MainCtrl : MonoBehaviour
 		else
 			Score = Score + HitScale;
 		
-		ScoreLabelText.text = System.Convert.ToInt32(System.Math.Round((double)Score)).ToString();
+		ScoreLabelText.text = System.Convert.ToInt32(System.Math.Round(Score)).ToString();
 		HP = HP + HP_Great;
 		
 		HP_Change ();
@@ -902,7 +902,7 @@ public class MainCtrl : MonoBehaviour
 		else
 			Score = Score + HitScale;
 		
-		ScoreLabelText.text = System.Convert.ToInt32(System.Math.Round((double)Score)).ToString();
+		ScoreLabelText.text = System.Convert.ToInt32(System.Math.Round(Score)).ToString();
 
 		// A Good scores with the combo it ended, then resets the combo.
 		ComboReset();
@@ -924,7 +924,7 @@ public class MainCtrl : MonoBehaviour
 		else
 			Score = Score + HitScale;
 		
-		ScoreLabelText.text = System.Convert.ToInt32(System.Math.Round((double)Score)).ToString();
+		ScoreLabelText.text = System.Convert.ToInt32(System.Math.Round(Score)).ToString();
 		HP = HP + HP_Perfect;
 		
 		HP_Change ();
@@ -986,7 +986,7 @@ public class MainCtrl : MonoBehaviour
 	{
 		string JsonText = DataPath.text;
 		
-		List< List<float>> EasyData = new List< List<float>>();
+		List< List<float>> FormulaList = new List< List<float>>();
 		
 		List< object > list = Json.Deserialize(JsonText) as List<object>;
 		// Every entry must be a list of numeric strings. The asset name selects how many columns
@@ -1003,16 +1003,16 @@ public class MainCtrl : MonoBehaviour
 					ArrowList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
 					ArrowList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
 					ArrowList.Add(float.Parse(obj[4] as string, System.Globalization.CultureInfo.InvariantCulture));
-					EasyData.Add(ArrowList);
+					FormulaList.Add(ArrowList);
 				break;
 				case "Json_Judgement":
-					List<float> SideList = new List<float>();
-					SideList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
-					SideList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
-					SideList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
-					SideList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
-					SideList.Add(float.Parse(obj[4] as string, System.Globalization.CultureInfo.InvariantCulture));
-					EasyData.Add(SideList);
+					List<float> JudgeList = new List<float>();
+					JudgeList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
+					JudgeList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
+					JudgeList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
+					JudgeList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
+					JudgeList.Add(float.Parse(obj[4] as string, System.Globalization.CultureInfo.InvariantCulture));
+					FormulaList.Add(JudgeList);
 				break;
 				case "Json_Blood":
 					List<float> BloodList = new List<float>();
@@ -1020,7 +1020,7 @@ public class MainCtrl : MonoBehaviour
 					BloodList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
 					BloodList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
 					BloodList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
-					EasyData.Add(BloodList);
+					FormulaList.Add(BloodList);
 				break;
 				case "Json_OtherTable":
 					List<float> OtherList = new List<float>();
@@ -1030,26 +1030,26 @@ public class MainCtrl : MonoBehaviour
 					OtherList.Add(float.Parse(obj[3] as string, System.Globalization.CultureInfo.InvariantCulture));
 					OtherList.Add(float.Parse(obj[4] as string, System.Globalization.CultureInfo.InvariantCulture));
 					OtherList.Add(float.Parse(obj[5] as string, System.Globalization.CultureInfo.InvariantCulture));
-					EasyData.Add(OtherList);
+					FormulaList.Add(OtherList);
 				break;
 				case "Json_Complete":
 					List<float> CompleteList = new List<float>();
 					CompleteList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
 					CompleteList.Add(float.Parse(obj[1] as string, System.Globalization.CultureInfo.InvariantCulture));
 					CompleteList.Add(float.Parse(obj[2] as string, System.Globalization.CultureInfo.InvariantCulture));
-					EasyData.Add(CompleteList);
+					FormulaList.Add(CompleteList);
 				break;
 				case "Json_BPMTransform":
 				List<float> BPMTransformList = new List<float>();
 				BPMTransformList.Add(float.Parse(obj[0] as string, System.Globalization.CultureInfo.InvariantCulture));
-				EasyData.Add(BPMTransformList);
+				FormulaList.Add(BPMTransformList);
 				break;
 					
 			}
 
 		}
 		
-		return EasyData;
+		return FormulaList;
 		
 	}
 

@@ -190,7 +190,7 @@ public class PressHit : MonoBehaviour {
 
         // Seconds elapsed past the note's time. A centred hit that comes later than Asobi_Time is
         // downgraded to Good instead of Perfect.
-        float AsobiTime = MusicController.MusicMgr.getAudioTime() - Start_Time - Point_Time;
+        float LateTime = MusicController.MusicMgr.getAudioTime() - Start_Time - Point_Time;
         // 判定畫面顯示 Bad
         if (scale <= BadScaleLimit)
         {
@@ -210,7 +210,7 @@ public class PressHit : MonoBehaviour {
             MainComp.AddGreatConunt();
             ShowComboIcon();
         }
-        else if (AsobiTime > Asobi_Time)
+        else if (LateTime > Asobi_Time)
         {
             Good_Icon.GetComponent<TweenScale>().Reset();
             Good_Icon.GetComponent<TweenScale>().Play(true);

@@ -54,9 +54,9 @@ public class StageController : MonoBehaviour {
 			// removed and at most one icon per name spawns per frame.
 			foreach(KeyValuePair<string,List<float>> item in IcnoRandomTimeDict){
 			
-				foreach(float sprite in item.Value)
+				foreach(float spawnTime in item.Value)
 				{
-					if(MusicController.MusicMgr.getAudioTime() * 1000 > sprite)
+					if(MusicController.MusicMgr.getAudioTime() * 1000 > spawnTime)
 					{
 						IcnoRandomTimeDict[item.Key].RemoveAt(0);
 						CreatIcon(item.Key);
@@ -72,7 +72,7 @@ public class StageController : MonoBehaviour {
 	/// <summary>
 	/// Entry 0 of the stage info is "0" for no function icons, or "index|min~max" items joined by
 	/// ';'. Example: "3|2~4" gives the icon of index 3 a count from 2 to 4, since Range with ints
-	/// excludes the upper bound and num2+1 makes it inclusive.
+	/// excludes the upper bound and maxCount+1 makes it inclusive.
 	/// </summary>
 	Dictionary<string,int> getFunctionIcon(){
 		string InfoString = Singleton<StageInfo>.instance().Global_StageInfoArray[0];
@@ -86,9 +86,9 @@ public class StageController : MonoBehaviour {
 			foreach(string Str in InfoString.Split(';')){
 				string ShowName = Str.Split('|') [0];
 				string NumString = Str.Split('|') [1];
-				int num1 = int.Parse( NumString.Split('~') [0] );
-				int num2 = int.Parse( NumString.Split('~') [1] );
-				int RandomNum = UnityEngine.Random.Range(num1,num2+1);
+				int minCount = int.Parse( NumString.Split('~') [0] );
+				int maxCount = int.Parse( NumString.Split('~') [1] );
+				int RandomNum = UnityEngine.Random.Range(minCount,maxCount+1);
 				
 				ReturnDict.Add(this.getIconName(ShowName),RandomNum);
 
@@ -96,9 +96,9 @@ public class StageController : MonoBehaviour {
 		}else{
 			string ShowName = InfoString.Split('|') [0];
 			string NumString = InfoString.Split('|') [1];
-			int num1 = int.Parse( NumString.Split('~') [0] );
-			int num2 = int.Parse( NumString.Split('~') [1] );
-			int RandomNum = UnityEngine.Random.Range(num1,num2+1);
+			int minCount = int.Parse( NumString.Split('~') [0] );
+			int maxCount = int.Parse( NumString.Split('~') [1] );
+			int RandomNum = UnityEngine.Random.Range(minCount,maxCount+1);
 			
 			ReturnDict.Add(this.getIconName(ShowName),RandomNum);
 		}
@@ -158,13 +158,13 @@ public class StageController : MonoBehaviour {
 	/// </summary>
 	Dictionary<string,Dictionary<string,object>> getCondition(){
 
-		List<string> InfoString = Singleton<StageInfo>.instance().Global_StageInfoArray;
+		List<string> StageInfoArray = Singleton<StageInfo>.instance().Global_StageInfoArray;
 		Dictionary<string,Dictionary<string,object>> ReturnDict = new Dictionary<string, Dictionary<string, object>>();
 
-		int count1 = 1;
+		int ConditionIndex = 1;
 		for (int InfoCount=1;InfoCount<=10;InfoCount=InfoCount+2)
 		{
-			if(InfoString[InfoCount]=="0")
+			if(StageInfoArray[InfoCount]=="0")
 			{
 				break;
 			}
@@ -173,7 +173,7 @@ public class StageController : MonoBehaviour {
 			Dictionary<string,object> ConditionDict = new Dictionary<string,object>();
 
 
-			List<string> ReturnList = LoadIconInfo(InfoString[InfoCount]);
+			List<string> ReturnList = LoadIconInfo(StageInfoArray[InfoCount]);
 
 			ConditionDict.Add("Index", ReturnList[0]);
 
@@ -202,7 +202,7 @@ public class StageController : MonoBehaviour {
 			ConditionDict.Add("Atlas",Atlas);
 			ConditionDict.Add("SpriteName",SpriteName);
 
-			string ConditionInfo = InfoString[InfoCount+1];
+			string ConditionInfo = StageInfoArray[InfoCount+1];
 			// A COLLECT goal is "target;spawn count" and is skipped when there is no ';'. A
 			// CONDITION goal is a single number.
 			if(Function == "COLLECT")
@@ -223,9 +223,9 @@ public class StageController : MonoBehaviour {
 			}
 
 
-			ReturnDict.Add("Condition"+count1,ConditionDict);
+			ReturnDict.Add("Condition"+ConditionIndex,ConditionDict);
 
-			count1 ++;
+			ConditionIndex ++;
 		}
 
 		return ReturnDict;
@@ -241,11 +241,11 @@ public class StageController : MonoBehaviour {
 		// Goals of type CONDITION spawn no icons.
 		Dictionary<string,int> ReturnDict = getFunctionIcon();
 		
-		foreach(KeyValuePair<string,int> KeyChain in ReturnDict)
+		foreach(KeyValuePair<string,int> FunctionIcon in ReturnDict)
 		{
-			if(KeyChain.Key == "None")
+			if(FunctionIcon.Key == "None")
 				break;
-			IconRandomCreatTime(KeyChain.Key,KeyChain.Value);
+			IconRandomCreatTime(FunctionIcon.Key,FunctionIcon.Value);
 			FunctionCreateFlag = true;
 		}
 
@@ -403,18 +403,18 @@ public class StageController : MonoBehaviour {
 							   
 				object Index = List_Item[0];
 				object SpriteName = List_Item[2];
-				object Function = List_Item[3];
-				object Price = List_Item[4];
-				object Effect = List_Item[5];
-				object Scale = List_Item[6];
-				object Sound = List_Item[7];
+				object Sound = List_Item[3];
+				object Function = List_Item[4];
+				object Price = List_Item[5];
+				object Effect = List_Item[6];
+				object Scale = List_Item[7];
 				ReturnList.Add(Index as string);
 				ReturnList.Add(SpriteName as string);
+				ReturnList.Add(Sound as string);
 				ReturnList.Add(Function as string);
 				ReturnList.Add(Price as string);
 				ReturnList.Add(Effect as string);
-				ReturnList.Add(Scale as string);
-				ReturnList.Add(Sound as string);	
+				ReturnList.Add(Scale as string);	
 				
 				break;
 
@@ -446,12 +446,12 @@ public class StageController : MonoBehaviour {
 			if(SpriteName == ISpriteName)
 			{
 				object IndexObj = List_Item[0];
-				object EffectObj = List_Item[4];
-				object ScaleObj = List_Item[6];
+				object FunctionObj = List_Item[4];
+				object EffectObj = List_Item[6];
 				object SoundObj = List_Item[3];
 				ReturnList.Add(IndexObj as string);
+				ReturnList.Add(FunctionObj as string);
 				ReturnList.Add(EffectObj as string);
-				ReturnList.Add(ScaleObj as string);
 				ReturnList.Add(SoundObj as string);
 			
 				break;
@@ -557,7 +557,7 @@ public class StageController : MonoBehaviour {
 					return false;
 				if(s2.Key == s1.Key)
 				{
-					if((int)s2.Value < (int)s1.Value[1]){
+					if(s2.Value < (int)s1.Value[1]){
 						return false;
 					}
 					

@@ -32,7 +32,7 @@ public class SwipeHit : MonoBehaviour {
 		SwipeType.transform.localPosition = ButtonObj.transform.localPosition;
 		SwipeType.transform.localScale = new Vector3(1, 1, 1);
 
-		GameObject Ob = SwipeType.transform.FindChild("Sprite_UI_Object_34").gameObject;
+		GameObject Sprite_UI_Object_34 = SwipeType.transform.FindChild("Sprite_UI_Object_34").gameObject;
 
 		// The slot order is fixed and read by index in SwipeDirection and HitIcon: 0 marker, 1-5
 		// direction and judgement icons, 6-7 extra directions, 8 effect index, 9 the time it is due.
@@ -101,7 +101,7 @@ public class SwipeHit : MonoBehaviour {
 		MuilitItemList.Add(Bad);
 		MuilitItemList.Add(Good);
 		MuilitItemList.Add(Perfect);
-		MuilitItemList.Add(Ob);
+		MuilitItemList.Add(Sprite_UI_Object_34);
 		MuilitItemList.Add(_Dir2);
 		MuilitItemList.Add(_Dir3);
 		MuilitItemList.Add(BtnIndex);
@@ -123,12 +123,12 @@ public class SwipeHit : MonoBehaviour {
 		// notes' order once entries have been removed. It is scored after the loop, as HitIcon
 		// removes its entry.
 		KeyValuePair<GameObject, List<object>> First = new KeyValuePair<GameObject, List<object>>();
-		foreach(KeyValuePair<GameObject, List<object>> Icon in IconHitTypeDict)
+		foreach(KeyValuePair<GameObject, List<object>> Entry in IconHitTypeDict)
 		{
-			if(((TouchDirection)Icon.Value[1] == eDirection || (TouchDirection)Icon.Value[6] == eDirection || (TouchDirection)Icon.Value[7] == eDirection)
-			   && (First.Key == null || (float)Icon.Value[9] < (float)First.Value[9]))
+			if(((TouchDirection)Entry.Value[1] == eDirection || (TouchDirection)Entry.Value[6] == eDirection || (TouchDirection)Entry.Value[7] == eDirection)
+			   && (First.Key == null || (float)Entry.Value[9] < (float)First.Value[9]))
 			{
-				First = Icon;
+				First = Entry;
 			}
 		}
 		if (First.Key != null)
