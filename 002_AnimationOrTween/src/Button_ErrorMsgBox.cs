@@ -166,24 +166,24 @@ public class Button_ErrorMsgBox : MonoBehaviour {
 				}
 		    } else if(Singleton<ErrorFlagSingleton>.instance().errorClickFlag==333)
 			{
-				GameObject avatarInfo = GameObject.Find("LoadMenuScenes");
-				LoadMenu loadMenu = avatarInfo.GetComponent<LoadMenu>();
+				GameObject LoadMenuScenes = GameObject.Find("LoadMenuScenes");
+				LoadMenu loadMenu = LoadMenuScenes.GetComponent<LoadMenu>();
 				loadMenu.CBCreateAvatar(Singleton<Avatar>.instance().name);
 				Singleton<Avatar>.instance().CreateName = true;
 			} else if(Singleton<ErrorFlagSingleton>.instance().errorClickFlag == 940)
 			{
-				GameObject filePath = GameObject.Find("AssetBundleMgr");
-				LoadAssetBundle assetBundle = filePath.GetComponent<LoadAssetBundle>();
+				GameObject AssetBundleMgr = GameObject.Find("AssetBundleMgr");
+				LoadAssetBundle assetBundle = AssetBundleMgr.GetComponent<LoadAssetBundle>();
 				assetBundle.Retry();
 			}else if(Singleton<ErrorFlagSingleton>.instance().errorClickFlag == 941)
 			{
-				GameObject filePath = GameObject.Find("LoadSoundAssetMgr");
-				LoadSoundAsset soundAsset = filePath.GetComponent<LoadSoundAsset>();
+				GameObject LoadSoundAssetMgr = GameObject.Find("LoadSoundAssetMgr");
+				LoadSoundAsset soundAsset = LoadSoundAssetMgr.GetComponent<LoadSoundAsset>();
 				soundAsset.Retry();
 			}else if(Singleton<ErrorFlagSingleton>.instance().errorClickFlag == 942)
 			{
-				GameObject filePath = GameObject.Find("Torturial");
-				TorturialControl  Torturial = filePath.GetComponent<TorturialControl>();
+				GameObject TorturialObj = GameObject.Find("Torturial");
+				TorturialControl  Torturial = TorturialObj.GetComponent<TorturialControl>();
 				Torturial.Retry();
 			}else if(Singleton<ErrorFlagSingleton>.instance().errorClickFlag == 85)
 			{

@@ -145,7 +145,7 @@ public class ClientObject : MonoBehaviour {
         
         // 1. 使用WebService访问服务器Login服务，验证玩家身份
         WebServices.Instance.LoginCompleted += new WebServices.networkCallback(LoginCompleted);
-        WebServices.Instance.Login(LCCode, appID, (object)(int)123456);
+        WebServices.Instance.Login(LCCode, appID, 123456);
     }
 
     public void LoginCompleted(int errCode, System.Object result, System.Object userObject)
@@ -159,7 +159,7 @@ public class ClientObject : MonoBehaviour {
     /// </summary>
     public void HelloWorldCompleted(int errCode, System.Object result, System.Object userObject)
     {
-        if (errCode == 0)
+        if (errCode == WebServiceErrDefine.Err_Success)
         {
             // Runs only when errCode is 0; a non-string result makes the cast throw.
             Debug.Log("HelloWorld result:" + (String)result);
@@ -176,7 +176,7 @@ public class ClientObject : MonoBehaviour {
 
     public void GetOTPCompleted(int errCode, System.Object result, System.Object userObject)
     {
-        if (errCode == 0)
+        if (errCode == WebServiceErrDefine.Err_Success)
         {
             Debug.Log("GetOTPCompleted result:" + (String)result);
         }

@@ -58,13 +58,13 @@ public void CreateMail()
 	for (int n = 0; n < myReceivePowerFriendsListCount; n++) {
 		if (mbMyReceivePowerFriendsID.Contains(Singleton<Avatar>.instance().MyReceivePowerFriendsList[n]) == false) {
 			// Clear button
-			GameObject defTriger = GameObject.Find("Button_FriendList_" + Singleton<Avatar>.instance().MyReceivePowerFriendsList[n]);
+			GameObject Button_FriendList = GameObject.Find("Button_FriendList_" + Singleton<Avatar>.instance().MyReceivePowerFriendsList[n]);
 			
 			// An ID is dropped from the list only when its button was found, so an ID without a
 			// button stays in the list.
-			if(defTriger != null){
-				defTriger.SetActive(false);
-				Object.Destroy(defTriger);
+			if(Button_FriendList != null){
+				Button_FriendList.SetActive(false);
+				Object.Destroy(Button_FriendList);
 				removeIndexList.Add(n);
 			}
 			

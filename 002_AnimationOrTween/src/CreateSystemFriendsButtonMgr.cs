@@ -36,18 +36,18 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 		// get count 
 			int pendingFriendCounter = Singleton<Avatar>.instance().MailBox_PendingFriendList.Count;
 			int randomFriendCounter = Singleton<Avatar>.instance().MailBox_RandomFriendList.Count;
-			int NonAPFriendList = Singleton<Avatar>.instance().MailBox_NonAPFriendList.Count;
+			int nonAPFriendCounter = Singleton<Avatar>.instance().MailBox_NonAPFriendList.Count;
 			
-			mailCounter.text = NonAPFriendList.ToString() + "/10";
+			mailCounter.text = nonAPFriendCounter.ToString() + "/10";
 			
 		// ##---
 		int count_num = 0;
 		for (count_num = 0; count_num < pendingFriendCounter; count_num++) {
-			string QueryIsRepeat = Singleton<Avatar>.instance().MailBox_PendingFriendList[count_num]["ID"].ToString();
+			string friendID = Singleton<Avatar>.instance().MailBox_PendingFriendList[count_num]["ID"].ToString();
 			
 			
 			// check if repeat, continue is it is
-			if (Singleton<Avatar>.instance().MyPendingFriends.Contains(QueryIsRepeat)) continue;
+			if (Singleton<Avatar>.instance().MyPendingFriends.Contains(friendID)) continue;
 
 		
 			// create btns
@@ -59,7 +59,7 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 
 			FriendsButton thisButton = Button_FriendList.GetComponent <FriendsButton>();
 			thisButton.GiveFriendsButtonInfo(count_num, Singleton<Avatar>.instance().MailBox_PendingFriendList[count_num]["ID"].ToString() );
-			Singleton<Avatar>.instance().MyPendingFriends.Add( QueryIsRepeat );
+			Singleton<Avatar>.instance().MyPendingFriends.Add( friendID );
 			// Insert at count_num keeps pending buttons first. It needs count_num no larger than
 			// the list length; the list already holds buttons from earlier calls.
 			Button_itemsList.Insert(count_num, Button_FriendList);
@@ -69,9 +69,9 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 		// create buttons
 		int count_num1 = 0;
 		for (count_num1 = 0; count_num1 < randomFriendCounter; count_num1++) {
-			string QueryIsRepeat = Singleton<Avatar>.instance().MailBox_RandomFriendList[count_num1]["ID"].ToString();
+			string friendID = Singleton<Avatar>.instance().MailBox_RandomFriendList[count_num1]["ID"].ToString();
 			
-			if (Singleton<Avatar>.instance().MyRandomFriends.Contains(QueryIsRepeat)) continue;
+			if (Singleton<Avatar>.instance().MyRandomFriends.Contains(friendID)) continue;
 
 			GameObject Button_FriendList = (GameObject) Object.Instantiate (Resources.Load ("Prefabs/UI/Button_FriendList002"));
 			Button_FriendList.transform.parent = gameObject.transform;
@@ -81,7 +81,7 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 			
 			RandomFriendsButtom thisButton = Button_FriendList.GetComponent <RandomFriendsButtom>();
 			thisButton.GiveRandomFriendsButtonInfo(count_num1, Singleton<Avatar>.instance().MailBox_RandomFriendList[count_num1]["ID"].ToString());
-			Singleton<Avatar>.instance().MyRandomFriends.Add( QueryIsRepeat  );
+			Singleton<Avatar>.instance().MyRandomFriends.Add( friendID  );
 			// Random buttons follow the pending ones. After its loop count_num equals the number
 			// of pending requests, not the number of buttons made.
 			Button_itemsList.Insert(count_num +count_num1, Button_FriendList);
@@ -89,11 +89,11 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 
 		// ##---
 		// create buttons
-		for (int count_num2 = 0; count_num2 < NonAPFriendList; count_num2++) {
+		for (int count_num2 = 0; count_num2 < nonAPFriendCounter; count_num2++) {
 		
-			string QueryIsRepeat = Singleton<Avatar>.instance().MailBox_NonAPFriendList[count_num2]["ID"].ToString();
+			string friendID = Singleton<Avatar>.instance().MailBox_NonAPFriendList[count_num2]["ID"].ToString();
 			
-			if (Singleton<Avatar>.instance().MyTmpFriends.Contains(QueryIsRepeat)) 
+			if (Singleton<Avatar>.instance().MyTmpFriends.Contains(friendID)) 
 			{
 				continue;
 			}
@@ -105,7 +105,7 @@ public class CreateSystemFriendsButtonMgr : MonoBehaviour {
 			Button_SystemFriendsList.transform.localScale = new Vector3 (1, 1, 1);
 			
 			SystemFriendsButtom thisButton = Button_SystemFriendsList.GetComponent <SystemFriendsButtom>();
-			thisButton.GiveSystemFriendsButtonInfo(count_num2, QueryIsRepeat);
+			thisButton.GiveSystemFriendsButtonInfo(count_num2, friendID);
 			Singleton<Avatar>.instance().MyTmpFriends.Add( Singleton<Avatar>.instance().MailBox_NonAPFriendList[count_num2]["ID"].ToString() );
 			// System friend buttons go after pending and random ones. The same index rule as above
 			// applies.

@@ -23,10 +23,10 @@ public class ErrorMgr : MonoBehaviour {
 	/// </summary>
 	void Awake()
 	{
-		GameObject[] obj = GameObject.FindGameObjectsWithTag("Label_Cht");
-		foreach(GameObject var in obj)
+		GameObject[] chtLabels = GameObject.FindGameObjectsWithTag("Label_Cht");
+		foreach(GameObject label in chtLabels)
 		{
-			var.GetComponent<UILabel>().font = (Resources.Load("Font/MyDynamicFont_CHT")as GameObject).GetComponent<UIFont>();
+			label.GetComponent<UILabel>().font = (Resources.Load("Font/MyDynamicFont_CHT")as GameObject).GetComponent<UIFont>();
 		}
 		messageBox.SetActive(false);
 	}

@@ -7,8 +7,8 @@ public class FPSCounter : MonoBehaviour
     private short[] asCounts_;
 
     UILabel FPSLabel;
-    float lastT;
-    float lastN;
+    float frameTime;
+    float lastRealtime;
     float count;
     int frames;
 
@@ -62,16 +62,16 @@ public class FPSCounter : MonoBehaviour
         }
 
         // Gap since the previous frame in real time, so pausing or changing Time.timeScale does
-        // not distort it; on the very first frame lastN is 0 and the gap is the whole time since
+        // not distort it; on the very first frame lastRealtime is 0 and the gap is the whole time since
         // start-up.
-        lastT = Time.realtimeSinceStartup - lastN;
-        lastN = Time.realtimeSinceStartup;
-        count += 1 / lastT;
+        frameTime = Time.realtimeSinceStartup - lastRealtime;
+        lastRealtime = Time.realtimeSinceStartup;
+        count += 1 / frameTime;
         frames++;
 
         if (bCal_)
         {
-            SetFPSCount(1 / lastT);
+            SetFPSCount(1 / frameTime);
         }
 
         // count and frames reset every frame, so this is just the current frame's rate, e.g. a

@@ -5,10 +5,10 @@ using System.Collections.Generic;
 
 public class TextureRecord 
 {
-	public TextureRecord(Texture2D tex, uint tt)
+	public TextureRecord(Texture2D tex, uint shownTime)
 	{
 		texture = tex;
-		time = tt;
+		time = shownTime;
 	}
 	public Texture2D texture{set;get;}
 	public uint time{set;get;}

@@ -9,15 +9,15 @@ public class FaceManager {
 		// ignored from then on.
 		if(obj != null)
 		{
-			FL = obj.GetComponent<FaceLoader>();
-			if(FL != null)
+			faceLoader = obj.GetComponent<FaceLoader>();
+			if(faceLoader != null)
 			{
 				inited = true;
 			}
 		}
 	}
 
-	private FaceLoader FL;
+	private FaceLoader faceLoader;
 	private bool inited = false;
 
 	private static FaceManager m_instance;
@@ -37,7 +37,7 @@ public class FaceManager {
 	{
 		if(inited)
 		{
-			FL.Show(url, name);
+			faceLoader.Show(url, name);
 		}
 	}
 
@@ -45,7 +45,7 @@ public class FaceManager {
 	{
 		if(inited)
 		{
-			FL.ShowFromFBID(FBID, name);
+			faceLoader.ShowFromFBID(FBID, name);
 		}
 	}
 

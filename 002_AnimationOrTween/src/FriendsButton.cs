@@ -48,8 +48,8 @@ public class FriendsButton : MonoBehaviour {
 		
 		Button_Add.name = "Button_Add_" + Singleton<Avatar>.instance().MailBox_PendingFriendList[count]["ID"].ToString();
 		
-		FriendsButton_AddFriend detailScript3 = Button_Add.GetComponent <FriendsButton_AddFriend>();
-		detailScript3.GetButtonID(Singleton<Avatar>.instance().MailBox_PendingFriendList[count]["ID"].ToString() );
+		FriendsButton_AddFriend Button_Add_Control = Button_Add.GetComponent <FriendsButton_AddFriend>();
+		Button_Add_Control.GetButtonID(Singleton<Avatar>.instance().MailBox_PendingFriendList[count]["ID"].ToString() );
 		
 		//  ############# BTN : NO
 		Button_Delete = GameObject.Find("Button_Delete");
@@ -58,8 +58,8 @@ public class FriendsButton : MonoBehaviour {
 		}
 		
 		Button_Delete.name = "Button_Delete_" + Singleton<Avatar>.instance().MailBox_PendingFriendList[count]["ID"].ToString();
-		FriendsButton_DeleteFriend detailScript4 = Button_Delete.GetComponent <FriendsButton_DeleteFriend>();
-		detailScript4.GetButtonID(Singleton<Avatar>.instance().MailBox_PendingFriendList[count]["ID"].ToString() );
+		FriendsButton_DeleteFriend Button_Delete_Control = Button_Delete.GetComponent <FriendsButton_DeleteFriend>();
+		Button_Delete_Control.GetButtonID(Singleton<Avatar>.instance().MailBox_PendingFriendList[count]["ID"].ToString() );
 	}
 	
 	

@@ -26,8 +26,8 @@ public class FriendsButton_InviteFriendFromFB : MonoBehaviour {
 	void OnClick() {
         // Remaining stamina-earning invites today, e.g. limit 5 with 3 used shows 2; usage past
         // the limit shows 0.
-        int num = Mathf.Max(0, Singleton<Avatar>.instance().INVITE_FB_TOGETPOWER - Singleton<Avatar>.instance().TodayInviteFBFriendsTimes);
-        Singleton<ErrorFlagSingleton>.instance().errorMessage = "邀請好友們前來 9Tap 較量?" + "\n\n邀請好友可額外獲得1點體力值" + "\n今日可獲得體力剩餘次數:" + num + "次";
+        int RemainingTimes = Mathf.Max(0, Singleton<Avatar>.instance().INVITE_FB_TOGETPOWER - Singleton<Avatar>.instance().TodayInviteFBFriendsTimes);
+        Singleton<ErrorFlagSingleton>.instance().errorMessage = "邀請好友們前來 9Tap 較量?" + "\n\n邀請好友可額外獲得1點體力值" + "\n今日可獲得體力剩餘次數:" + RemainingTimes + "次";
 		Singleton<ErrorFlagSingleton>.instance ().errorFlag = 25;
 		Singleton<Avatar>.instance().strInviteFBFriendsID = ID;
 		// The row offset is stored alongside the uid so the flag-25 handler can find the row

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class InputAvatarName : MonoBehaviour {
 
-    private GameObject UIinputName1 = null;
+    private GameObject Label_Avatar_Name = null;
     private UILabel UILabel_inputName = null;
 
     private GameObject LoadMenuScenes = null;
@@ -14,8 +14,8 @@ public class InputAvatarName : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        UIinputName1 = GameObject.Find("Label_Avatar_Name");
-        UILabel_inputName = UIinputName1.GetComponent<UILabel>();
+        Label_Avatar_Name = GameObject.Find("Label_Avatar_Name");
+        UILabel_inputName = Label_Avatar_Name.GetComponent<UILabel>();
 
         LoadMenuScenes = GameObject.Find("LoadMenuScenes");
         SendAvatarInfo = LoadMenuScenes.GetComponent<LoadMenu>();

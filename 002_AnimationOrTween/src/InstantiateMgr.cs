@@ -5,7 +5,7 @@ public class InstantiateMgr : MonoBehaviour {
     void Awake()
     {
         // The static flag survives scene loads, so the managers are created only once per app run.
-        if (IsCreate)
+        if (NeedCreate)
         {
             GameObject AudioObject = (GameObject)Instantiate(Resources.Load("Init_Prefabs/AudioObject"));
             GameObject AvatarInfo = (GameObject)Instantiate(Resources.Load("Init_Prefabs/AvatarInfo_DDO"));
@@ -29,7 +29,7 @@ public class InstantiateMgr : MonoBehaviour {
             GameObject sound = (GameObject)Instantiate(Resources.Load("Init_Prefabs/SoundAsset"));
             sound.name = "LoadSoundAssetMgr";
 
-            IsCreate = false;
+            NeedCreate = false;
         }
 
     }
@@ -40,5 +40,5 @@ public class InstantiateMgr : MonoBehaviour {
 
 
     }
-    static bool IsCreate = true;
+    static bool NeedCreate = true;
 }

@@ -61,12 +61,12 @@ public class InviteFBFriendsButton : MonoBehaviour {
 			}
 			
 			//=============
-			GameObject Button_ReceivePower = GameObject.Find ("Label_FBFriendName");
-			if(Button_ReceivePower == null){
+			GameObject Label_FBFriendName_tmp = GameObject.Find ("Label_FBFriendName");
+			if(Label_FBFriendName_tmp == null){
 				MonoBehaviour.print("################################################# CreateFriendsButtonMgr : NO Label_FBFriendName");
 			}
-			Button_ReceivePower.name = "Label_FBFriendName_" + count.ToString(); 
-			UILabel Label_FBFriendName = Button_ReceivePower.GetComponent<UILabel>();
+			Label_FBFriendName_tmp.name = "Label_FBFriendName_" + count.ToString(); 
+			UILabel Label_FBFriendName = Label_FBFriendName_tmp.GetComponent<UILabel>();
 			
 			if( count < numOfFBFriends) {
 				Label_FBFriendName.text = Singleton<Avatar>.instance().MailBox_InviteMyFBFriends[count]["name"].ToString() ;

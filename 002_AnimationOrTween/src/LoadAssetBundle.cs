@@ -85,7 +85,7 @@ public class LoadAssetBundle : MonoBehaviour {
         lyrics = GameObject.Find("Label_lyrics");
 		Effect = GameObject.Find("Sprite_UI_Object_39");
 		GameObject Texture_BG = GameObject.Find("Texture_UI_BackGround");
-		LoadingProgress = Loading.transform.FindChild("FilledSprite_UI_Object_08Light02").gameObject.GetComponent<UIFilledSprite>() as UIFilledSprite;
+		LoadingProgress = Loading.transform.FindChild("FilledSprite_UI_Object_08Light02").gameObject.GetComponent<UIFilledSprite>();
 
         Open.SetActive(false);
         BottomToolBar.SetActive(false);

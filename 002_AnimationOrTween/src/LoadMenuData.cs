@@ -47,26 +47,22 @@ public class LoadMenuData : MonoBehaviour
   }
 
   public string GetDiffPictureName(int num) {
-    string Name = StringList_SectionBtnPictureInfo[num][1];
-    return Name;
+    return StringList_SectionBtnPictureInfo[num][1];
   }
 
   public string GetDiffFramePictureName(int num)
   {
-      string Name = StringList_SectionBtnPictureInfo[num][2];
-      return Name;
+      return StringList_SectionBtnPictureInfo[num][2];
   }
 
   public string GetDiffSpecialShowName(int num)
   {
-      string Name = StringList_SectionBtnPictureInfo[num][3];
-      return Name;
+      return StringList_SectionBtnPictureInfo[num][3];
   }
 
   public string GetDiffButtonName(int num)
   {
-      string Name = StringList_SectionBtnPictureInfo[num][4];
-      return Name;
+      return StringList_SectionBtnPictureInfo[num][4];
   }
 
   //計算這個section有幾個button(等於有幾種結尾)
@@ -176,7 +172,7 @@ public class LoadMenuData : MonoBehaviour
       return;
     }
     //找出這個button裡的所有SongID集合
-    string[] splitString = System.Convert.ToString(StringList_Stage[index + now_button_num][2]).Split('|');
+    string[] splitString = StringList_Stage[index + now_button_num][2].Split('|');
     int[] SongIDArray = new int[splitString.Length];
     for (int i = 0; i < splitString.Length; i++)
     {

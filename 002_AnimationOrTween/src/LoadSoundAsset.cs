@@ -39,14 +39,13 @@ public class LoadSoundAsset : MonoBehaviour {
     void Update()
     {
         float percentage = 0f;
-        float percentage2 = 0f;
         if (SoundFile != null && !IsDone)
         {
             if (SoundFile != null)
             {
-                percentage2 = SoundFile.progress;
+                percentage = SoundFile.progress;
             }
-            LoadingProgress.fillAmount = (percentage2);
+            LoadingProgress.fillAmount = (percentage);
             if (Deltatime <= 1.0f)
             {
                 Old_Loading_Percentage = LoadingProgress.fillAmount;
@@ -65,7 +64,7 @@ public class LoadSoundAsset : MonoBehaviour {
         // IPflag makes sure the download starts only once per instance.
         if (WebServices.Instance.DLUrl != null && !IPflag && Application.loadedLevelName == "sc002" && Singleton<Avatar>.instance().version != string.Empty)
         {
-            LoadingProgress = GameObject.Find("FilledSprite_UI_Object_08Light02").gameObject.GetComponent<UIFilledSprite>();
+            LoadingProgress = GameObject.Find("FilledSprite_UI_Object_08Light02").GetComponent<UIFilledSprite>();
             Outside_IPstring = WebServices.Instance.DLUrl[1];
             CDN_IPstring = WebServices.Instance.DLUrl[0];
             StartCoroutine("StartLoadAssetBundle");

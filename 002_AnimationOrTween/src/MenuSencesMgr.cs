@@ -64,9 +64,9 @@ public class MenuSencesMgr : MonoBehaviour
 			BoxCollider_ImageButton_UI_Button_01.enabled = false;
 
 			// 初始化,用來存功能性頁面的GameObject.
-			FunctionPageList[0] = GameObject.Find("Panel_Friend");       
-			FunctionPageList[1] = GameObject.Find("Panel_System");
-			FunctionPageList[2] = GameObject.Find("Panel_Shop");
+			FunctionPageList[(int)Page_type.Friend_Page] = GameObject.Find("Panel_Friend");       
+			FunctionPageList[(int)Page_type.Setting_Page] = GameObject.Find("Panel_System");
+			FunctionPageList[(int)Page_type.Shop_Page] = GameObject.Find("Panel_Shop");
 
         // 初始化隱藏頁面
 			for (int i = 0; i < FunctionPageList.Length ; i++)
@@ -107,7 +107,7 @@ public void OpneSettingPage()
 		
 		// 申明取得返回Button的GameObject
 		GameObject objBackButton = GameObject.Find ("UI_Button_01");
-		UISprite uiSriptCBackButton = objBackButton.GetComponent<UISprite>() as UISprite;
+		UISprite uiSriptCBackButton = objBackButton.GetComponent<UISprite>();
 		uiSriptCBackButton.spriteName = "UI_Button_01";
 		
 		GameObject objImageButton_UI_Button_01 = GameObject.Find ("ImageButton_UI_Button_01");
@@ -159,7 +159,7 @@ public void OpneSettingPage()
 		
 		// 申明取得返回Button的GameObject
 		GameObject objBackButton = GameObject.Find("UI_Button_01");
-		UISprite uiSriptCBackButton = objBackButton.GetComponent<UISprite>() as UISprite;
+		UISprite uiSriptCBackButton = objBackButton.GetComponent<UISprite>();
 		uiSriptCBackButton.spriteName = "UI_Button_01";
 
 		GameObject objImageButton_UI_Button_01 = GameObject.Find ("ImageButton_UI_Button_01");
@@ -198,7 +198,7 @@ public void OpneSettingPage()
 		FunctionPageList[(int)Page_type.Friend_Page].GetComponent<TweenPosition>().Play(true);
 		
 		Panel_Friend = GameObject.Find("Panel_Friend");
-		Panel_Friend_MenuControll Panel_Friend_MenuControllObj = Panel_Friend.GetComponent<Panel_Friend_MenuControll>() as Panel_Friend_MenuControll;
+		Panel_Friend_MenuControll Panel_Friend_MenuControllObj = Panel_Friend.GetComponent<Panel_Friend_MenuControll>();
 		
 		// After the friend panel is activated, its main sub-page is shown and the other sub-pages
 		// are closed.
@@ -217,7 +217,7 @@ public void OpneSettingPage()
 		
 		// 申明取得返回Button的GameObject
 		GameObject objBackButton = GameObject.Find ("UI_Button_01");
-		UISprite uiSriptCBackButton = objBackButton.GetComponent<UISprite>() as UISprite;
+		UISprite uiSriptCBackButton = objBackButton.GetComponent<UISprite>();
 		uiSriptCBackButton.spriteName = "UI_Button_01";
 
 		GameObject objImageButton_UI_Button_01 = GameObject.Find ("ImageButton_UI_Button_01");

@@ -39,20 +39,20 @@ public class Power : MonoBehaviour {
                 System.TimeSpan time =
                 System.DateTime.Now.Subtract(System.Convert.ToDateTime(Singleton<Avatar>.instance().RepairPowerOfHeartTime));
 
-                double t1 = time.TotalMinutes;
+                double watchDiffTotalMinute = time.TotalMinutes;
                 // The interval in minutes is POWER_RECOVER_TIME_LIMIT / 60 using whole-number
                 // division, e.g. 300 gives 5; 22 minutes late at 5 gives 4 + 1 = 5 points.
-                int t2 = (int)(t1 / (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60));
+                int getAddPower = (int)(watchDiffTotalMinute / (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60));
                
-                Singleton<Avatar>.instance().PowerOfHeart += t2 + 1;
+                Singleton<Avatar>.instance().PowerOfHeart += getAddPower + 1;
 
                 // The remainder is taken of the same interval.
-                double t3 = t1 % (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60);
-                if (t3 > 0)
+                double remainMinute = watchDiffTotalMinute % (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60);
+                if (remainMinute > 0)
                 {
-                    // The next point is due when the interval that began t3 minutes ago runs out.
+                    // The next point is due when the interval that began remainMinute minutes ago runs out.
                     Singleton<Avatar>.instance().RepairPowerOfHeartTime =
-                    System.DateTime.Now.AddMinutes(Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60 - t3).ToString();
+                    System.DateTime.Now.AddMinutes(Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60 - remainMinute).ToString();
                 }
 
             }
@@ -77,9 +77,9 @@ public class Power : MonoBehaviour {
 
     }
 
-    void OnApplicationPause(bool focus)
+    void OnApplicationPause(bool pauseStatus)
     {
-        if (!focus)
+        if (!pauseStatus)
         {
             if (System.DateTime.Now >
              System.Convert.ToDateTime(Singleton<Avatar>.instance().RepairPowerOfHeartTime))
@@ -94,11 +94,11 @@ public class Power : MonoBehaviour {
 
                 Singleton<Avatar>.instance().PowerOfHeart += getAddPower + 1;
 
-                double t3 = watchDiffTotalMinute % (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60);
-                if (t3 > 0)
+                double remainMinute = watchDiffTotalMinute % (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60);
+                if (remainMinute > 0)
                 {
                     Singleton<Avatar>.instance().RepairPowerOfHeartTime =
-                        System.DateTime.Now.AddMinutes(Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60 - t3).ToString();
+                        System.DateTime.Now.AddMinutes(Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60 - remainMinute).ToString();
                 }
             }
 

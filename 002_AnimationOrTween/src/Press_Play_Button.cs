@@ -80,12 +80,12 @@ public class Press_Play_Button : MonoBehaviour {
         Tween_Panel_Rank_view.duration = 0.35f;
         Tween_Panel_Rank_view.Play(true);
 
-        GameObject UI_WorldRank_Global_FindOneFriendsRank = GameObject.Find("Panel_Friend_Rank_Title");
-        if (UI_WorldRank_Global_FindOneFriendsRank == null)
+        GameObject Panel_Friend_Rank_Title = GameObject.Find("Panel_Friend_Rank_Title");
+        if (Panel_Friend_Rank_Title == null)
         {
             print("################################################# ButtonController : NO Panel_Friend_Rank");
         }
-        TweenPosition Tween_Panel_Friend_Rank = UI_WorldRank_Global_FindOneFriendsRank.GetComponent<TweenPosition>();
+        TweenPosition Tween_Panel_Friend_Rank = Panel_Friend_Rank_Title.GetComponent<TweenPosition>();
         Tween_Panel_Friend_Rank.from = new Vector3(0.0f, 0.0f, 0);
         Tween_Panel_Friend_Rank.to = new Vector3(0.0f, 1200.0f, 0);
         Tween_Panel_Friend_Rank.duration = 0.35f;

@@ -92,7 +92,7 @@ public class PushToFB : MonoBehaviour
                 }
                 break;
             case 6:
-                bool PublishNeeded = false;
+                bool PublishGranted = false;
 
                 // Waits here until publish_actions shows up in the session permissions, then moves
                 // to step 5.
@@ -101,13 +101,13 @@ public class PushToFB : MonoBehaviour
                 {
                     if (e.ToString() == "publish_actions")
                     {
-                        PublishNeeded = true;
+                        PublishGranted = true;
                         PostStep = 5;
                         break;
                     }
                 }
 
-                if (!PublishNeeded)
+                if (!PublishGranted)
                 {
                     PermissionTrail++;
                     if (PermissionTrail > 3600)
@@ -137,7 +137,7 @@ public class PushToFB : MonoBehaviour
                         case 1:
                             Dictionary<string, string> postDictionary = new Dictionary<string, string>
 								{
-									{ "to", ToFBID as string },
+									{ "to", ToFBID },
 									{ "link", "http://www.game-portal.example/Games/Mobile/ninetap/index.aspx" },
 									{ "picture", "http://www.game-portal.example/graphics/games/images/meta_img/pic_ninetap.gif" },
 									{ "name", "唯舞獨尊9Tap" },

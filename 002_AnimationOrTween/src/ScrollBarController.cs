@@ -4,20 +4,20 @@ public class ScrollBarController : MonoBehaviour {
 	Vector2 startpos;
 	Vector2 endpos;	
 	float startTime;
-	UIScrollBar con_value;
+	UIScrollBar scrollBar;
 	public float scrollbar_percent;
 	// Use this for initialization
 	void Awake()
 	{
 		
-		con_value = gameObject.GetComponent<UIScrollBar>();
+		scrollBar = gameObject.GetComponent<UIScrollBar>();
 		
 	}
 	void Start () {
 
 		scrollbar_percent = 0;
 		startpos = endpos = Vector2.zero;
-		con_value.alpha = 0.0f;
+		scrollBar.alpha = 0.0f;
 	}
 	void Update()
 	{
@@ -32,11 +32,11 @@ public class ScrollBarController : MonoBehaviour {
 		}
 	}
 	void CreateScrollBar(){
-		con_value.barSize = scrollbar_percent;	
+		scrollBar.barSize = scrollbar_percent;	
 		
 		if(Input.touchCount>0)
 		{
-			Touch afterSlide = Input.touches[0];
+			Touch touch = Input.touches[0];
 			//拖动开始   
 			if(Input.GetTouch(0).phase == TouchPhase.Began)
 			{   
@@ -48,34 +48,34 @@ public class ScrollBarController : MonoBehaviour {
 			{   
 				// Only the direction sign is used; each Moved frame shifts scrollValue by a fixed
 				// 0.05.
-				float direction = Mathf.Sign(afterSlide.position.y - startpos.y);   
-				float speed = (Time.time - startTime);   
-				float slideSpeed = direction / speed;   
-				if(direction<0 && speed>0)
+				float direction = Mathf.Sign(touch.position.y - startpos.y);   
+				float slideTime = (Time.time - startTime);   
+				float slideSpeed = direction / slideTime;   
+				if(direction<0 && slideTime>0)
 				{   
-					con_value.scrollValue = con_value.scrollValue + 0.05f;
+					scrollBar.scrollValue = scrollBar.scrollValue + 0.05f;
 				}   
-				else if(direction>0 && speed>0)
+				else if(direction>0 && slideTime>0)
 				{   
-					con_value.scrollValue = con_value.scrollValue - 0.05f;   
+					scrollBar.scrollValue = scrollBar.scrollValue - 0.05f;   
 				}   
 			}   
 			//拖动结束   
 			if(Input.GetTouch(0).phase == TouchPhase.Ended)
 			{   
 				endpos = Input.GetTouch(0).position;   
-				float direction = Mathf.Sign(afterSlide.position.y - startpos.y);   
+				float direction = Mathf.Sign(touch.position.y - startpos.y);   
 				// Time since the touch began; a touch that begins and ends in one frame gives zero
 				// and no step.
-				float speed = (Time.time - startTime);   
-				float slideSpeed = direction / speed;   
-				if(direction<0 && speed>0 && slideSpeed < -10)
+				float slideTime = (Time.time - startTime);   
+				float slideSpeed = direction / slideTime;   
+				if(direction<0 && slideTime>0 && slideSpeed < -10)
 				{   
-					con_value.scrollValue = con_value.scrollValue + 0.05f;
+					scrollBar.scrollValue = scrollBar.scrollValue + 0.05f;
 				}   
-				else if(direction>0 && speed>0 && slideSpeed > 10)
+				else if(direction>0 && slideTime>0 && slideSpeed > 10)
 				{   
-					con_value.scrollValue = con_value.scrollValue - 0.05f;
+					scrollBar.scrollValue = scrollBar.scrollValue - 0.05f;
 				}   
 			}   
 		}

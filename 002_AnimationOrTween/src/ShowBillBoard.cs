@@ -48,14 +48,14 @@ public class ShowBillBoard : MonoBehaviour {
 	{
 		gameObject.SetActive(true);
 		int i=0;
-		int R=Singleton<Avatar>.instance().ThisStageFriendsRankList.Count;
+		int rankCount=Singleton<Avatar>.instance().ThisStageFriendsRankList.Count;
 
-		if(R<=0)
+		if(rankCount<=0)
 		{
 			Label_Friend_Rank_NOFriend_Tip.SetActive(true);
 		}else{
 			Label_Friend_Rank_NOFriend_Tip.SetActive(false);
-			for(;i<R;i++)
+			for(;i<rankCount;i++)
 			{
 				GameObject Button_Items = (GameObject)Instantiate(Resources.Load("Prefabs/UI/FinalScene_BillBoard"));
 				// Every tagged label in the scene, not just the new row, gets the same font on
@@ -81,8 +81,8 @@ public class ShowBillBoard : MonoBehaviour {
 				// their default names.
 				GiveSendFriendsPowerButtonInfo(i, Singleton<Avatar>.instance().ThisStageFriendsRankList[i]["ID"].ToString(),Button_Items);		
 			}
-			UIGrid Panel_easy_UIGrid=GameObject.Find("Panel_Rank_Grid").GetComponent("UIGrid")as UIGrid;
-			Panel_easy_UIGrid.Reposition();
+			UIGrid Panel_Rank_Grid=GameObject.Find("Panel_Rank_Grid").GetComponent("UIGrid")as UIGrid;
+			Panel_Rank_Grid.Reposition();
 		}
 
 		// errorFlag 201 replaces 20000 when the openurl preference is 0 or unset.

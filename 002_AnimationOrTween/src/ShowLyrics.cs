@@ -83,13 +83,13 @@ public class ShowLyrics : MonoBehaviour {
 		{
 			List<string> tmp = new List<string>();
 
-			object index = List_Item[0];
-			object intro = List_Item[1];
-			object effect = List_Item[2];
+			object StartTime = List_Item[0];
+			object EndTime = List_Item[1];
+			object Lyric = List_Item[2];
 
-			tmp.Add(index as string);
-			tmp.Add(intro as string);
-			tmp.Add(effect as string);
+			tmp.Add(StartTime as string);
+			tmp.Add(EndTime as string);
+			tmp.Add(Lyric as string);
 
 			result.Add(tmp);
 

@@ -158,14 +158,14 @@ public class WebServices
                 // failed login keeps the earlier values.
                 if (errorCode == 0 && login_reply.Contains(";"))
                 {
-                    string[] login_print_json = login_reply.Split(';');
-                    mSessionKey = login_print_json[0];
-                    mGameService.Url = login_print_json[1];
-                    mOTP = login_print_json[2];
-                    mDLUrl = login_print_json[3].Split('|');
+                    string[] login_fields = login_reply.Split(';');
+                    mSessionKey = login_fields[0];
+                    mGameService.Url = login_fields[1];
+                    mOTP = login_fields[2];
+                    mDLUrl = login_fields[3].Split('|');
                     // A fifth field that is missing or not numeric throws here, before
                     // LoginCompleted is raised.
-                    mComeFrom = Int32.Parse(login_print_json[4]);
+                    mComeFrom = Int32.Parse(login_fields[4]);
                 }
                 // Raised on every outcome, so a subscriber is required before the first Login
                 // call, or this throws.
