@@ -50,7 +50,8 @@ public class Power : MonoBehaviour {
                 double remainMinute = watchDiffTotalMinute % (Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60);
                 if (remainMinute > 0)
                 {
-                    // The next point is due when the interval that began remainMinute minutes ago runs out.
+                    // The next point is due when the interval that began remainMinute minutes ago
+                    // runs out.
                     Singleton<Avatar>.instance().RepairPowerOfHeartTime =
                     System.DateTime.Now.AddMinutes(Singleton<Avatar>.instance().POWER_RECOVER_TIME_LIMIT / 60 - remainMinute).ToString();
                 }
