@@ -62,7 +62,7 @@ public class LoadMenu : MonoBehaviour
 
   public void LoginCompleted(int errCode, object result, object userObject)
   {		
-    if (errCode == 0)
+    if (errCode == WebServiceErrDefine.Err_Success)
     {
 	    Singleton<Avatar>.instance().strSessionKey = WebServices.Instance.sessionKey;
 	    Singleton<Avatar>.instance().strOTP = WebServices.Instance.OTP;
@@ -101,7 +101,7 @@ public class LoadMenu : MonoBehaviour
 
   static void ClientGetPlayerInfo(int errCode, object result, object userObject)
   {
-    if (errCode == 0)
+    if (errCode == WebServiceErrDefine.Err_Success)
     {
       // The string "-2" means there is no player yet; the name-creation flow is started instead of
       // parsing the profile.
@@ -147,7 +147,7 @@ public class LoadMenu : MonoBehaviour
 
   static void ClientCreatePlayer(int errCode, object result, object userObject)
   {
-    if (errCode == 0)
+    if (errCode == WebServiceErrDefine.Err_Success)
     {
       iamflag_ClientCreatePlayer = 1;
     }
@@ -155,7 +155,7 @@ public class LoadMenu : MonoBehaviour
 
   static void ClientGetAppleVersion(int errCode, object result, object userObject)
   {
-    if (errCode == 0)
+    if (errCode == WebServiceErrDefine.Err_Success)
     {
       //音樂版Version為字串格式
       Singleton<Avatar>.instance().version = result.ToString();
@@ -165,7 +165,7 @@ public class LoadMenu : MonoBehaviour
 
   static void ClientGetAndUpdatePlayerPower(int errCode, object result, object userObject)
   {
-    if (errCode == 0)
+    if (errCode == WebServiceErrDefine.Err_Success)
     {
       //value[0] - player power //value[1] - 最後一次更新體力到現在的時間差(sec)
       System.Collections.Generic.List<object> JsonResult = MiniJSON.Json.Deserialize(result.ToString()) as System.Collections.Generic.List<object>;
@@ -221,7 +221,7 @@ public class LoadMenu : MonoBehaviour
 
   static void ClientGetPlayerFB(int errCode, object result, object userObject)
   {
-    if (errCode == 0)
+    if (errCode == WebServiceErrDefine.Err_Success)
     {
       Singleton<Avatar>.instance().myFBID = result.ToString();
       iamflag_ClientGetPlayerFB = 1;

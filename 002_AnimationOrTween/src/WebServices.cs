@@ -156,7 +156,7 @@ public class WebServices
                 // The reply is a semicolon list: session key; game service URL; OTP; download URLs
                 // joined by '|'; origin as an integer. Parsing happens only on success, so a
                 // failed login keeps the earlier values.
-                if (errorCode == 0 && login_reply.Contains(";"))
+                if (errorCode == WebServiceErrDefine.Err_Success && login_reply.Contains(";"))
                 {
                     string[] login_fields = login_reply.Split(';');
                     mSessionKey = login_fields[0];
@@ -182,7 +182,7 @@ public class WebServices
             mGetOTPEventAdd = true;
             mGameService.CBToGetNewOTPCompletedEX += (errorCode, result, userState) => {
                 Debug.Log("GetOTP result:" + errorCode + ",userState:" + userState);
-                if (errorCode == 0)
+                if (errorCode == WebServiceErrDefine.Err_Success)
                 {
                     mOTP = (string)result;
                 }
