@@ -233,25 +233,50 @@ namespace UnityEngine
 		}
 
 		// Through the X Y points, each leg in an equal share of the time: over 12 frames, or over the
-		// seconds (an odd count of numbers ends with them) at about 60 frames a second.
+		// seconds (an odd count of numbers ends with them) from the command on, each frame touching where the
+		// finger was at the end of the frame before, as the objects it follows were drawn.
 		static void Swipe(List<string> a)
 		{
 			List<Vector2> path = new List<Vector2>();
 			for (int i = 1; i + 1 < a.Count; i += 2) path.Add(new Vector2(F(a, i), F(a, i + 1)));
 			if (path.Count < 2) throw new ArgumentException("a swipe needs two points");
 			float seconds = a.Count % 2 == 0 ? F(a, a.Count - 1) : 0f;
-			int steps = seconds > 0f ? Math.Max(2, (int)(seconds * 60f)) : 12;
 			Vector2 last = path[0], to = path[path.Count - 1];
-			Input.Queue(Input.TouchFrame(TouchPhase.Began, last, Vector2.zero));
-			for (int i = 1; i < steps - 1; i++)
+			if (seconds > 0f)
 			{
-				float f = (float)i / (steps - 1) * (path.Count - 1);
-				int leg = Math.Min(path.Count - 2, (int)f);
-				Vector2 p = Vector2.Lerp(path[leg], path[leg + 1], f - leg);
+				float elapsed = 0f;
+				bool began = false, ended = false;
+				Input.FrameInput timed = new Input.FrameInput();
+				timed.timed = delegate
+				{
+					if (ended) return null;
+					ended = elapsed >= seconds;
+					Vector2 p = ended ? to : PathPoint(path, elapsed / seconds);
+					Input.FrameInput f = Input.TouchFrame(!began ? TouchPhase.Began : ended ? TouchPhase.Ended : TouchPhase.Moved, p, p - last);
+					began = true;
+					last = p;
+					elapsed += Time.unscaledDeltaTime;
+					return f;
+				};
+				Input.Queue(timed);
+				return;
+			}
+			Input.Queue(Input.TouchFrame(TouchPhase.Began, last, Vector2.zero));
+			for (int i = 1; i < 11; i++)
+			{
+				Vector2 p = PathPoint(path, i / 11f);
 				Input.Queue(Input.TouchFrame(TouchPhase.Moved, p, p - last));
 				last = p;
 			}
 			Input.Queue(Input.TouchFrame(TouchPhase.Ended, to, to - last));
+		}
+
+		// The point at that share (0 to 1) of the way along the path, each leg an equal share.
+		static Vector2 PathPoint(List<Vector2> path, float share)
+		{
+			float f = share * (path.Count - 1);
+			int leg = Math.Min(path.Count - 2, (int)f);
+			return Vector2.Lerp(path[leg], path[leg + 1], f - leg);
 		}
 
 		static void Key(KeyCode k)

@@ -86,6 +86,7 @@ namespace UnityEngine
 			public bool hasPos;
 			public Vector3 pos;
 			public KeyCode keyDown, keyHeld, keyUp;
+			public Func<FrameInput> timed;	// a timed swipe: gives each frame's input, null once its time is over
 		}
 
 		static readonly FrameInput none = new FrameInput();
@@ -112,7 +113,13 @@ namespace UnityEngine
 
 		internal static void NextFrame()
 		{
-			cur = queued.Count > 0 ? queued.Dequeue() : none;
+			cur = none;
+			while (queued.Count > 0)
+			{
+				FrameInput f = queued.Peek().timed == null ? queued.Dequeue() : queued.Peek().timed();
+				if (f != null) { cur = f; break; }
+				queued.Dequeue();
+			}
 			if (cur.hasPos) mouse = cur.pos;
 		}
 
